@@ -1,0 +1,2208 @@
+using System;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.IO;
+using System.Reflection;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Permissions;
+using System.Threading;
+using VSDComponents;
+using VSDSupport;
+using CrtImplementationDetails;
+using CrtImplementationDetails.Progress;
+using std;
+using MiveBex_Framework;
+using MiveBex_Framework.Collections;
+using MiveBex_Framework.Files;
+using MiveBex_Framework.Graphics;
+using MiveBex_Framework.Math;
+using MiveBex_Framework.Models;
+using MiveBex_Fireworks.EnvironmentEngine;
+using MiveBex_Fireworks.Positions;
+using MiveBex_Fireworks;
+using String = MiveBex_Framework.Collections.String;
+using Environment = MiveBex_Fireworks.EnvironmentEngine.Environment;
+
+internal partial class Module1
+{
+  [FixedAddressValueType]
+  internal static int unloadStarted;
+
+  [FixedAddressValueType]
+  internal static State perAppDomainState;
+
+  [FixedAddressValueType]
+  internal static bool defaultDomainInitialized;
+
+  [FixedAddressValueType]
+  internal static State nativeState;
+
+  [FixedAddressValueType]
+  internal static int moduleInitialized;
+
+  [FixedAddressValueType]
+  internal static State vtablesState;
+
+  [FixedAddressValueType]
+  internal static State perProcessState;
+
+  [FixedAddressValueType]
+  internal static uint __exit_list_size_app_domain;
+
+  [FixedAddressValueType]
+  internal static unsafe delegate*<void> *__onexitbegin_app_domain;
+
+  [FixedAddressValueType]
+  internal static unsafe delegate*<void> *__onexitend_app_domain;
+
+  [FixedAddressValueType]
+  internal static unsafe void *lockHandle;
+
+  [FixedAddressValueType]
+  internal static int lockRefCount;
+
+  [DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
+  [SuppressUnmanagedCodeSecurity]
+  [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+  [SecurityCritical]
+  public static extern unsafe void* DecodePointer(void* Ptr);
+
+  [DllImport("KERNEL32.dll", EntryPoint = "EncodePointer")]
+  [SuppressUnmanagedCodeSecurity]
+  [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+  [SecurityCritical]
+  public static extern unsafe void* EncodePointer(void* Ptr);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void* @new(uint p0);
+
+  [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern void _com_issue_error(int p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void delete(void* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID CreateFireworkObject(Unknown** p0, OID_Fireworks p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void VariantInit(tagVARIANT* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe int InterlockedIncrement(int* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void __ExceptionPtrCopy(void* p0, void* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe String* AssignString(String* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID DeleteFrameworkObject(Unknown** p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe uint GetGlyphOutlineA(HDC__* p0, uint p1, uint p2,
+     _GLYPHMETRICS* p3, uint p4, void* p5, _MAT2* p6);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe int DeleteDC(HDC__* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void* SelectObject(HDC__* p0, void* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe HDC__* GetDC(HWND__* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe HDC__* CreateCompatibleDC(HDC__* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID DeleteFireworkObject(Unknown** p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe int ReleaseDC(HWND__* p0, HDC__* p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID SiteLoad(Site* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe ObjectHierarchyNode* SiteFindNode(Site* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe ObjectHierarchyTree* SiteGetTree(Site* p0);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID EnvironmentAttachTree(EnvironmentManager* p0, ObjectHierarchyTree* p1, GraphicRender* p2);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID EnvironmentDownload(EnvironmentManager* p0, int p1, EnvironmentDownloadDescriptor* p2, GraphicRender* p3,
+     [MarshalAs(UnmanagedType.U1)] bool p4, [MarshalAs(UnmanagedType.U1)] bool p5);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID CreateFrameworkObject(Unknown** p0, OID p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe String* ConstructString(String* p0, sbyte* p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe String* ConstructString(String* p0);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe void DestroyString(String* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void FreeString(String* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void Vector3Normalize(Vector3* p0, Vector3* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe float Vector3Length(Vector3* p0);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID FontCreate(Font* p0, int p1, int p2, void* p3);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID BitmapContainerSetPixel(BitmapContainer* p0, int p1, int p2, uint p3);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe uint BitmapContainerGetPixel(BitmapContainer* p0, int p1, int p2);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID BitmapCreate(Bitmap* p0, int p1, int p2, BITMAPFORMAT p3,
+     [MarshalAs(UnmanagedType.U1)] bool p4, void* p5, [MarshalAs(UnmanagedType.U1)] bool p6, int p7);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID BitmapSave(Bitmap* p0, String* p1, BITMAPFORMAT p2);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID BitmapLock(Bitmap* p0, BitmapContainer** p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID BitmapUnlock(Bitmap* p0);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID BitmapRelease(Bitmap* p0);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID RenderScene(GraphicRender* p0);
+
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe locale.id* ConstructLocaleId(locale.id* p0, uint p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern int __CxxQueryExceptionSize();
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe int EndPage(HDC__* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe int __CxxDetectRethrow(void* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe int StartPage(HDC__* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe int GetDeviceCaps(HDC__* p0, int p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe void FreeMemory(void* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern int Beep(uint p0, uint p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe int MessageBoxA(HWND__* p0, sbyte* p1, sbyte* p2, uint p3);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe int StartDocA(HDC__* p0, _DOCINFOA* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe int PrintDlgA(tagPDA* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe int StretchDIBits(HDC__* p0, int p1, int p2, int p3, int p4,
+     int p5, int p6, int p7, int p8, void* p9, tagBITMAPINFO* p10, uint p11, uint p12);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe HWND__* GetDesktopWindow();
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe EID SiteSave(Site* p0, String* p1);
+
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe EID SiteAddPosition(Site* p0, String* p1);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe EID SiteCopy(Site* p0, Site* p1);
+
+  [SuppressUnmanagedCodeSecurity]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID SiteAddGroup(Site* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe Position* SiteGetPosition(Site* p0, int p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe Position* SiteGetPosition(Site* p0, String* p1);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe int SiteFindPosition(Site* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID SiteRemovePosition(Site* p0, int p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID SiteRemovePosition(Site* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID SiteRemoveGroup(Site* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe Group* SiteGetGroup(Site* p0, int p1);
+
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe Group* SiteGetGroup(Site* p0, String* p1);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe EID SiteSetTitle(Site* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID SiteSetComment(Site* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID SiteSetImageFile(Site* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID SiteRenameNode(Site* p0, String* p1, String* p2);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe ObjectHierarchyNode* SiteGetRootNode(Site* p0);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe List* SiteGetPositions(Site* p0);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe List* SiteGetGroups(Site* p0);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe StringList* SiteGetNames(Site* p0);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe List* SiteGetObjects(Site* p0);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID SiteAddObject(Site* p0, String* p1);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe sbyte* SiteGetText(Site* p0);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe int SiteGetPositionCount(Site* p0);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID TreeAddNode(ObjectHierarchyTree* p0, String* p1, String* p2);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe ObjectHierarchyNode* TreeFindNode(ObjectHierarchyTree* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe ObjectHierarchyNode* TreeFindParent(ObjectHierarchyTree* p0, String* p1);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static extern unsafe bool TreeHasChild(ObjectHierarchyTree* p0, String* p1, String* p2);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID TreeSetObject(ObjectHierarchyTree* p0, String* p1, VectorialBase* p2);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID LibraryLoad(SiteLibrary* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID LibrarySave(SiteLibrary* p0, String* p1);
+
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe EID LibraryAddSite(SiteLibrary* p0, String* p1);
+
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe Site* LibraryGetSite(SiteLibrary* p0, String* p1);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe EID LibraryRemoveSite(SiteLibrary* p0, String* p1);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID LibraryInsertSite(SiteLibrary* p0, Site* p1);
+
+  [SuppressUnmanagedCodeSecurity]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe RenderObject* EnvironmentGetRenderObject(EnvironmentManager* p0, int p1, String* p2);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID EnvironmentSetObjectPosition(EnvironmentManager* p0, int p1, String* p2, Vector3* p3);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe HINSTANCE__* ShellExecuteA(HWND__* p0, sbyte* p1, sbyte* p2, sbyte* p3,
+     sbyte* p4, int p5);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void* AllocateMemory(uint p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void* memmove(void* p0, void* p1, uint p2);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe int EndDoc(HDC__* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe void RaiseLengthError(sbyte* p0);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe _Lockit* ConstructLockit(_Lockit* p0, int p1);
+
+  [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true,
+     EntryPoint = "")]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void DestroyLockit(_Lockit* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void RaiseOutOfRange(sbyte* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe exception* CopyException(exception* p0, exception* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void DestroyException(exception* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern void RaiseBadAlloc();
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe sbyte* MapSystemError(int p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe sbyte* MapWindowsError(int p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID FileCopy(String* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID FileMove(String* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe FILEEXTENSION GetFileExtension(String* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID FileDelete(String* p0);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true,
+     EntryPoint = "")]
+  internal static extern unsafe EID DirectoryCreate(String* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID StringListAdd(StringList* p0, String* p1);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID StringListSwap(StringList* p0, int p1, int p2);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID StringListInsert(StringList* p0, int p1, String* p2);
+
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  internal static extern unsafe int StringCompare(String* p0, sbyte* p1);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe int StringCompare(String* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID StringAppend(String* p0, String* p1);
+
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  internal static extern unsafe int StringFind(String* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe sbyte* WideToNarrow(char* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe void Matrix4RotationX(Matrix4* p0, float p1);
+
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void Vector3Transform(Vector3* p0, Vector3* p1, Matrix4* p2);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe float Vector3Dot(Vector3* p0, Vector3* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe void Vector3Cross(Vector3* p0, Vector3* p1, Vector3* p2);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe void Matrix4Inverse(Matrix4* p0, Matrix4* p1, float* p2);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void Vector3TransformNormal(Vector3* p0, Vector3* p1, Matrix4* p2);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void Matrix4RotationY(Matrix4* p0, float p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe void Matrix4RotationZ(Matrix4* p0, float p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID BitmapBlend(Bitmap* p0, Bitmap* p1, tagRECT* p2, tagRECT* p3,
+     BLENDOPERATION p4, BLENDPARAMETER p5, BLENDPARAMETER p6, uint p7, uint p8,
+     [MarshalAs(UnmanagedType.U1)] bool p9, uint p10);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID BitmapFlip(Bitmap* p0, FLIPMODE p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID ModelLoad(ModelManager* p0, ModelData* p1, String* p2, String* p3);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe StringList* ModelListFiles(ModelManager* p0, String* p1, String* p2, String* p3);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe List* ModelGetMeshes(ModelData* p0);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID SiteLoadFromBuffer(Site* p0, sbyte* p1, int p2);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe void SiteConstruct(Site* p0);
+
+  [SuppressUnmanagedCodeSecurity]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe void SiteDestruct(Site* p0);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID EnvironmentBuild(EnvironmentManager* p0, Environment* p1, ObjectHierarchyTree* p2,
+     GraphicRender* p3);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe String* AssignString(String* p0, sbyte* p1);
+
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  internal static extern unsafe String* AssignString(String* p0, char* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID StringSubstring(String* p0, String* p1, int p2);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe void Matrix4Identity(Matrix4* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe float Matrix4Determinant(Matrix4* p0);
+
+  [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true,
+     EntryPoint = "")]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe void Matrix4Translation(Matrix4* p0, Vector3* p1);
+
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  internal static extern unsafe void QuaternionRotationAxis(Vector3* p0, Quaternion* p1, float p2);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe void Matrix4Scaling(Matrix4* p0, Vector3* p1);
+
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  internal static extern unsafe void Matrix4RotationYawPitchRoll(Matrix4* p0, Vector3* p1);
+
+  [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void Vector3TransformArray(Vector3* p0, Vector3* p1, int p2, Matrix4* p3);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void Matrix4Multiply(Matrix4* p0, Matrix4* p1, Matrix4* p2);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID FontMeasureText(Font* p0, String* p1, int* p2, int* p3);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID BitmapDrawLine(Bitmap* p0, int p1, int p2, int p3, int p4, uint p5);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID BitmapFillRectangle(Bitmap* p0, int p1, int p2, int p3, int p4, uint p5);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID BitmapDrawCircle(Bitmap* p0, int p1, int p2, float p3, float p4, float p5, uint p6);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID BitmapDrawText(Bitmap* p0, Font* p1, String* p2, int p3, int p4, uint p5);
+
+  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID SoftwareRenderSetTransform(SoftwareRender* p0, Matrix4* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID CreateMeshMaterial(MeshMaterial** p0, String* p1, int p2, int p3, int p4, String* p5, float p6,
+     float p7, float p8, float p9, float p10, float p11, String* p12, float p13, float p14, float p15, float p16, float p17,
+     float p18);
+
+  [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true,
+     EntryPoint = "")]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID CreateMeshObject(MeshObject** p0, int p1, int p2, int p3);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID ModelUnload(ModelManager* p0, ModelData* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe int ModelFindObject(ModelData* p0, String* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe List* ModelGetMaterials(ModelData* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe List* ModelGetObjects(ModelData* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe KeyFrame* ModelGetKeyFrames(ModelData* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe EID SetMeshFace(MeshFace* p0, int p1, int p2, int p3, float p4, float p5, float p6,
+     float p7, float p8, float p9, int p10);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe String* ConstructString(String* p0, char* p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe String* ConstructString(String* p0, int p1);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern unsafe EID StringTrim(String* p0);
+
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  internal static extern unsafe void* _getFiberPtrId();
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern void _amsg_exit(int p0);
+
+  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe void __security_init_cookie();
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+  [SuppressUnmanagedCodeSecurity]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  internal static extern void Sleep(uint p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern void _cexit();
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
+
+  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl,
+     SetLastError = true)]
+  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [SuppressUnmanagedCodeSecurity]
+  internal static extern void terminate();
+
+  [SpecialName]
+  internal static unsafe exception_ptr* CopyExceptionPtr(exception_ptr* c, exception_ptr* _Rhs)
+  {
+    __ExceptionPtrCopy(c, _Rhs);
+    return c;
+  }
+
+  internal static void CheckHResult(int hr)
+  {
+    // Negative HRESULTs are failures; zero and positive values pass through.
+    if (hr < 0)
+      _com_issue_error(hr);
+  }
+
+  [SpecialName]
+  internal static unsafe _bstr_t* CopyBstr(_bstr_t* c, _bstr_t* s)
+  {
+    // The first int of a _bstr_t is a pointer to shared data whose reference count sits 8 bytes
+    // in; a null pointer (0) is copied without counting.
+    int num = *(int*) s;
+    *(int*) c = num;
+    if (num != 0)
+      InterlockedIncrement((int*) (num + 8));
+    return c;
+  }
+
+  internal static unsafe void AddRefBstr(_bstr_t* c)
+  {
+    int num = *(int*) c;
+    if (num == 0)
+      return;
+    InterlockedIncrement((int*) (num + 8));
+  }
+
+  internal static unsafe uint AddRefBstrData(_bstr_t.Data_t* c)
+  {
+    // Increments the shared count and returns the value read afterwards.
+    int* numPtr = (int*) ((IntPtr) c + 8);
+    InterlockedIncrement(numPtr);
+    return (uint) *numPtr;
+  }
+
+  [SpecialName]
+  internal static unsafe _variant_t* CopyVariant(_variant_t* c, _variant_t* varSrc)
+  {
+    // The target is initialized before copying so VariantCopy does not treat leftover memory as a
+    // value to clear; a negative HRESULT is raised as a COM error.
+    VariantInit((tagVARIANT*) c);
+    int hr = VariantCopy((tagVARIANT*) c, (tagVARIANT*) varSrc);
+    if (hr < 0)
+      _com_issue_error(hr);
+    return c;
+  }
+
+  [SpecialName]
+  internal static unsafe D3DXFLOAT16* CopyFloat16(D3DXFLOAT16* c, D3DXFLOAT16* A_0)
+  {
+    *(ushort*) c = *(ushort*) A_0;
+    return c;
+  }
+
+  internal static unsafe EID UnknownInitialize(Unknown* c) => 0;
+
+  internal static unsafe EID UnknownRelease(Unknown* c) => 0;
+
+  internal static unsafe int UnknownCompare(Unknown* c, Unknown* unknown) => 0;
+
+  internal static unsafe Unknown* UnknownClone(Unknown* c) => null;
+
+  internal static unsafe long UnknownGetSize(Unknown* c) => 0;
+
+  internal static float atan2f(float _Y, float _X) => (float) System.Math.Atan2((double) _Y, (double) _X);
+
+  internal static float cosf(float _X) => (float) System.Math.Cos((double) _X);
+
+  internal static float sinf(float _X) => (float) System.Math.Sin((double) _X);
+
+  internal static float sqrtf(float _X) => (float) System.Math.Sqrt((double) _X);
+
+  internal static float atan2(float _Y, float _X) => (float) System.Math.Atan2((double) _Y, (double) _X);
+
+  internal static float cos(float _X) => (float) System.Math.Cos((double) _X);
+
+  internal static float sin(float _X) => (float) System.Math.Sin((double) _X);
+
+  internal static float sqrt(float _X) => (float) System.Math.Sqrt((double) _X);
+
+  /// <summary>
+  /// Vector3 is three consecutive floats at offsets 0, 4 and 8.
+  /// </summary>
+  internal static unsafe void SetVector3(Vector3* c, float _x, float _y, float _z)
+  {
+    *(float*) c = _x;
+    ((float*) ((IntPtr) c + 4))[0] = _y;
+    ((float*) ((IntPtr) c + 8))[0] = _z;
+  }
+
+  internal static unsafe BitmapDescriptor* GetBitmapDescriptor(BitmapContainer* c) => (BitmapDescriptor*) ((IntPtr) c + 8);
+
+  internal static unsafe EID SiteSetName(Site* c, String* str)
+  {
+    // The name is a native string at offset 8 of the site; assignment copies through the native
+    // string routine.
+    AssignString((String*) ((IntPtr) c + 8), str);
+    return 0;
+  }
+
+  internal static unsafe EID SiteSetLatitude(Site* c, float v)
+  {
+    ((float*) ((IntPtr) c + 48))[0] = v;
+    return 0;
+  }
+
+  internal static unsafe float SiteGetLatitude(Site* c) => *(float*) ((IntPtr) c + 48);
+
+  internal static unsafe EID SiteSetLongitude(Site* c, float v)
+  {
+    ((float*) ((IntPtr) c + 52))[0] = v;
+    return 0;
+  }
+
+  internal static unsafe float SiteGetLongitude(Site* c) => *(float*) ((IntPtr) c + 52);
+
+  internal static unsafe int MessageBox(HWND__* hWnd, sbyte* lpText, sbyte* lpCaption, uint uType) => MessageBoxA(hWnd, lpText, lpCaption, uType);
+
+  internal static float fabsf(float _X) => (float) System.Math.Abs((double) _X);
+
+  internal static float asinf(float _X) => (float) System.Math.Asin((double) _X);
+
+  internal static float atanf(float _X) => (float) System.Math.Atan((double) _X);
+
+  internal static float asin(float _X) => (float) System.Math.Asin((double) _X);
+
+  internal static float atan(float _X) => (float) System.Math.Atan((double) _X);
+
+  internal static float fabs(float _X) => (float) System.Math.Abs((double) _X);
+
+  internal static unsafe void* @new(uint __unnamed000, void* _Where) => _Where;
+
+  internal static unsafe void delete(void* A_0, void* A_1)
+  {
+  }
+
+  internal static unsafe uint StringLength(sbyte* _First)
+  {
+    // Counts bytes up to the first zero byte; an empty string gives 0, "abc" gives 3.
+    if (*_First == (sbyte) 0)
+      return 0;
+    sbyte* sbytePtr1 = _First;
+    do
+      ;
+    while (*++sbytePtr1 != (sbyte) 0);
+    return (uint) (int) (sbytePtr1 - _First);
+  }
+
+  /// <summary>
+  /// A count of zero skips memmove and returns the destination unchanged.
+  /// </summary>
+  internal static unsafe sbyte* MoveChars(sbyte* _First1, sbyte* _First2, uint _Count) => _Count != 0U ? (sbyte*) memmove(_First1, _First2, _Count) : _First1;
+
+  internal static unsafe void AssignChar(sbyte* _Left, sbyte* _Right) => *_Left = *_Right;
+
+  /// <summary>
+  /// The target's two words are zeroed before linking, so it starts with no owner or chain.
+  /// </summary>
+  [SpecialName]
+  internal static unsafe _Iterator_base12* CopyIteratorBase(_Iterator_base12* c, _Iterator_base12* _Right)
+  {
+    *(int*) c = 0;
+    ((int*) ((IntPtr) c + 4))[0] = 0;
+    ajh(c, _Right);
+    return c;
+  }
+
+  internal static unsafe void DestroyIteratorBase(_Iterator_base12* c)
+  {
+  }
+
+  [SpecialName]
+  internal static unsafe empty_base* CopyEmptyBase(empty_base* c, empty_base* A_0) => c;
+
+  internal static unsafe void DestroyRuntimeError(runtime_error* c) => DestroyException((exception*) c);
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool CategoryEquals(error_category* c, error_category* _Right) => c == _Right;
+
+  internal static unsafe int ErrorCodeValue(error_code* c) => ((int*) c)[0];
+
+  internal static unsafe error_category* ErrorCodeCategory(error_code* c) => (error_category*) ((int*) ((IntPtr) c + 4))[0];
+
+  internal static unsafe error_condition* ConstructErrorCondition(error_condition* c, int _Val, error_category* _Cat)
+  {
+    ((int*) c)[0] = _Val;
+    ((int*) ((IntPtr) c + 4))[0] = (int) _Cat;
+    return c;
+  }
+
+  internal static unsafe int ErrorConditionValue(error_condition* c) => ((int*) c)[0];
+
+  internal static unsafe error_category* ErrorConditionCategory(error_condition* c) => (error_category*) ((int*) ((IntPtr) c + 4))[0];
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool ErrorConditionEquals(error_condition* c, error_condition* _Right)
+  {
+    // Equal only when both the category pointer and the value match.
+    return ((int*) ((IntPtr) c + 4))[0] == ((int*) ((IntPtr) _Right + 4))[0] && ((int*) c)[0] == ((int*) _Right)[0];
+  }
+
+  internal static unsafe error_condition* CategoryDefaultErrorCondition(error_category* c, error_condition* e, int _Errval)
+  {
+    ((int*) e)[0] = _Errval;
+    ((int*) ((IntPtr) e + 4))[0] = (int) c;
+    return e;
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool CategoryEquivalent(error_category* c, error_code* _Code, int _Errval) => c == (error_category*) ((int*) ((IntPtr) _Code + 4))[0] && ((int*) _Code)[0] == _Errval;
+
+  internal static unsafe void DestroySystemError(system_error* c) => DestroyException((exception*) c);
+
+  internal static unsafe void DestroyIosFailure(ios_base.failure* c) => DestroyException((exception*) c);
+
+  internal static unsafe FileStorageDesc* ConstructFileStorageDesc(FileStorageDesc* c)
+  {
+    ConstructString((String*) c);
+    return c;
+  }
+
+  internal static unsafe void DestroyFileStorageDesc(FileStorageDesc* c) => DestroyString((String*) c);
+
+  internal static unsafe Vector3* RenderObjectGetPivot(RenderObject* c) => (Vector3*) ((IntPtr) c + 52);
+
+  internal static unsafe Vector3* RenderObjectGetPosition(RenderObject* c) => (Vector3*) ((IntPtr) c + 16);
+
+  internal static unsafe Vector3* RenderObjectGetRotation(RenderObject* c) => (Vector3*) ((IntPtr) c + 28);
+
+  internal static unsafe Vector3* RenderObjectGetScale(RenderObject* c) => (Vector3*) ((IntPtr) c + 40);
+
+  internal static unsafe String* SiteGetName(Site* c) => (String*) ((IntPtr) c + 8);
+
+  internal static unsafe Vector3* SiteGetOrigin(Site* c) => (Vector3*) ((IntPtr) c + 24);
+
+  internal static unsafe Vector3* SiteGetDirection(Site* c) => (Vector3*) ((IntPtr) c + 36);
+
+  internal static unsafe EID SiteSetDescription(Site* c, String* str)
+  {
+    AssignString((String*) ((IntPtr) c + 16), str);
+    return 0;
+  }
+
+  internal static unsafe String* SiteGetDescription(Site* c) => (String*) ((IntPtr) c + 16);
+
+  internal static unsafe EID SiteSetMapFile(Site* c, String* str)
+  {
+    AssignString((String*) ((IntPtr) c + 64), str);
+    return 0;
+  }
+
+  internal static unsafe String* SiteGetMapFile(Site* c) => (String*) ((IntPtr) c + 64);
+
+  internal static unsafe EID SiteSetModelFile(Site* c, String* str)
+  {
+    AssignString((String*) ((IntPtr) c + 72), str);
+    return 0;
+  }
+
+  internal static unsafe String* SiteGetModelFile(Site* c) => (String*) ((IntPtr) c + 72);
+
+  internal static unsafe EID SiteSetMapCoordinates(Site* c, int u, int v)
+  {
+    ((int*) ((IntPtr) c + 80))[0] = u;
+    ((int*) ((IntPtr) c + 84))[0] = v;
+    return 0;
+  }
+
+  /// <summary>
+  /// Either output pointer may be null, and that coordinate is then not written.
+  /// </summary>
+  internal static unsafe EID SiteGetMapCoordinates(Site* c, int* u, int* v)
+  {
+    if (u != null)
+      *u = ((int*) ((IntPtr) c + 80))[0];
+    if (v != null)
+      *v = ((int*) ((IntPtr) c + 84))[0];
+    return 0;
+  }
+
+  internal static unsafe EID SiteSetHorizontalAngle(Site* c, int angle)
+  {
+    ((int*) ((IntPtr) c + 56))[0] = angle;
+    return 0;
+  }
+
+  internal static unsafe int SiteGetHorizontalAngle(Site* c) => ((int*) ((IntPtr) c + 56))[0];
+
+  internal static unsafe EID SiteSetVerticalAngle(Site* c, int angle)
+  {
+    ((int*) ((IntPtr) c + 60))[0] = angle;
+    return 0;
+  }
+
+  internal static unsafe int SiteGetVerticalAngle(Site* c) => ((int*) ((IntPtr) c + 60))[0];
+
+  /// <summary>
+  /// Offset 88 holds a pointer to the array, not the array itself.
+  /// </summary>
+  internal static unsafe ObjectArray* SiteGetPositionArray(Site* c) => (ObjectArray*) ((int*) ((IntPtr) c + 88))[0];
+
+  internal static unsafe ObjectArray* SiteGetGroupArray(Site* c) => (ObjectArray*) ((int*) ((IntPtr) c + 92))[0];
+
+  internal static unsafe EID LibrarySetName(SiteLibrary* c, String* str)
+  {
+    AssignString((String*) ((IntPtr) c + 8), str);
+    return 0;
+  }
+
+  internal static unsafe String* LibraryGetName(SiteLibrary* c) => (String*) ((IntPtr) c + 8);
+
+  internal static unsafe EID LibrarySetDescription(SiteLibrary* c, String* str)
+  {
+    AssignString((String*) ((IntPtr) c + 16), str);
+    return 0;
+  }
+
+  internal static unsafe String* LibraryGetDescription(SiteLibrary* c) => (String*) ((IntPtr) c + 16);
+
+  internal static unsafe EID LibrarySetPath(SiteLibrary* c, String* str)
+  {
+    AssignString((String*) ((IntPtr) c + 24), str);
+    return 0;
+  }
+
+  internal static unsafe String* LibraryGetPath(SiteLibrary* c) => (String*) ((IntPtr) c + 24);
+
+  internal static unsafe EID LibrarySetFileName(SiteLibrary* c, String* str)
+  {
+    AssignString((String*) ((IntPtr) c + 32), str);
+    return 0;
+  }
+
+  internal static unsafe String* LibraryGetFileName(SiteLibrary* c) => (String*) ((IntPtr) c + 32);
+
+  internal static unsafe ObjectArray* LibraryGetSiteArray(SiteLibrary* c) => (ObjectArray*) ((int*) ((IntPtr) c + 40))[0];
+
+  internal static unsafe ModelData* EnvironmentGetModelData(Environment* c) => (ModelData*) ((int*) ((IntPtr) c + 8))[0];
+
+  internal static unsafe void* DeleteString(String* c, uint A_0)
+  {
+    DestroyString(c);
+    // Bit 0 of the flag means the memory is freed as well as destroyed; without it only the
+    // contents are destroyed.
+    if (((int) A_0 & 1) != 0)
+      delete(c);
+    return (void*) c;
+  }
+
+  internal static unsafe void* ToNativeString(string source) => General.NETString_To_PGString(source);
+
+  internal static unsafe string ToManagedString(void* source) => General.PGString_To_NETString(source);
+
+  internal static unsafe void* WideToAnsi(void* str, int l)
+  {
+    int num = 0;
+    // Allocates l + 1 bytes so the terminating zero always fits, even when l is 0.
+    sbyte* cPtr = (sbyte*) AllocateMemory((uint) (l + 1));
+    if (0 < l)
+    {
+      do
+      {
+        // Each UTF-16 unit is cut to its low byte, so characters above 0xFF lose their high byte.
+        cPtr[num] = (sbyte) ((ushort*) str)[num];
+        ++num;
+      }
+      while (num < l);
+    }
+    cPtr[l] = (sbyte) 0;
+    return (void*) cPtr;
+  }
+
+  internal static unsafe void* DeleteSiteLibrary(SiteLibrary* c, uint A_0)
+  {
+    amu(c);
+    if (((int) A_0 & 1) != 0)
+      delete(c);
+    return (void*) c;
+  }
+
+  internal static unsafe basic_string* ConstructBasicString(basic_string* c, sbyte* _Ptr)
+  {
+    ((int*) ((IntPtr) c + 16))[0] = 0;
+    ((int*) ((IntPtr) c + 20))[0] = 0;
+    amz(c, false, 0U);
+    sbyte* sbytePtr;
+    uint n;
+    if (*_Ptr == (sbyte) 0)
+    {
+      n = 0;
+    }
+    else
+    {
+      sbytePtr = _Ptr;
+      do
+        ;
+      while (*++sbytePtr != (sbyte) 0);
+      n = (uint) (int) (sbytePtr - _Ptr);
+    }
+    amx(c, _Ptr, n);
+    return c;
+  }
+
+  internal static unsafe void DestroyBasicString(basic_string* c) => amz(c, true, 0U);
+
+  internal static unsafe basic_string* AssignBasicString(basic_string* c, sbyte* _Ptr)
+  {
+    sbyte* sbytePtr;
+    uint n;
+    if (*_Ptr == (sbyte) 0)
+    {
+      n = 0;
+    }
+    else
+    {
+      sbytePtr = _Ptr;
+      do
+        ;
+      while (*++sbytePtr != (sbyte) 0);
+      n = (uint) (int) (sbytePtr - _Ptr);
+    }
+    return amx(c, _Ptr, n);
+  }
+
+  internal static unsafe uint BasicStringSize(basic_string* c) => (uint) ((int*) ((IntPtr) c + 16))[0];
+
+  internal static unsafe allocator* ConstructAllocator(allocator* c) => c;
+
+  internal static unsafe _String_val* ConstructStringVal(_String_val* c, allocator* A_0)
+  {
+    ((int*) ((IntPtr) c + 16))[0] = 0;
+    ((int*) ((IntPtr) c + 20))[0] = 0;
+    return c;
+  }
+
+  internal static unsafe _Wrap_alloc* GetStringAllocator(_String_val* c, _Wrap_alloc* e) => e;
+
+  internal static unsafe _Wrap_alloc* ConstructWrapAlloc(_Wrap_alloc* c) => c;
+
+  internal static unsafe void WrapAllocDeallocate(_Wrap_alloc* c, sbyte* _Ptr, uint _Count) => delete(_Ptr);
+
+  internal static unsafe _String_alloc* ConstructStringAlloc(_String_alloc* c)
+  {
+    ((int*) ((IntPtr) c + 16))[0] = 0;
+    ((int*) ((IntPtr) c + 20))[0] = 0;
+    return c;
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool BasicStringInside(basic_string* c, sbyte* _Ptr)
+  {
+    if (_Ptr != null)
+    {
+      uint num = (uint) ((int*) ((IntPtr) c + 20))[0];
+      // Capacity 16 or more means the text lives in a heap buffer pointed to by the first word;
+      // otherwise it is stored inline in the object.
+      sbyte* voidPtr1 = 16U <= num ? (sbyte*) ((int*) c)[0] : (sbyte*) c;
+      if (_Ptr >= voidPtr1)
+      {
+        sbyte* voidPtr2 = 16U <= num ? (sbyte*) ((int*) c)[0] : (sbyte*) c;
+        // True only when _Ptr falls in [start, start + size), the bytes currently in use.
+        if (voidPtr2 + ((int*) ((IntPtr) c + 16))[0] > _Ptr)
+          return true;
+      }
+    }
+    return false;
+  }
+
+  [SpecialName]
+  internal static unsafe allocator* CopyAllocator(allocator* c, allocator* A_0) => c;
+
+  internal static unsafe void AllocatorDeallocate(allocator* c, sbyte* _Ptr, uint __unnamed001) => delete(_Ptr);
+
+  [SpecialName]
+  internal static unsafe rebound_allocator* CopyReboundAllocator(rebound_allocator* c, rebound_allocator* A_0) => c;
+
+  /// <summary>
+  /// Maximum length is one less than uint.MaxValue.
+  /// </summary>
+  internal static unsafe uint BasicStringMaxSize(basic_string* c) => 4294967294U;
+
+  internal static unsafe sbyte* WrapAllocAllocate(_Wrap_alloc* c, uint _Count)
+  {
+    void* voidPtr1 = null;
+    // A zero count returns null without allocating; a failed allocation raises bad_alloc.
+    if (_Count != 0U)
+    {
+      voidPtr1 = @new(_Count);
+      if (voidPtr1 == null)
+      {
+        RaiseBadAlloc();
+        return null;
+      }
+    }
+    return (sbyte*) voidPtr1;
+  }
+
+  internal static unsafe uint WrapAllocMaxSize(_Wrap_alloc* c) => uint.MaxValue;
+
+  internal static unsafe sbyte* AllocatorAllocate(allocator* c, uint _Count)
+  {
+    void* voidPtr1 = null;
+    if (_Count != 0U)
+    {
+      voidPtr1 = @new(_Count);
+      if (voidPtr1 == null)
+      {
+        RaiseBadAlloc();
+        return null;
+      }
+    }
+    return (sbyte*) voidPtr1;
+  }
+
+  internal static unsafe uint AllocatorTraitsMaxSize(allocator* _Al) => uint.MaxValue;
+
+  internal static unsafe uint AllocatorMaxSize(allocator* c) => uint.MaxValue;
+
+  internal static unsafe void WrapAllocConstruct(_Wrap_alloc* c, sbyte** _Ptr, sbyte** _V0)
+  {
+    if (_Ptr != null)
+      *_Ptr = *_V0;
+  }
+
+  internal static unsafe void WrapAllocDestroy(_Wrap_alloc* c, sbyte** _Ptr)
+  {
+  }
+
+  internal static unsafe sbyte* ForwardChar(sbyte* _Val) => _Val;
+
+  internal static unsafe sbyte* AllocateChars(uint _Count, sbyte* __unnamed001)
+  {
+    void* voidPtr = null;
+    if (_Count != 0U)
+    {
+      voidPtr = @new(_Count);
+      if (voidPtr == null)
+      {
+        RaiseBadAlloc();
+        return null;
+      }
+    }
+    return (sbyte*) voidPtr;
+  }
+
+  internal static unsafe sbyte** ForwardCharPointer(sbyte** _Arg) => _Arg;
+
+  internal static unsafe void AllocatorTraitsConstruct(allocator* _Al, sbyte** _Ptr, sbyte** _V0)
+  {
+    if (_Ptr != null)
+      *_Ptr = *_V0;
+  }
+
+  internal static unsafe void AllocatorTraitsDestroy(allocator* _Al, sbyte** _Ptr)
+  {
+  }
+
+  internal static unsafe void AllocatorConstruct(allocator* c, sbyte** _Ptr, sbyte** _V0)
+  {
+    if (_Ptr != null)
+      *_Ptr = *_V0;
+  }
+
+  internal static unsafe void AllocatorDestroy(allocator* c, sbyte** _Ptr)
+  {
+  }
+
+  internal static object GetResourceObject(ResourceManager resMan, string name)
+  {
+    // The instance is created and discarded; the lookup itself goes through the static method.
+    new MyResourceManager();
+    return MyResourceManager.GetResourceObject(resMan, name);
+  }
+
+  internal static float tanf(float _X) => (float) System.Math.Tan((double) _X);
+
+  internal static float abs(float _X) => (float) System.Math.Abs((double) _X);
+
+  internal static float tan(float _X) => (float) System.Math.Tan((double) _X);
+
+  internal static unsafe void SetVector2(Vector2* c, float _x, float _y)
+  {
+    *(float*) c = _x;
+    ((float*) ((IntPtr) c + 4))[0] = _y;
+  }
+
+  /// <summary>
+  /// Row-major layout with four floats per row: row 2, column 3 is element 11.
+  /// </summary>
+  internal static unsafe void SetMatrixElement(Matrix4* e, int r, int c, float v) => ((float*) e)[r * 4 + c] = v;
+
+  internal static unsafe void SetPlane3(Plane3* c, float _a, float _b, float _c, float _d)
+  {
+    *(float*) c = _a;
+    ((float*) ((IntPtr) c + 4))[0] = _b;
+    ((float*) ((IntPtr) c + 8))[0] = _c;
+    ((float*) ((IntPtr) c + 12))[0] = _d;
+  }
+
+  internal static unsafe EID RenderSetPixelsPerDegree(GraphicRender* c, float ppd) => 0;
+
+  internal static unsafe EID RenderSetPixelsPerDegreeAt(GraphicRender* c, float ppd, float dist) => 0;
+
+  internal static unsafe EID RenderSetCamera(GraphicRender* c, Vector3 eye, Vector3 look, Vector3 up) => 0;
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool RenderIsReady(GraphicRender* c) => true;
+
+  internal static unsafe EID RenderBegin(GraphicRender* c) => 0;
+
+  internal static unsafe SilhouettePixel* RenderGetSilhouettePixel(GraphicRender* c, int x, int y) => null;
+
+  internal static unsafe EID RenderEnd(GraphicRender* c) => 0;
+
+  internal static unsafe EID RenderPresent(GraphicRender* c) => 0;
+
+  /// <summary>
+  /// The flag is a single byte at offset 9; RenderGetFlag treats any nonzero byte as true.
+  /// </summary>
+  internal static unsafe EID RenderSetFlag(GraphicRender* c, [MarshalAs(UnmanagedType.U1)] bool flag)
+  {
+    *(bool*) ((IntPtr) c + 9) = flag;
+    return 0;
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool RenderGetFlag(GraphicRender* c) => *(byte*) ((IntPtr) c + 9) != (byte) 0;
+
+  internal static unsafe EID RenderSetBackgroundColor(GraphicRender* c, uint color)
+  {
+    *(int*) ((IntPtr) c + 12) = (int) color;
+    return 0;
+  }
+
+  internal static unsafe uint RenderGetBackgroundColor(GraphicRender* c) => (uint) ((int*) ((IntPtr) c + 12))[0];
+
+  internal static unsafe EID RenderSetShadingMode(GraphicRender* c, SHADINGMODE mode)
+  {
+    *(int*) ((IntPtr) c + 16) = (int) mode;
+    return 0;
+  }
+
+  internal static unsafe SHADINGMODE RenderGetShadingMode(GraphicRender* c) => (SHADINGMODE) ((int*) ((IntPtr) c + 16))[0];
+
+  internal static unsafe EID RenderSetFieldOfView(GraphicRender* c, float _fov)
+  {
+    *(float*) ((IntPtr) c + 20) = _fov;
+    return 0;
+  }
+
+  internal static unsafe float RenderGetFieldOfView(GraphicRender* c) => *(float*) ((IntPtr) c + 20);
+
+  internal static unsafe float RenderGetAspectRatio(GraphicRender* c) => 0.0f;
+
+  internal static unsafe Bitmap* SoftwareRenderGetBitmap(SoftwareRender* c) => (Bitmap*) ((int*) ((IntPtr) c + 88))[0];
+
+  internal static unsafe ObjectHierarchyNode* TreeGetRoot(ObjectHierarchyTree* c) => (ObjectHierarchyNode*) ((int*) ((IntPtr) c + 8))[0];
+
+  internal static unsafe ModelManager* EnvironmentGetModelManager(Environment* c) => (ModelManager*) ((int*) ((IntPtr) c + 12))[0];
+
+  internal static unsafe void* DeleteDownloadDescriptor(EnvironmentDownloadDescriptor* c, uint A_0)
+  {
+    // The download descriptor owns a native string at offset 20 that must be destroyed before its
+    // memory is freed.
+    DestroyString((String*) ((IntPtr) c + 20));
+    if (((int) A_0 & 1) != 0)
+      delete(c);
+    return (void*) c;
+  }
+
+  internal static unsafe void DestroyDownloadDescriptor(EnvironmentDownloadDescriptor* c) => DestroyString((String*) ((IntPtr) c + 20));
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool FileExists(string str) => File.Exists(str);
+
+  /// <summary>
+  /// Returns 0 for input that is null, unparseable or out of float range; other exceptions still
+  /// propagate.
+  /// </summary>
+  internal static float ToSingleOrZero(object str)
+  {
+    try
+    {
+      return Convert.ToSingle(str);
+    }
+    catch (OverflowException ex)
+    {
+      return 0.0f;
+    }
+    catch (FormatException ex)
+    {
+      return 0.0f;
+    }
+    catch (ArgumentNullException ex)
+    {
+      return 0.0f;
+    }
+  }
+
+  /// <summary>
+  /// Returns 0 for input that is null, unparseable or outside int range; other exceptions still
+  /// propagate.
+  /// </summary>
+  internal static int ToInt32OrZero(object str)
+  {
+    try
+    {
+      return Convert.ToInt32(str);
+    }
+    catch (OverflowException ex)
+    {
+      return 0;
+    }
+    catch (FormatException ex)
+    {
+      return 0;
+    }
+    catch (ArgumentNullException ex)
+    {
+      return 0;
+    }
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool IsInDllMain() => __native_dllmain_reason != uint.MaxValue;
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool IsInProcessAttach() => __native_dllmain_reason == 1U;
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool IsInProcessDetach() => __native_dllmain_reason == 0U;
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool IsSafeForManagedCode()
+  {
+    // uint.MaxValue means not inside DllMain; inside it, managed code is allowed except during
+    // process attach (1) and process detach (0).
+    if (__native_dllmain_reason == uint.MaxValue)
+      return true;
+    return __native_dllmain_reason != 1U && __native_dllmain_reason != 0U;
+  }
+
+  internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
+  {
+    throw new ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+  }
+
+  internal static void ThrowModuleLoadException(string errorMessage)
+  {
+    throw new ModuleLoadException(errorMessage);
+  }
+
+  internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
+  {
+    throw new ModuleLoadException(errorMessage, innerException);
+  }
+
+  internal static void RegisterModuleUninitializer(EventHandler handler)
+  {
+    ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+  }
+
+  /// <summary>
+  /// Reads the GUID field by field at offsets 0, 4, 6 and the eight bytes from 8 to 15.
+  /// </summary>
+  [SecuritySafeCritical]
+  internal static unsafe Guid FromGUID(_GUID* guid) => new Guid((uint) ((int*) guid)[0], ((ushort*) ((IntPtr) guid + 4))[0], ((ushort*) ((IntPtr) guid + 6))[0], ((byte*) ((IntPtr) guid + 8))[0], ((byte*) ((IntPtr) guid + 9))[0], ((byte*) ((IntPtr) guid + 10))[0], ((byte*) ((IntPtr) guid + 11))[0], ((byte*) ((IntPtr) guid + 12))[0], ((byte*) ((IntPtr) guid + 13))[0], ((byte*) ((IntPtr) guid + 14))[0], ((byte*) ((IntPtr) guid + 15))[0]);
+
+  [SecuritySafeCritical]
+  internal static unsafe int KeepAliveCallback(void* cookie)
+  {
+    // Returns 0 regardless of the cookie.
+    GC.KeepAlive(2147483647);
+    return 0;
+  }
+
+  [SecuritySafeCritical]
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool NeedsInitialization() => aqq() && !ahd || aqr() && !ahf && __native_startup_state == __enative_startup_state.uninitialized;
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool NeedsUninitialization() => ahe;
+
+  internal static void ResetModuleInitialized()
+  {
+    moduleInitialized = 0;
+  }
+
+  internal static void ResetUnloadStarted()
+  {
+    unloadStarted = 0;
+  }
+
+  internal static void ResetDefaultDomainInitialized()
+  {
+    defaultDomainInitialized = false;
+  }
+
+  internal static void ResetVtablesState()
+  {
+    vtablesState = State.Uninitialized;
+  }
+
+  internal static void ResetNativeState()
+  {
+    nativeState = State.Uninitialized;
+  }
+
+  internal static void ResetPerProcessState()
+  {
+    perProcessState = State.Uninitialized;
+  }
+
+  internal static void ResetPerAppDomainState()
+  {
+    perAppDomainState = State.Uninitialized;
+  }
+
+  [SecurityCritical]
+  internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* c)
+  {
+    SetStringRoot((StringRoot*) c, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+    aqu();
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe void InitializeUninitializer(LanguageSupport* c)
+  {
+    SetStringRoot((StringRoot*) c, "The C++ module failed to load during registration for the unload events.\n");
+    RegisterModuleUninitializer(new EventHandler(DomainUnload));
+  }
+
+  [SecurityCritical]
+  internal static void UninitializeAppDomain()
+  {
+    _app_exit_callback();
+  }
+
+  [SecurityCritical]
+  internal static unsafe int UninitializeDefaultDomain(void* cookie)
+  {
+    // Order matters: exit callbacks run before the startup state is reset, and the CRT exit runs
+    // only when aho is set, clearing it afterwards so it cannot run twice.
+    _exit_callback();
+    ahd = false;
+    if (aho)
+    {
+      _cexit();
+      __native_startup_state = __enative_startup_state.uninitialized;
+      aho = false;
+    }
+    ahf = false;
+    return 0;
+  }
+
+  [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+  [PrePrepareMethod]
+  [SecurityCritical]
+  internal static void DomainUnload(object source, EventArgs arguments)
+  {
+    // Runs the unload work at most once: skipped if the module never initialized, and the exchange
+    // lets only the first caller through.
+    if (moduleInitialized == 0 || Interlocked.Exchange(ref unloadStarted, 1) != 0)
+      return;
+    // The last domain to unload (counter reaching zero) also runs the process-wide teardown after
+    // its own app-domain exit work.
+    bool flag = Interlocked.Decrement(ref ahg) == 0;
+    UninitializeAppDomain();
+    if (!flag)
+      return;
+    arm();
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+  internal static unsafe void CleanupAfterFailure(LanguageSupport* c, Exception innerException)
+  {
+    try
+    {
+      bool flag = Interlocked.Decrement(ref ahg) == 0;
+      UninitializeAppDomain();
+      if (!flag)
+        return;
+      arm();
+    }
+    catch (Exception ex)
+    {
+      ThrowNestedModuleLoadException(innerException, ex);
+    }
+  }
+
+  [SecurityCritical]
+  internal static unsafe LanguageSupport* ConstructLanguageSupport(LanguageSupport* c)
+  {
+    AllocateStringRoot((StringRoot*) c);
+    return c;
+  }
+
+  [SecurityCritical]
+  internal static unsafe void DestroyLanguageSupport(LanguageSupport* c) => FreeStringRoot((StringRoot*) c);
+
+  [DebuggerStepThrough]
+  [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+  [SecurityCritical]
+  internal static unsafe void InitializeLanguageSupport(LanguageSupport* c)
+  {
+    // The flag records whether the counter was incremented, so cleanup on failure decrements only
+    // what was added.
+    bool flag = false;
+    RuntimeHelpers.PrepareConstrainedRegions();
+    try
+    {
+      SetStringRoot((StringRoot*) c, "The C++ module failed to load.\n");
+      RuntimeHelpers.PrepareConstrainedRegions();
+      // The empty try with the increment in finally keeps a thread abort from landing between the
+      // increment and setting the flag.
+      try
+      {
+      }
+      finally
+      {
+        Interlocked.Increment(ref ahg);
+        flag = true;
+      }
+      arj(c);
+    }
+    catch (Exception ex)
+    {
+      // Cleanup may throw a nested exception, which replaces the load exception thrown after it.
+      if (flag)
+        CleanupAfterFailure(c, ex);
+      // The message is whichever text was last set in the string root, naming the stage that
+      // failed.
+      ThrowModuleLoadException(GetStringRoot((StringRoot*) c), ex);
+    }
+  }
+
+  [DebuggerStepThrough]
+  [SecuritySafeCritical]
+  internal static unsafe StringRoot* AllocateStringRoot(StringRoot* c)
+  {
+    // The string root holds a GC handle stored as a 32-bit int; the handle starts empty and gets
+    // its text from SetStringRoot.
+    void* voidPtr = (void*) (IntPtr) GCHandle.Alloc(null);
+    *(int*) c = (int) voidPtr;
+    return c;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe void FreeStringRoot(StringRoot* c)
+  {
+    IntPtr ptr = new IntPtr(((int*) c)[0]);
+    ((GCHandle) ptr).Free();
+    ((int*) c)[0] = 0;
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static unsafe StringRoot* SetStringRoot(StringRoot* c, string t)
+  {
+    IntPtr ptr = new IntPtr(((int*) c)[0]);
+    GCHandle handle = (GCHandle) ptr;
+    handle.Target = t;
+    return c;
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe string GetStringRoot(StringRoot* c)
+  {
+    IntPtr ptr = new IntPtr(((int*) c)[0]);
+    return (string) ((GCHandle) ptr).Target;
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static unsafe ValueType GetLockObjectHandle()
+  {
+    // Returns null when no handle has been stored yet.
+    if (lockHandle != null)
+    {
+      IntPtr p = new IntPtr(lockHandle);
+      return (ValueType) GCHandle.FromIntPtr(p);
+    }
+    return null;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe void SetLockObject(object value)
+  {
+    // The stored handle is cleared before the new object is handed to arz.
+    lockHandle = null;
+    arz(value);
+  }
+
+  [SecuritySafeCritical]
+  [DebuggerStepThrough]
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool IsLockInitialized() => asa() != null;
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static void AddLockReference()
+  {
+    // The lock object is created on the first reference and the count restarts at zero before
+    // being incremented to one.
+    if (!IsLockInitialized())
+    {
+      SetLockObject(new object());
+      lockRefCount = 0;
+    }
+    ++lockRefCount;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static void RemoveLockReference()
+  {
+    --lockRefCount;
+    // The lock is torn down only when the last reference is removed.
+    if (lockRefCount != 0)
+      return;
+    asb();
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static void EnterLock() => Monitor.Enter(asa());
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static void ExitLock() => Monitor.Exit(asa());
+
+  [DebuggerStepThrough]
+  [return: MarshalAs(UnmanagedType.U1)]
+  [SecurityCritical]
+  internal static bool TryEnterLock()
+  {
+    // Returns false without blocking when no lock exists, so callers can skip their critical
+    // section.
+    bool flag = false;
+    if (IsLockInitialized())
+    {
+      EnterLock();
+      flag = true;
+    }
+    return flag;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool TryExitLock()
+  {
+    bool flag = false;
+    if (IsLockInitialized())
+    {
+      ExitLock();
+      flag = true;
+    }
+    return flag;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool InitializeLock()
+  {
+    AddLockReference();
+    return IsLockInitialized();
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static void ReleaseLock()
+  {
+    RemoveLockReference();
+  }
+
+  /// <summary>
+  /// Appends func to an encoded exit list guarded by the module lock; returns 0 on success and -1
+  /// when func is null, the lock was never set up, or memory runs out.
+  /// </summary>
+  [SecurityCritical]
+  internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
+  {
+    if (func == null)
+      return -1;
+    if (!TryEnterLock())
+      return -1;
+    try
+    {
+      delegate*<void>* begin = (delegate*<void>*) DecodePointer(*__ponexitbegin_e);
+      delegate*<void>* end = (delegate*<void>*) DecodePointer(*__ponexitend_e);
+      int used = (int) ((byte*) end - (byte*) begin);
+      // Grows only when the list is full: slots are 4 bytes, so used >> 2 is the number of entries
+      // already stored.
+      if (*__pexit_list_size - 1U < (uint) (used >> 2))
+      {
+        try
+        {
+          uint bytes = *__pexit_list_size * 4U;
+          // Growth doubles the buffer but caps the added bytes at 2048; a 32-slot list (128 bytes)
+          // becomes 256 bytes and 64 slots.
+          uint growth = bytes < 2048U ? bytes : 2048U;
+          IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int) (bytes + growth)));
+          end = (delegate*<void>*) ((byte*) grown.ToPointer() + used);
+          begin = (delegate*<void>*) grown.ToPointer();
+          uint size = *__pexit_list_size;
+          *__pexit_list_size = size + (size < 512U ? size : 512U);
+        }
+        catch (OutOfMemoryException)
+        {
+          // On failure to double, retries with a small growth of 8 extra bytes while counting 4
+          // more slots.
+          IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int) (*__pexit_list_size * 4U + 8U)));
+          // The end pointer is rebased by its byte offset from the old start, because the
+          // reallocation may move the block.
+          end = (delegate*<void>*) ((byte*) grown.ToPointer() + ((byte*) end - (byte*) begin));
+          begin = (delegate*<void>*) grown.ToPointer();
+          *__pexit_list_size = *__pexit_list_size + 4U;
+        }
+      }
+      *end = func;
+      // The pointers are re-encoded only after the new entry is written, so the stored begin and
+      // end always bracket valid entries.
+      end = (delegate*<void>*) ((byte*) end + 4);
+      *__ponexitbegin_e = (delegate*<void>*) EncodePointer(begin);
+      *__ponexitend_e = (delegate*<void>*) EncodePointer(end);
+      return 0;
+    }
+    catch (OutOfMemoryException)
+    {
+      return -1;
+    }
+    finally
+    {
+      // Runs on every path after the lock was entered, including the out-of-memory return.
+      TryExitLock();
+    }
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe int _initatexit_m()
+  {
+    bool flag = true;
+    int num = 0;
+    if (InitializeLock() == flag)
+    {
+      // 128 bytes hold 32 four-byte entries, matching the size of 32 recorded next.
+      IntPtr hglobal = Marshal.AllocHGlobal(128);
+      // Begin and end are stored encoded; _atexit_helper decodes them before use and re-encodes
+      // after.
+      aht = (delegate*<void>*) EncodePointer(hglobal.ToPointer());
+      ahu = aht;
+      ahs = 32U;
+      num = 1;
+    }
+    // Returns 1 only when the lock was set up and the list allocated, otherwise 0.
+    return num;
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static unsafe int _initatexit_app_domain()
+  {
+    bool flag = true;
+    if (InitializeLock() == flag)
+    {
+      IntPtr hglobal = Marshal.AllocHGlobal(128);
+      __onexitbegin_app_domain = (delegate*<void>*) EncodePointer(hglobal.ToPointer());
+      __onexitend_app_domain = __onexitbegin_app_domain;
+      __exit_list_size_app_domain = 32U;
+    }
+    // Unlike _initatexit_m, this always reports 1 even when the lock was not set up and no list
+    // was allocated.
+    return 1;
+  }
+
+  [DebuggerStepThrough]
+  internal static ModuleHandle GetThisModuleHandle() => typeof (ThisModule).Module.ModuleHandle;
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe delegate*<void*> ResolveMethod(delegate*<void*> methodToken)
+  {
+    ModuleHandle moduleHandle = GetThisModuleHandle();
+    // The method token is passed as an int and resolved against this module's own metadata.
+    RuntimeMethodHandle methodHandle = moduleHandle.ResolveMethodHandle((int) methodToken);
+    IntPtr functionPointer = methodHandle.GetFunctionPointer();
+    return (delegate*<void*>) functionPointer.ToPointer();
+  }
+}
