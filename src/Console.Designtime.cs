@@ -457,6 +457,11 @@ namespace QuaviVel
         private UndoRedoOperation_Positions positions;
         private UndoRedoOperation_Objects objects;
 
+        public unsafe UndoRedoOperation_PositionsObjects(MiveBex_Fireworks.Positions.Site* site)
+        {
+            throw new System.NotImplementedException("issue 13");
+        }
+
         /// <summary>
         /// Positions are restored before objects; order matters if object data depends on the
         /// positions.

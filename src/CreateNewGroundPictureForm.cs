@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using Localization;
-using Infragistics.Shared;
 using Infragistics.Win;
  using QuaviVel;
  using Infragistics.Win.UltraWinGrid;
@@ -321,7 +319,7 @@ namespace QuaviVel
 					{
 						int j;
 						// A count of zero or less draws no positions.
-						int numberOfPositions = Module1.aqe(numberOfPositions_ultraTextEditor.Text);
+						int numberOfPositions = Module1.ToInt32OrZero(numberOfPositions_ultraTextEditor.Text);
 
 						if ( numberOfPositions > 0 )
 						{
@@ -356,8 +354,8 @@ namespace QuaviVel
 						int j;
 						// Both the picture size and the spacing must be positive before any
 						// position is drawn.
-						int pictureSize = Module1.aqe(pictureSize_ultraTextEditor.Text);
-						int positionsAtDistance = Module1.aqe(positionsAtDistance_ultraTextEditor.Text);
+						int pictureSize = Module1.ToInt32OrZero(pictureSize_ultraTextEditor.Text);
+						int positionsAtDistance = Module1.ToInt32OrZero(positionsAtDistance_ultraTextEditor.Text);
 
 						if ( pictureSize > 0 && positionsAtDistance > 0 )
 						{

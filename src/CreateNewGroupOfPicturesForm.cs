@@ -6,15 +6,15 @@ namespace QuaviVel
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using Infragistics.Win.Misc;
-	using PyroGear_Framework.Graphics;
-	using PyroGear_Fireworks.EnvironmentEngine;
-	using PyroGear_Fireworks.Positions;
+	using MiveBex_Framework.Graphics;
+	using MiveBex_Fireworks.EnvironmentEngine;
+	using MiveBex_Fireworks.Positions;
 	using VSDSupport;
 	using Localization;
 
 	public partial class CreateNewGroupOfPicturesForm : System.Windows.Forms.Form
 	{
-        private SDLocalization.MsgTexts messages;
+        private Localization.SDLocalization.MsgTexts messages;
 
 		private System.ComponentModel.Container components = null;
 
@@ -26,7 +26,7 @@ namespace QuaviVel
 
 		private unsafe SoftwareRender *render;
 		private unsafe EnvironmentManager *envMan;
-		private unsafe PyroGear_Framework.Graphics.Font *font;
+		private unsafe MiveBex_Framework.Graphics.Font *font;
 
 		private unsafe Site *site;
 
@@ -527,7 +527,7 @@ namespace QuaviVel
 
 				// Reads the site's stage size as a float at byte offset 48; the stage size editor
 				// writes the same field.
-				float scale = (float)(* (float *) ((int)site+48));
+				float scale = (float)(site->stageSize);
 
 				// find the NET object of the selected picture
 				ft = pictureCollection[*selectedPictures] as PictureDescriptor;
@@ -585,7 +585,7 @@ namespace QuaviVel
 
 		unsafe private void deletePicture_ultraButton_Click(object sender, System.EventArgs e)
 		{
-			if((this.selectedPictureCount > 0) && (VSDSupport.Messages.AskMessageBox("Are you sure you want to delete the selected picture(s) ?","Visual Show Director Warning Message") == DialogResult.Yes))
+			if((this.selectedPictureCount > 0) && (VSDSupport.Messages.AskMessageBox("Visual Show Director Warning Message","Are you sure you want to delete the selected picture(s) ?")))
 			{
 				//- sort the selected pictures
 				for(int i=0;i<(this.selectedPictureCount-1);i++)
@@ -610,16 +610,16 @@ namespace QuaviVel
 				//- delete all the selected pictures
 				for(int i=0;i<this.selectedPictureCount;i++)
 				{
-					PyroGear_Framework.Collections.String *pgName;
+					MiveBex_Framework.Collections.String *pgName;
 					// The picture is found in the native site by its node name, so the node must
 					// be removed there before the matching .NET entry is taken out of
 					// pictureCollection.
-					pgName = (PyroGear_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString((this.pictureCollection[*(this.selectedPictures + i)] as PictureDescriptor).nodeName);
-					Module1.aso(this.site, pgName);
+					pgName = (MiveBex_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString((this.pictureCollection[*(this.selectedPictures + i)] as PictureDescriptor).nodeName);
+					this.site->RemoveNode(pgName);
 
 					// The converted string is released right after use, as in
 					// siteName_ultraTextEditor_ValueChanged.
-					Module1.asv(pgName);
+					MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(pgName);
 					//- finally remove the picture in the .NET world
 					this.pictureCollection.RemoveAt(*(this.selectedPictures + i));
 				}
@@ -743,10 +743,10 @@ namespace QuaviVel
 
 		unsafe private void stageSize_ultraTextEditor_Leave(object sender, EventArgs e)
 		{
-			int newSize = VSDSupport.General.ToInt32(stageSize_ultraTextEditor.Text);
+			int newSize = Module1.ToInt32OrZero(stageSize_ultraTextEditor.Text);
 			if(newSize > 0)
 			{
-				* (float *) ((int)site+48) = (float)newSize;
+				site->stageSize = (float)newSize;
 				RedrawAll(this.viewport_vsdPosViewportControl,0,0);
 			}
 		}
@@ -760,10 +760,10 @@ namespace QuaviVel
 
 		unsafe private void squareSize_ultraTextEditor_Leave(object sender, EventArgs e)
 		{
-			int newSize = VSDSupport.General.ToInt32(squareSize_ultraTextEditor.Text);
+			int newSize = Module1.ToInt32OrZero(squareSize_ultraTextEditor.Text);
 			if(newSize > 0)
 			{
-				* (float *) ((int)site+52) = (float)newSize;
+				site->squareSize = (float)newSize;
 				RedrawAll(this.viewport_vsdPosViewportControl,0,0);
 			}
 		}
@@ -796,12 +796,12 @@ namespace QuaviVel
 
 		unsafe private void siteName_ultraTextEditor_ValueChanged(object sender, EventArgs e)
 		{
-			PyroGear_Framework.Collections.String *pgName;
-			pgName = (PyroGear_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString(siteName_ultraTextEditor.Text);
+			MiveBex_Framework.Collections.String *pgName;
+			pgName = (MiveBex_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString(siteName_ultraTextEditor.Text);
 			// The site name is a native string at byte offset 8 of the site; it is updated on
 			// every change of the text, not only when the editor loses focus.
-			Module1.asn((PyroGear_Framework.Collections.String *)((int)site+8),pgName);
-			Module1.asv(pgName);
+			site->name.Assign(pgName);
+			MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(pgName);
 
 		}
 	}

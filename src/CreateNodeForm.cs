@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 
-using VSDComponents.GenericTree;
-using VSDComponents.TreeBrowser;
 
 namespace QuaviVel
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
-using System.Resources.Tools;
 
 namespace QuaviVel
 {

@@ -348,7 +348,7 @@ namespace QuaviVel
 					}
 					else
 					{
-						VSDSupport.Messages.ShowMessageBox("Can't open 3d files!!!","Visual Show Director System Message");
+						VSDSupport.Messages.ShowMessageBox("Visual Show Director System Message","Can't open 3d files!!!");
 					}
 				}
 			}

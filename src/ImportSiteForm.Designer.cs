@@ -249,7 +249,7 @@ namespace QuaviVel
 
 		private void deleteSelectedSites_ultraButton_Click(object sender, System.EventArgs e)
 		{
-			if((site_listView.SelectedIndices.Count > 0)&&(GlobalFunctions.Confirm("","")))
+			if((site_listView.SelectedIndices.Count > 0)&&(VSDSupport.Messages.AskMessageBox("","")))
 			{
 				int n = site_listView.SelectedIndices.Count;
 				int[] iArray = new int[n];

@@ -20,17 +20,6 @@ namespace QuaviVel {
 	#region Class_MainForm
 	public partial class MainForm : Form{
 
-		unsafe private void* library;
-
-		public UltraTree objectHierarchy_ultraTree;
-		UltraGrid objectDatabase_ultraGrid;
-		UltraDataSource objectDatabase_ultraDataSource;
-
-		//Project specific
-		public bool projectModified;
-		public UndoRedoManager URManager;
-		string libraryFilename;
- 
 		#region Method_UpdateObjectHierarchy
 		unsafe public void UpdateObjectHierarchy(Form siteForm) {
 
@@ -45,8 +34,7 @@ namespace QuaviVel {
 			// The tree is rebuilt from scratch under a single root named after the site form's
 			// title. The site is looked up by that title, so the form text must match a library
 			// site name.
-			node = Module1.atw(
-				(Site*)GetSitePointer(sForm.Text));
+			node = ((Site*)GetSitePointer(sForm.Text))->GetRootNode();
 			UpdateObjectHierarchy_P(
 				root, node, sForm);
 		}
@@ -65,8 +53,7 @@ namespace QuaviVel {
 			// Rows are cleared before the hierarchy is walked so that rows are not duplicated. The
 			// selection is synced afterward because it depends on the rebuilt rows.
 			objectDatabase_ultraDataSource.Rows.Clear();
-			node = Module1.atw(
-				(Site*)site);
+			node = site->GetRootNode();
 			UpdateObjectDatabase_P((ObjectHierarchyNode*)node);
 			UpdateSelectionOnObjectDatabase(sForm);
 		}
@@ -272,8 +259,7 @@ namespace QuaviVel {
 
 				// The new site is added to the library first, then the tree and grids are
 				// refreshed so they show it. Every path returns false.
-				Module1.aun(
-					(SiteLibrary*)library,
+				((SiteLibrary*)library)->InsertSite(
 					CNOPForm.GetSite());
 				RefreshLibraryTree();
 				LoadGrids();

@@ -4,7 +4,7 @@ namespace QuaviVel
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using ZENTARELComponents;
+	using VSDComponents;
 
 	public partial class MainForm : System.Windows.Forms.Form
 	{
@@ -45,13 +45,13 @@ namespace QuaviVel
 			this.deleteLength_menuItem = new System.Windows.Forms.MenuItem();
 			this.deleteBrightness_menuItem = new System.Windows.Forms.MenuItem();
 			this.deleteDiameters_menuItem = new System.Windows.Forms.MenuItem();
-			this.beams_propertyGrid = new ZENTARELComponents.ZENTARELPropertyGrid();
+			this.beams_propertyGrid = new VSDComponents.VSDPropertyGrid();
 			this.beamRepeatCount_ultraLabel = new Infragistics.Win.Misc.UltraLabel();
 			this.beamRepeatCount_ultraTextEditor = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
 			this.showBeamTransitions_ultraCheckEditor = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
 			this.startingPosition_comboBox = new System.Windows.Forms.ComboBox();
 			this.startingPosition_ultraLabel = new Infragistics.Win.Misc.UltraLabel();
-			this.beams_timeline = new ZENTARELComponents.Timeline();
+			this.beams_timeline = new VSDComponents.Timeline();
 			this.keyframing_timeline_contextMenu = new System.Windows.Forms.ContextMenu();
 			this.insertNewCue_menuItem = new System.Windows.Forms.MenuItem();
 			this.deleteSelectedCues_menuItem = new System.Windows.Forms.MenuItem();
@@ -68,13 +68,13 @@ namespace QuaviVel
 			this.deleteTranslation_menuItem = new System.Windows.Forms.MenuItem();
 			this.deleteInternalRotation_menuItem = new System.Windows.Forms.MenuItem();
 			this.deleteExternalRotation_menuItem = new System.Windows.Forms.MenuItem();
-			this.objects_propertyGrid = new ZENTARELComponents.ZENTARELPropertyGrid();
+			this.objects_propertyGrid = new VSDComponents.VSDPropertyGrid();
 			this.objectsRepeatCount_ultraLabel = new Infragistics.Win.Misc.UltraLabel();
 			this.objectsRepeatCount_ultraTextEditor = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
 			this.showObjectTransitions_ultraCheckEditor = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
 			this.objectToModify_ultraLabel = new Infragistics.Win.Misc.UltraLabel();
 			this.objectToModify_comboBox = new System.Windows.Forms.ComboBox();
-			this.objects_timeline = new ZENTARELComponents.Timeline();
+			this.objects_timeline = new VSDComponents.Timeline();
 			this.toolOptions_panel = new System.Windows.Forms.Panel();
 			this.toolName_ultraLabel = new Infragistics.Win.Misc.UltraLabel();
 			this.tool_ultraLabel = new Infragistics.Win.Misc.UltraLabel();
@@ -92,7 +92,7 @@ namespace QuaviVel
 			this.selectedPositions_listView = new System.Windows.Forms.ListView();
 			this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
 			this.library_panel = new System.Windows.Forms.Panel();
-			this.libraryPanel_propertyGrid = new ZENTARELComponents.ZENTARELPropertyGrid();
+			this.libraryPanel_propertyGrid = new VSDComponents.VSDPropertyGrid();
 			this.library_tree = new Infragistics.Win.UltraWinTree.UltraTree();
 			this.positionDatabase_panel = new System.Windows.Forms.Panel();
 			this.showHidePosition_ultraButton = new Infragistics.Win.Misc.UltraButton();
@@ -107,7 +107,7 @@ namespace QuaviVel
 			this.grid_ultraTabControl = new Infragistics.Win.UltraWinTabControl.UltraTabControl();
 			this.ultraTabSharedControlsPage1 = new Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage();
 			this.objectHierarchy_panel = new System.Windows.Forms.Panel();
-			this.objectHierarchy_propertyGrid = new ZENTARELComponents.ZENTARELPropertyGrid();
+			this.objectHierarchy_propertyGrid = new VSDComponents.VSDPropertyGrid();
 			this.objectHierarchy_ultraTree = new Infragistics.Win.UltraWinTree.UltraTree();
 			this.keyframing_ultraTabControl = new Infragistics.Win.UltraWinTabControl.UltraTabControl();
 			this.ultraTabSharedControlsPage2 = new Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage();
@@ -345,7 +345,7 @@ namespace QuaviVel
 			this.beams_propertyGrid.ToolbarVisible = false;
 			this.beams_propertyGrid.ViewBackColor = System.Drawing.SystemColors.Window;
 			this.beams_propertyGrid.ViewForeColor = System.Drawing.SystemColors.WindowText;
-			this.beams_propertyGrid.OnValueChanged += new ZENTARELComponents.OnValueChanged_Delegate(this.beams_propertyGrid_OnValueChanged);
+			this.beams_propertyGrid.OnValueChanged += new VSDComponents.OnValueChanged_Delegate(this.beams_propertyGrid_OnValueChanged);
 			// 
 			// beamRepeatCount_ultraLabel
 			// 
@@ -538,7 +538,7 @@ namespace QuaviVel
 			this.objects_propertyGrid.ToolbarVisible = false;
 			this.objects_propertyGrid.ViewBackColor = System.Drawing.SystemColors.Window;
 			this.objects_propertyGrid.ViewForeColor = System.Drawing.SystemColors.WindowText;
-			this.objects_propertyGrid.OnValueChanged += new ZENTARELComponents.OnValueChanged_Delegate(this.objects_propertyGrid_OnValueChanged);
+			this.objects_propertyGrid.OnValueChanged += new VSDComponents.OnValueChanged_Delegate(this.objects_propertyGrid_OnValueChanged);
 			// 
 			// objectsRepeatCount_ultraLabel
 			// 
@@ -825,8 +825,8 @@ namespace QuaviVel
 			this.libraryPanel_propertyGrid.ToolbarVisible = false;
 			this.libraryPanel_propertyGrid.ViewBackColor = System.Drawing.SystemColors.Window;
 			this.libraryPanel_propertyGrid.ViewForeColor = System.Drawing.SystemColors.WindowText;
-			this.libraryPanel_propertyGrid.OnInPlaceButtonDown += new ZENTARELComponents.OnInPlaceButtonDown_Delegate(this.libraryPanel_propertyGrid_OnInPlaceButtonDown);
-			this.libraryPanel_propertyGrid.OnValueChanged += new ZENTARELComponents.OnValueChanged_Delegate(this.libraryPanel_propertyGrid_OnValueChanged);
+			this.libraryPanel_propertyGrid.OnInPlaceButtonDown += new VSDComponents.OnInPlaceButtonDown_Delegate(this.libraryPanel_propertyGrid_OnInPlaceButtonDown);
+			this.libraryPanel_propertyGrid.OnValueChanged += new VSDComponents.OnValueChanged_Delegate(this.libraryPanel_propertyGrid_OnValueChanged);
 			// 
 			// library_tree
 			// 
@@ -1640,7 +1640,7 @@ namespace QuaviVel
 			this.Controls.Add(this._MainForm_Toolbars_Dock_Area_Top);
 			this.Controls.Add(this._MainForm_Toolbars_Dock_Area_Bottom);
 			this.Font = new System.Drawing.Font("Arial Unicode ML", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.Icon = ZENTARELComponents.MyResourceManager.GetResourceObject(resources, "$this.Icon") as System.Drawing.Icon;
+			this.Icon = VSDComponents.MyResourceManager.GetResourceObject(resources, "$this.Icon") as System.Drawing.Icon;
 			this.IsMdiContainer = true;
 			this.KeyPreview = true;
 			this.Name = "MainForm";

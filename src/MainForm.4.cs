@@ -5,21 +5,16 @@ using System.ComponentModel;
 using Microsoft.VisualBasic;
 using System.Runtime.Serialization.Formatters.Soap;
 
-using Stage3DU;
 
-using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
-using Infragistics.Excel;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinDock;
 
-using DynamicGroup2;
-using Localization;
 using VSDComponents;
 using VSDSupport;
 

@@ -119,7 +119,7 @@ namespace QuaviVel {
         }
 
         private unsafe void UpdateEditedStageSize(string str) {
-            float newValue = General.atof(str);
+            float newValue = Module1.ToSingleOrZero(str);
             ((Site*)editedSite)->stageSize = newValue;
             this.RefreshSite(this.editedSite);
 
@@ -127,7 +127,7 @@ namespace QuaviVel {
         }
         
         private unsafe void UpdateEditedSquareSize(string str) {
-            float newValue = General.atof(str);
+            float newValue = Module1.ToSingleOrZero(str);
             ((Site*)editedSite)->squareSize = newValue;
             this.RefreshSite(this.editedSite);
 
@@ -139,7 +139,7 @@ namespace QuaviVel {
         /// </summary>
         private unsafe void UpdateEditedUTile(string str) {
             int hTileValue = ((Site*)editedSite)->tileUV.v;
-            int uTileValue = General.atoi(str);
+            int uTileValue = Module1.ToInt32OrZero(str);
             ((Site*)editedSite)->tileUV.Set(uTileValue, hTileValue);
             this.RefreshSite(this.editedSite);
 
@@ -151,7 +151,7 @@ namespace QuaviVel {
         /// </summary>
         private unsafe void UpdateEditedVTile(string str) {
             int uTileValue = ((Site*)editedSite)->tileUV.u;
-            int vTileValue = General.atoi(str);
+            int vTileValue = Module1.ToInt32OrZero(str);
             ((Site*)editedSite)->tileUV.Set(uTileValue, vTileValue);
             this.RefreshSite(this.editedSite);
 
@@ -159,7 +159,7 @@ namespace QuaviVel {
         }
 
         private unsafe void UpdateEditedStagePan(string str) {
-            int newValue = General.atoi(str);
+            int newValue = Module1.ToInt32OrZero(str);
             ((Site*)editedSite)->stagePan = newValue;
             this.RefreshSite(this.editedSite);
 
@@ -167,7 +167,7 @@ namespace QuaviVel {
         }
 
         private unsafe void UpdateEditedStageTilt(string str) {
-            int newValue = General.atoi(str);
+            int newValue = Module1.ToInt32OrZero(str);
             ((Site*)editedSite)->stageTilt = newValue;
             this.RefreshSite(this.editedSite);
 
@@ -259,7 +259,7 @@ namespace QuaviVel {
                 Stream configFile = new FileStream(user + "\\QuaviVel.cfg", FileMode.Open);
                 StreamReader streamReader = new StreamReader(configFile);
                 string str1 = streamReader.ReadLine();
-                int numOfRecents = General.atoi(str1);
+                int numOfRecents = Module1.ToInt32OrZero(str1);
                 for (int i = 0; i < numOfRecents; i++) {
                     str1 = streamReader.ReadLine();
                     // A path line is added only when General.atob accepts it.
@@ -279,7 +279,7 @@ namespace QuaviVel {
             ToolsCollection recentFiles = menuVoice.Tools;
             int projectNum = recentFiles.Count;
             for (int i = projectNum; i > 0; i--) {
-                this.ultraToolbarsManager1.Tools.Remove(this.ultraToolbarsManager1.Tools[menuVoice.Tools[0].Key]);
+                this.ultraToolbarsManager1.Tools.Remove(this.ultraToolbarsManager1.Tools[menuVoice.Tools[i - 1].Key]);
             }
             menuVoice.Tools.Clear();
 
@@ -379,7 +379,7 @@ namespace QuaviVel {
         }
 
         private unsafe void UpdateLibraryPosition(void* site, int rowIndex, string fieldName, string value) {
-            Position* position = ((Site*)site)->Positions(rowIndex);
+            Position* position = ((Site*)site)->GetPosition(rowIndex);
 
             // Typed coordinates are multiplied by 1000 / stageSize. Example: stageSize 50 gives
             // factor 20, so entering 2.5 stores 50. A stageSize of 0 yields an infinite factor.
@@ -389,7 +389,7 @@ namespace QuaviVel {
             // The field checks are independent ifs; a name matching none of them changes nothing.
             if (string.Compare(fieldName, "Position Name") == 0) {
                 String* newValue = (String*)General.NETString_To_PGString(value);
-                position->name.Assign(newValue);
+                position->position_name.Assign(newValue);
 
                 if (newValue != null) {
                     newValue->Destroy();
@@ -397,13 +397,13 @@ namespace QuaviVel {
                 }
             }
             if (string.Compare(fieldName, "X Coord.") == 0) {
-                position->x = General.atof(value) * conversionValue;
+                position->coordinates_x = Module1.ToSingleOrZero(value) * conversionValue;
             }
             if (string.Compare(fieldName, "Y Coord.") == 0) {
-                position->y = General.atof(value) * conversionValue;
+                position->coordinates_y = Module1.ToSingleOrZero(value) * conversionValue;
             }
             if (string.Compare(fieldName, "Z Coord.") == 0) {
-                position->z = General.atof(value) * conversionValue;
+                position->coordinates_z = Module1.ToSingleOrZero(value) * conversionValue;
             }
             if (string.Compare(fieldName, "Linked Object") == 0) {
                 String* newValue = (String*)General.NETString_To_PGString(value);

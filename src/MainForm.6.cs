@@ -957,11 +957,11 @@ namespace QuaviVel
                 {
                     // The site is located by the window's title text, so the pointer depends on
                     // that Text matching a loaded site.
-                    PyroGear_Fireworks.Positions.Site *site=(PyroGear_Fireworks.Positions.Site *)GetSitePointer(form.Text);
+                    MiveBex_Fireworks.Positions.Site *site=(MiveBex_Fireworks.Positions.Site *)GetSitePointer(form.Text);
 
                     // deselect all other objects
                     form.selectedObjects.Clear();
-                    SelectAllObjects_P(Module1.atw(site),form);
+                    SelectAllObjects_P(site->GetRootNode(),form);
                 }
  
                 // Set only for the duration of the database update, so the form can tell the
@@ -982,8 +982,8 @@ namespace QuaviVel
         {
             unsafe
             {
-                PyroGear_Framework.Collections.String *pgString;
-                PyroGear_Fireworks.Positions.ObjectHierarchyNode *node;
+                MiveBex_Framework.Collections.String *pgString;
+                MiveBex_Fireworks.Positions.ObjectHierarchyNode *node;
                 // Only one copied tree is kept. The previous one is destroyed before being
                 // replaced.
                 if(copiedRootNode!=null)
@@ -992,15 +992,15 @@ namespace QuaviVel
                     copiedRootNode=null;
                 }
                 SiteForm form=ActiveMdiChild as SiteForm;
-                pgString=(PyroGear_Framework.Collections.String*)VSDSupport.General.NETString_To_PGString( (this.objectHierarchy_ultraTree.SelectedNodes[0]).Text);
-                node=Module1.asp((PyroGear_Fireworks.Positions.Site*)GetSitePointer(form.Text),pgString);
-                copiedRootNode=CopyHierarchyNode_P(node,Module1.asq((PyroGear_Fireworks.Positions.Site*)GetSitePointer(form.Text)));
-                Module1.aso((PyroGear_Fireworks.Positions.Site*)GetSitePointer(form.Text),pgString);
+                pgString=(MiveBex_Framework.Collections.String*)VSDSupport.General.NETString_To_PGString( (this.objectHierarchy_ultraTree.SelectedNodes[0]).Text);
+                node=((MiveBex_Fireworks.Positions.Site*)GetSitePointer(form.Text))->FindNode(pgString);
+                copiedRootNode=CopyHierarchyNode_P(node,((MiveBex_Fireworks.Positions.Site*)GetSitePointer(form.Text))->GetTree());
+                ((MiveBex_Fireworks.Positions.Site*)GetSitePointer(form.Text))->RemoveNode(pgString);
                 // The native string converted from the node text is released only after all
                 // lookups that use it are done.
                 if(pgString!=null)
                 {
-                    Module1.asu(pgString);
+                    pgString->Destroy();
                     Module1.delete(pgString);
                 }
                 
@@ -1015,15 +1015,15 @@ namespace QuaviVel
         {
             unsafe
             {
-                PyroGear_Framework.Collections.String *pgString;
-                PyroGear_Fireworks.Positions.ObjectHierarchyNode *node;
+                MiveBex_Framework.Collections.String *pgString;
+                MiveBex_Fireworks.Positions.ObjectHierarchyNode *node;
                 SiteForm form=ActiveMdiChild as SiteForm;
-                pgString=(PyroGear_Framework.Collections.String*)VSDSupport.General.NETString_To_PGString( (this.objectHierarchy_ultraTree.SelectedNodes[0]).Text);
-                node=Module1.asp((PyroGear_Fireworks.Positions.Site*)GetSitePointer(form.Text),pgString);
-                DuplicateHierarchyTree_P(node,copiedRootNode,Module1.asq((PyroGear_Fireworks.Positions.Site*)GetSitePointer(form.Text)));
+                pgString=(MiveBex_Framework.Collections.String*)VSDSupport.General.NETString_To_PGString( (this.objectHierarchy_ultraTree.SelectedNodes[0]).Text);
+                node=((MiveBex_Fireworks.Positions.Site*)GetSitePointer(form.Text))->FindNode(pgString);
+                DuplicateHierarchyTree_P(node,copiedRootNode,((MiveBex_Fireworks.Positions.Site*)GetSitePointer(form.Text))->GetTree());
                 if(pgString!=null)
                 {
-                    Module1.asu(pgString);
+                    pgString->Destroy();
                     Module1.delete(pgString);
                 }
             }

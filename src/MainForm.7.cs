@@ -4,9 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using MiveBex_Fireworks.Positions;
-using MiveBex_Fireworks.Positions.Points;
 
-using MiveBex_Framework.Exceptions;
 
 namespace QuaviVel
 { 
@@ -43,7 +41,7 @@ namespace QuaviVel
 
                 if (editedSite != null)
                 {
-                    float data = ((Site*)editedSite)->sWidth;
+                    float data = ((Site*)editedSite)->stageSize;
 
                     (item as VSDComponents.VSDPropertyGridItemFloat).Value = data;
                 }
@@ -52,7 +50,7 @@ namespace QuaviVel
 
                 if (editedSite != null)
                 {
-                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = ((Site*)editedSite)->sSquareSize;
+                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = ((Site*)editedSite)->squareSize;
                 }
 
                 category = libraryPanel_propertyGrid.AddCategory(messages.getMessage("Frm3DPMainForm_SiteFiles"), "", "");
@@ -92,28 +90,28 @@ namespace QuaviVel
 
                 if (editedSite != null)
                 {
-                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = ((Site*)editedSite)->sPan;
+                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = ((Site*)editedSite)->stagePan;
                 }
 
                 item = category.AddItem(messages.getMessage("Frm3DPMainForm_Tilt"), "", "", VSDComponents.VSDPropertyGridItemType.Float);
 
                 if (editedSite != null)
                 {
-                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = ((Site*)editedSite)->sTilt;
+                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = ((Site*)editedSite)->stageTilt;
                 }
 
                 item = category.AddItem(messages.getMessage("Frm3DPMainForm_TerrainUTile"), "", "", VSDComponents.VSDPropertyGridItemType.Float);
 
                 if (editedSite != null)
                 {
-                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = ((Site*)editedSite)->terrainUTile;
+                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = ((Site*)editedSite)->tileUV.u;
                 }
 
                 item = category.AddItem(messages.getMessage("Frm3DPMainForm_TerrainVTile"), "", "", VSDComponents.VSDPropertyGridItemType.Float);
 
                 if (editedSite != null)
                 {
-                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = ((Site*)editedSite)->terrainVTile;
+                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = ((Site*)editedSite)->tileUV.v;
                 }
 
                 // Refresh is inside the null check; ClearLibraryPanelPropertyGrid has already
@@ -160,16 +158,16 @@ namespace QuaviVel
             object_node_name = (MiveBex_Framework.Collections.String*)VSDSupport.General.NETString_To_PGString(id);
             // GetSitePointer is looked up by the window title, so a site form's Text must stay
             // equal to its site name.
-            object_node = ((Site*)GetSitePointer(siteForm.Text))->GetObjectNode(object_node_name);
+            object_node = ((Site*)GetSitePointer(siteForm.Text))->FindNode(object_node_name);
 
             // The native name string is released and deleted right after the lookup, so
             // object_node must not keep a reference to it; the returned node is read only through
             // its own fields.
             if (object_node_name != null)
             {
-                MemAdmin.String.Release(object_node_name);
+                object_node_name->Destroy();
 
-                MemAdmin.MemoryManager.Delete(object_node_name);
+                MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(object_node_name);
             }
 
             // A name that matches no node leaves the grid empty after the clear above.
@@ -268,7 +266,9 @@ namespace QuaviVel
             clipboard.ClearClipboard();
             scriptConnection = null;
             scriptCueID = -1;
-            projectToLoad = "";
+            // RunProject may already have named a project to open.
+            if (projectToLoad == null)
+                projectToLoad = "";
             copiedRootNode = null;
             URManager = new UndoRedoManager();
 
@@ -295,7 +295,7 @@ namespace QuaviVel
             InitializeButtons();
             RefreshTitle();
 
-            currentTool = null;
+            currentTool = (int)TOOL_TYPE.TOOL_NONE;
 
             toolContainer = new ToolContainer();
 
@@ -435,8 +435,8 @@ namespace QuaviVel
             libraryPanel_propertyGrid.HelpVisible = false;
             objectHierarchy_propertyGrid.HelpVisible = false;
 
-            beams_timeline_tool = null;
-            objects_timeline_tool = null;
+            beams_timeline_tool = 0;
+            objects_timeline_tool = 0;
 
             beforeCellUpdate_positionName = null;
             beforeCellUpdate_occurred = false;
@@ -444,8 +444,7 @@ namespace QuaviVel
             ResetBeamTimeline();
             ResetObjectTimeline();
 
-            // projectToLoad is set to empty earlier in this method, so this branch runs only if
-            // one of the Initialize calls in between assigns it.
+            // A project passed on the command line (RunProject) is opened here.
             if (projectToLoad.Length > 0)
             {
                 // A project already opened by another instance is refused rather than loaded a
@@ -460,9 +459,9 @@ namespace QuaviVel
                     // pointer.
                     if (projectName != null)
                     {
-                        MemAdmin.String.Release(projectName);
+                        projectName->Destroy();
 
-                        MemAdmin.MemoryManager.Delete(projectName);
+                        MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(projectName);
                     }
 
                   	// Check correctness of the version
@@ -536,7 +535,7 @@ namespace QuaviVel
             options.showSky = optionsForm.showSky_checkBox.Checked;
             options.showTerrain = optionsForm.showTerrain_checkBox.Checked;
 
-            options.vectorLength = MiveBex_Framework.Strings.String_To_Float(optionsForm.vectorLength_textBox.Text);
+            options.vectorLength = Module1.ToInt32OrZero(optionsForm.vectorLength_textBox.Text);
 
             // Exactly 256 colors are copied, so both options.colors and optionsForm.colors must
             // hold at least that many entries.
@@ -671,7 +670,7 @@ namespace QuaviVel
             {
                 if (String.Compare(library_tree.SelectedNodes[0].Key, "ROOT") != 0)
                 {
-                    if (VSDSupport.Messages.ShowMessageBox(messages.getMessage("Msg3DPMessageBox_Title"), messages.getMessage("Msg3DPMessageBox_DeleteSiteConfirm")) == true)
+                    if (VSDSupport.Messages.AskMessageBox(messages.getMessage("Msg3DPMessageBox_Title"), messages.getMessage("Msg3DPMessageBox_DeleteSiteConfirm")) == true)
                     {
                         String nodeKey = library_tree.SelectedNodes[0].Text;
 
@@ -695,9 +694,9 @@ namespace QuaviVel
 
                         if (siteName != null)
                         {
-                            MemAdmin.String.Release(siteName);
+                            siteName->Destroy();
 
-                            MemAdmin.MemoryManager.Delete(siteName);
+                            MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(siteName);
                         }
 
                         RefreshLibraryTree();
@@ -722,7 +721,7 @@ namespace QuaviVel
 
                     if (s.Focused == true)
                     {
-                        if (VSDSupport.Messages.ShowMessageBox(messages.getMessage("Msg3DPMessageBox_Title"), messages.getMessage("Msg3DPMessageBox_DeleteSiteConfirm")) == true)
+                        if (VSDSupport.Messages.AskMessageBox(messages.getMessage("Msg3DPMessageBox_Title"), messages.getMessage("Msg3DPMessageBox_DeleteSiteConfirm")) == true)
                         {
                             String nodeKey = s.Text;
 
@@ -737,9 +736,9 @@ namespace QuaviVel
 
                             if (siteName != null)
                             {
-                                MemAdmin.String.Release(siteName);
+                                siteName->Destroy();
 
-                                MemAdmin.MemoryManager.Delete(siteName);
+                                MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(siteName);
                             }
 
                             RefreshLibraryTree();

@@ -6,7 +6,6 @@ namespace QuaviVel
     using System.Drawing.Text;
     using Localization;
     using System.Security;
-    using Infragistics.Win.UltraWinExplorerBar;
     using Infragistics.Win.UltraWinDock;
     using Infragistics.Win.UltraWinTree;
     using Infragistics.Win.UltraWinGrid;
@@ -21,21 +20,21 @@ namespace QuaviVel
             if ((this.library_tree.SelectedNodes.Count == 1) && (String.Compare(this.library_tree.SelectedNodes[0].Key, "ROOT") != 0))
             {
                 String selectedSiteName = this.library_tree.SelectedNodes[0].Text;
-                // Site names are looked up as native PyroGear strings, so the .NET text is
+                // Site names are looked up as native engine strings, so the .NET text is
                 // converted first and the temporary is released right after the lookup.
-                PyroGear_Framework.Collections.String * selected_site_name_pgs = (PyroGear_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(selectedSiteName);
+                MiveBex_Framework.Collections.String * selected_site_name_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(selectedSiteName);
 
                 // The result is dereferenced below without a null check, so the selected tree
                 // node's text must name a site that exists in this.library.
-                PyroGear_Fireworks.Positions.Site * selected_site = PyroGear_Fireworks.Positions.Module1.amk((PyroGear_Fireworks.Positions.SiteLibrary *) this.library, selected_site_name_pgs);
+                MiveBex_Fireworks.Positions.Site * selected_site = ((MiveBex_Fireworks.Positions.SiteLibrary *) this.library)->GetSite(selected_site_name_pgs);
 
                 if (selected_site_name_pgs != null)
                 {
-                    // Each native string made by NETString_To_PGString is released with asu and
-                    // then delete, in that order, and only when the conversion returned non-null.
+                    // Each native string made by NETString_To_PGString is released with Destroy and
+                    // then DestructorOperatorDelete, in that order, and only when the conversion returned non-null.
                     // Every temporary in this file follows the same pattern.
-                    PyroGear_Framework.Collections.Module1.asu(selected_site_name_pgs);
-                    PyroGear_Framework.Collections.Module1.delete(selected_site_name_pgs);
+                    selected_site_name_pgs->Destroy();
+                    MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(selected_site_name_pgs);
                 }
 
                 EditSiteForm editSiteForm = new EditSiteForm();
@@ -44,16 +43,16 @@ namespace QuaviVel
                 // The tile counts are read into locals so the dialog shows the current values. The
                 // same locals are overwritten with the parsed values once the dialog returns OK.
                 int u_tile, v_tile;
-                u_tile = selected_site->u80;
-                v_tile = selected_site->u84;
-                editSiteForm.siteName_text.Text = VSDSupport.General.PGString_To_NETString(&selected_site->u8);
-                editSiteForm.stageFilename_text.Text = VSDSupport.General.PGString_To_NETString(&selected_site->u16);
-                editSiteForm.stageSize_text.Text = Convert.ToString(selected_site->u48);
-                editSiteForm.squareSize_text.Text = Convert.ToString(selected_site->u52);
+                u_tile = selected_site->tileUV.u;
+                v_tile = selected_site->tileUV.v;
+                editSiteForm.siteName_text.Text = VSDSupport.General.PGString_To_NETString(&selected_site->name);
+                editSiteForm.stageFilename_text.Text = VSDSupport.General.PGString_To_NETString(&selected_site->stageFilename);
+                editSiteForm.stageSize_text.Text = Convert.ToString(selected_site->stageSize);
+                editSiteForm.squareSize_text.Text = Convert.ToString(selected_site->squareSize);
                 editSiteForm.uTile_ultraTextEditor.Text = Convert.ToString(u_tile);
                 editSiteForm.vTile_ultraTextEditor.Text = Convert.ToString(v_tile);
-                editSiteForm.skyFilename_ultraTextEditor.Text = VSDSupport.General.PGString_To_NETString(&selected_site->u64);
-                editSiteForm.terrainFilename_ultraTextEditor.Text = VSDSupport.General.PGString_To_NETString(&selected_site->u72);
+                editSiteForm.skyFilename_ultraTextEditor.Text = VSDSupport.General.PGString_To_NETString(&selected_site->skyFilename);
+                editSiteForm.terrainFilename_ultraTextEditor.Text = VSDSupport.General.PGString_To_NETString(&selected_site->terrainFilename);
 
                 editSiteForm.siteName_label.Text = this.messages.getMessage("Frm3DPEditSite_SiteName");
                 editSiteForm.stageFilename_label.Text = this.messages.getMessage("Frm3DPEditSite_StageFilename");
@@ -122,57 +121,57 @@ namespace QuaviVel
 
                     // From here on every field is written back even if it is unchanged, because
                     // the dialog does not report which values were edited.
-                    PyroGear_Framework.Collections.String * site_name_pgs = (PyroGear_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(editSiteForm.siteName_text.Text);
+                    MiveBex_Framework.Collections.String * site_name_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(editSiteForm.siteName_text.Text);
 
-                    // asn assigns the converted text into the site's own string field. After that
+                    // Assign copies the converted text into the site's own string field. After that
                     // the temporary can be released without affecting the stored name.
-                    PyroGear_Framework.Collections.Module1.asn(&selected_site->u8, site_name_pgs);
+                    selected_site->name.Assign(site_name_pgs);
 
                     if (site_name_pgs != null)
                     {
-                        PyroGear_Framework.Collections.Module1.asu(site_name_pgs);
-                        PyroGear_Framework.Collections.Module1.delete(site_name_pgs);
+                        site_name_pgs->Destroy();
+                        MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(site_name_pgs);
                     }
 
-                    PyroGear_Framework.Collections.String * stage_filename_pgs = (PyroGear_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(editSiteForm.stageFilename_text.Text);
+                    MiveBex_Framework.Collections.String * stage_filename_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(editSiteForm.stageFilename_text.Text);
 
-                    PyroGear_Framework.Collections.Module1.asn(&selected_site->u16, stage_filename_pgs);
+                    selected_site->stageFilename.Assign(stage_filename_pgs);
 
                     if (stage_filename_pgs != null)
                     {
-                        PyroGear_Framework.Collections.Module1.asu(stage_filename_pgs);
-                        PyroGear_Framework.Collections.Module1.delete(stage_filename_pgs);
+                        stage_filename_pgs->Destroy();
+                        MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(stage_filename_pgs);
                     }
 
                     // Stage size and square size are parsed from text by aqd. The tile counts
                     // below are parsed by aqe.
-                    selected_site->u48 = PyroGear_Fireworks.Positions.Module1.aqd(editSiteForm.stageSize_text.Text);
-                    selected_site->u52 = PyroGear_Fireworks.Positions.Module1.aqd(editSiteForm.squareSize_text.Text);
+                    selected_site->stageSize = Module1.ToSingleOrZero(editSiteForm.stageSize_text.Text);
+                    selected_site->squareSize = Module1.ToSingleOrZero(editSiteForm.squareSize_text.Text);
 
-                    PyroGear_Framework.Collections.String * sky_filename_pgs = (PyroGear_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(editSiteForm.skyFilename_ultraTextEditor.Text);
+                    MiveBex_Framework.Collections.String * sky_filename_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(editSiteForm.skyFilename_ultraTextEditor.Text);
 
-                    PyroGear_Framework.Collections.Module1.asn(&selected_site->u64, sky_filename_pgs);
+                    selected_site->skyFilename.Assign(sky_filename_pgs);
 
                     if (sky_filename_pgs != null)
                     {
-                        PyroGear_Framework.Collections.Module1.asu(sky_filename_pgs);
-                        PyroGear_Framework.Collections.Module1.delete(sky_filename_pgs);
+                        sky_filename_pgs->Destroy();
+                        MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(sky_filename_pgs);
                     }
 
-                    PyroGear_Framework.Collections.String * terrain_filename_pgs = (PyroGear_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(editSiteForm.terrainFilename_ultraTextEditor.Text);
+                    MiveBex_Framework.Collections.String * terrain_filename_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(editSiteForm.terrainFilename_ultraTextEditor.Text);
 
-                    PyroGear_Framework.Collections.Module1.asn(&selected_site->u72, terrain_filename_pgs);
+                    selected_site->terrainFilename.Assign(terrain_filename_pgs);
 
                     if (terrain_filename_pgs != null)
                     {
-                        PyroGear_Framework.Collections.Module1.asu(terrain_filename_pgs);
-                        PyroGear_Framework.Collections.Module1.delete(terrain_filename_pgs);
+                        terrain_filename_pgs->Destroy();
+                        MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(terrain_filename_pgs);
                     }
 
-                    u_tile = PyroGear_Fireworks.Positions.Module1.aqe(editSiteForm.uTile_ultraTextEditor.Text);
-                    v_tile = PyroGear_Fireworks.Positions.Module1.aqe(editSiteForm.vTile_ultraTextEditor.Text);
-                    selected_site->u80 = u_tile;
-                    selected_site->u84 = v_tile;
+                    u_tile = Module1.ToInt32OrZero(editSiteForm.uTile_ultraTextEditor.Text);
+                    v_tile = Module1.ToInt32OrZero(editSiteForm.vTile_ultraTextEditor.Text);
+                    selected_site->tileUV.u = u_tile;
+                    selected_site->tileUV.v = v_tile;
 
                     // A new window is opened only for a site whose window was closed above. Sites
                     // that were not open stay closed.
@@ -208,26 +207,26 @@ namespace QuaviVel
                     // A null label means the edit was cancelled, so nothing is changed.
                     if (e.Label != null)
                     {
-                        PyroGear_Framework.Collections.String * selected_position_label_pgs = (PyroGear_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(this.selectedPositionLabel);
+                        MiveBex_Framework.Collections.String * selected_position_label_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(this.selectedPositionLabel);
 
                         // The lookup result is dereferenced without a check, so the captured old
                         // label must still match a position in the site.
-                        PyroGear_Fireworks.Positions.Position * selected_position = PyroGear_Fireworks.Positions.Module1.atn((PyroGear_Fireworks.Positions.Site *) GetSitePointer(siteForm.Text), selected_position_label_pgs);
+                        MiveBex_Fireworks.Positions.Position * selected_position = ((MiveBex_Fireworks.Positions.Site *) GetSitePointer(siteForm.Text))->GetPosition(selected_position_label_pgs);
 
                         if (selected_position_label_pgs != null)
                         {
-                            PyroGear_Framework.Collections.Module1.asu(selected_position_label_pgs);
-                            PyroGear_Framework.Collections.Module1.delete(selected_position_label_pgs);
+                            selected_position_label_pgs->Destroy();
+                            MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(selected_position_label_pgs);
                         }
 
-                        PyroGear_Framework.Collections.String * new_selected_position_label_pgs = (PyroGear_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(e.Label);
+                        MiveBex_Framework.Collections.String * new_selected_position_label_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(e.Label);
 
-                        PyroGear_Framework.Collections.Module1.asn(&selected_position->u8, new_selected_position_label_pgs);
+                        selected_position->position_name.Assign(new_selected_position_label_pgs);
 
                         if (new_selected_position_label_pgs != null)
                         {
-                            PyroGear_Framework.Collections.Module1.asu(new_selected_position_label_pgs);
-                            PyroGear_Framework.Collections.Module1.delete(new_selected_position_label_pgs);
+                            new_selected_position_label_pgs->Destroy();
+                            MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(new_selected_position_label_pgs);
                         }
 
                         // All four viewports and the grids are refreshed so the new label appears
@@ -266,58 +265,58 @@ namespace QuaviVel
             // with an error message.
             if (this.libraryFilename.Length == 0)
             {
-                PyroGear_Fireworks.Positions.Module1.ams(this.messages.getMessage("Frm3DPErrorMessage_Title"), this.messages.getMessage("Frm3DPErrorMessage_ProjectNotCreated"));
+                VSDSupport.Messages.ShowMessageBox(this.messages.getMessage("Frm3DPErrorMessage_Title"), this.messages.getMessage("Frm3DPErrorMessage_ProjectNotCreated"));
             }
             else if (this.ActiveMdiChild != null)
             {
                 SiteForm siteForm = (this.ActiveMdiChild as SiteForm);
 
-                PyroGear_Framework.Collections.String * new_group_name_pgs = (PyroGear_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(this.newGroupName_textBox.Text);
+                MiveBex_Framework.Collections.String * new_group_name_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(this.newGroupName_textBox.Text);
 
                 // Group names must be unique within a site. If the name is already present, the
                 // temporary string is released and the user is told before returning.
-                if (PyroGear_Fireworks.Positions.Module1.atr((PyroGear_Fireworks.Positions.Site *) GetSitePointer(siteForm.Text), new_group_name_pgs) != null)
+                if (((MiveBex_Fireworks.Positions.Site *) GetSitePointer(siteForm.Text))->GetGroup(new_group_name_pgs) != null)
                 {
                     if (new_group_name_pgs != null)
                     {
-                        PyroGear_Framework.Collections.Module1.asu(new_group_name_pgs);
-                        PyroGear_Framework.Collections.Module1.delete(new_group_name_pgs);
+                        new_group_name_pgs->Destroy();
+                        MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(new_group_name_pgs);
                     }
 
-                    PyroGear_Fireworks.Positions.Module1.ams(this.messages.getMessage("Msg3DPMessageBox_Title"), this.messages.getMessage("Msg3DPMessageBox_GroupExists"));
+                    VSDSupport.Messages.ShowMessageBox(this.messages.getMessage("Msg3DPMessageBox_Title"), this.messages.getMessage("Msg3DPMessageBox_GroupExists"));
                     return;
                 }
 
                 // The group is added first and then looked up again by the same name, so that a
                 // pointer to the stored group is obtained.
-                PyroGear_Fireworks.Positions.Module1.atq((PyroGear_Fireworks.Positions.Site *) GetSitePointer(siteForm.Text), new_group_name_pgs);
+                ((MiveBex_Fireworks.Positions.Site *) GetSitePointer(siteForm.Text))->AddGroup(new_group_name_pgs);
 
-                PyroGear_Fireworks.Positions.Group * group_pointer = PyroGear_Fireworks.Positions.Module1.atr((PyroGear_Fireworks.Positions.Site *) GetSitePointer(siteForm.Text), new_group_name_pgs);
+                MiveBex_Fireworks.Positions.Group * group_pointer = ((MiveBex_Fireworks.Positions.Site *) GetSitePointer(siteForm.Text))->GetGroup(new_group_name_pgs);
 
                 // Combo index 0 gives group type 1 and index 1 gives type 2. Any other index
-                // leaves u20 as atq set it.
+                // leaves type as AddGroup set it.
                 if (this.groupType_comboBox.SelectedIndex == 0)
                 {
-                    group_pointer->u20 = 1;
+                    group_pointer->type = 1;
                 }
 
                 if (this.groupType_comboBox.SelectedIndex == 1)
                 {
-                    group_pointer->u20 = 2;
+                    group_pointer->type = 2;
                 }
 
                 for (int i = 0; i < this.selectedPositions_listView.Items.Count; i++)
                 {
-                    PyroGear_Framework.Collections.String * position_pgs = (PyroGear_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(this.selectedPositions_listView.Items[i].SubItems[0].Text);
+                    MiveBex_Framework.Collections.String * position_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(this.selectedPositions_listView.Items[i].SubItems[0].Text);
 
                     // Each listed position name is added to the collection whose handle is read as
                     // an int from the group's u16 field.
-                    PyroGear_Fireworks.Positions.Module1.avf(*(int *) &group_pointer->u16, position_pgs);
+                    group_pointer->positionNames.Add(position_pgs);
 
                     if (position_pgs != null)
                     {
-                        PyroGear_Framework.Collections.Module1.asu(position_pgs);
-                        PyroGear_Framework.Collections.Module1.delete(position_pgs);
+                        position_pgs->Destroy();
+                        MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(position_pgs);
                     }
 
                 }
@@ -327,8 +326,8 @@ namespace QuaviVel
                 // The name string is released only after its last use in the lookups above.
                 if (new_group_name_pgs != null)
                 {
-                    PyroGear_Framework.Collections.Module1.asu(new_group_name_pgs);
-                    PyroGear_Framework.Collections.Module1.delete(new_group_name_pgs);
+                    new_group_name_pgs->Destroy();
+                    MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(new_group_name_pgs);
                 }
             }
         }
@@ -350,26 +349,26 @@ namespace QuaviVel
                     {
                         if (e.Label != null)
                         {
-                            PyroGear_Framework.Collections.String * selected_position_label_pgs = (PyroGear_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(this.groupLabel);
+                            MiveBex_Framework.Collections.String * selected_position_label_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(this.groupLabel);
 
                             // The group is found by the label captured in BeforeLabelEdit. The
                             // result is used without a null check.
-                            PyroGear_Fireworks.Positions.Group * selected_group = PyroGear_Fireworks.Positions.Module1.atr((PyroGear_Fireworks.Positions.Site *) GetSitePointer(siteForm.Text), selected_position_label_pgs);
+                            MiveBex_Fireworks.Positions.Group * selected_group = ((MiveBex_Fireworks.Positions.Site *) GetSitePointer(siteForm.Text))->GetGroup(selected_position_label_pgs);
 
                             if (selected_position_label_pgs != null)
                             {
-                                PyroGear_Framework.Collections.Module1.asu(selected_position_label_pgs);
-                                PyroGear_Framework.Collections.Module1.delete(selected_position_label_pgs);
+                                selected_position_label_pgs->Destroy();
+                                MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(selected_position_label_pgs);
                             }
 
-                            PyroGear_Framework.Collections.String * group_label_pgs = (PyroGear_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(e.Label);
+                            MiveBex_Framework.Collections.String * group_label_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(e.Label);
 
-                            PyroGear_Framework.Collections.Module1.asn(&selected_group->u8, group_label_pgs);
+                            selected_group->name.Assign(group_label_pgs);
 
                             if (group_label_pgs != null)
                             {
-                                PyroGear_Framework.Collections.Module1.asu(group_label_pgs);
-                                PyroGear_Framework.Collections.Module1.delete(group_label_pgs);
+                                group_label_pgs->Destroy();
+                                MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(group_label_pgs);
                             }
 
                             siteForm.RedrawAll(siteForm.leftView);
@@ -408,14 +407,14 @@ namespace QuaviVel
                         if (e.KeyData == System.Windows.Forms.Keys.Delete)
                         {
                             SiteForm siteForm = (this.ActiveMdiChild as SiteForm);
-                            PyroGear_Framework.Collections.String * group_name_pgs = (PyroGear_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(this.groups_listView.Items[this.groups_listView.SelectedIndices[0]].SubItems[0].Text);
+                            MiveBex_Framework.Collections.String * group_name_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(this.groups_listView.Items[this.groups_listView.SelectedIndices[0]].SubItems[0].Text);
 
-                            PyroGear_Fireworks.Positions.Module1.ats((PyroGear_Fireworks.Positions.Site *) GetSitePointer(siteForm.Text), group_name_pgs);
+                            ((MiveBex_Fireworks.Positions.Site *) GetSitePointer(siteForm.Text))->RemoveGroup(group_name_pgs);
 
                             if (group_name_pgs != null)
                             {
-                                PyroGear_Framework.Collections.Module1.asu(group_name_pgs);
-                                PyroGear_Framework.Collections.Module1.delete(group_name_pgs);
+                                group_name_pgs->Destroy();
+                                MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(group_name_pgs);
                             }
 
                             // The list item is removed by the same selected index that was read
@@ -598,7 +597,7 @@ namespace QuaviVel
         {
             if (this.libraryFilename.Length == 0)
             {
-                PyroGear_Fireworks.Positions.Module1.ams(this.messages.getMessage("Frm3DPErrorMessage_Title"), this.messages.getMessage("Frm3DPErrorMessage_ProjectNotCreated"));
+                VSDSupport.Messages.ShowMessageBox(this.messages.getMessage("Frm3DPErrorMessage_Title"), this.messages.getMessage("Frm3DPErrorMessage_ProjectNotCreated"));
             }
             else
             {

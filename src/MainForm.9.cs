@@ -59,24 +59,16 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;
-using Infragistics.Win.UltraWinStatusBar;
-using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinDock;
-using Infragistics.Win.UltraWinListBar;
 using Infragistics.Win.UltraWinGrid;
 
-using Localization;
 using VSDComponents;
 using VSDSupport;
 using VsdPosViewport;
 
-using PyroGear_Fireworks.Positions;
-using PyroGear_Fireworks.Scene;
-using PyroGear_Fireworks.Visualization;
-using Menu = PyroGear_Fireworks.Visualization.Menu;
-using PGString = PyroGear_Framework.Collections.String;
-using PyroGear_Framework.Rendering;
+using MiveBex_Fireworks.Positions;
+using PGString = MiveBex_Framework.Collections.String;
 namespace QuaviVel
 {
 //######################################################################################################
@@ -102,11 +94,11 @@ namespace QuaviVel
                     // The tab caption is the site name. The temporary native string is freed once
                     // the lookup is done; the returned site pointer is used after that.
                     PGString* library_pos_name = (PGString*)General.NETString_To_PGString(grid_ultraTabControl.SelectedTab.Text);
-                    Site* site = SiteLibrary.get_Site((SiteLibrary*)library, library_pos_name);
+                    Site* site = ((SiteLibrary*)library)->GetSite(library_pos_name);
 
                     if (library_pos_name != null) {
-                        PGString.clear_string(library_pos_name);
-                        PGString.delete(library_pos_name);
+                        library_pos_name->Destroy();
+                        MiveBex_Framework.Collections.Pointer<PGString>.DestructorOperatorDelete(library_pos_name);
                     }
 
 
@@ -114,12 +106,12 @@ namespace QuaviVel
                     // change to "Position Name" still finds the record being renamed, since the
                     // grid already holds the new text.
                     PGString* site_pos_name_String = (PGString*)General.NETString_To_PGString(beforeCellUpdate_positionName);
-                    Position* position = Site.get_Position(site, site_pos_name_String);
+                    Position* position = site->GetPosition(site_pos_name_String);
 
                     // Grid coordinates are multiplied by 1000 divided by the site's small grid
                     // square size before being stored. With a square size of 500 the factor is 2,
                     // so typing 3 stores 6. A square size of 0 gives an infinite factor.
-                    float multiplier = site->ground_grid_small_square_size;
+                    float multiplier = site->squareSize;
                     float meters_to_feet_conversion = (float)(1000.0 / multiplier);
 
 
@@ -127,27 +119,27 @@ namespace QuaviVel
                     // redraws the site and sets the modified flag.
                     if (string.Compare(columnName, "Position Name") == 0) {
                         PGString* pg_str = (PGString*)General.NETString_To_PGString(e.Cell.Text);
-                        PGString.copy_string(&position->position_name, pg_str);
+                        position->position_name.Assign(pg_str);
                         if (pg_str != null) {
-                            PGString.clear_string(pg_str);
-                            PGString.delete(pg_str);
+                            pg_str->Destroy();
+                            MiveBex_Framework.Collections.Pointer<PGString>.DestructorOperatorDelete(pg_str);
                         }
                     }
                     if (string.Compare(columnName, "X Coord.") == 0) {
-                        position->coordinates_x = (float)((double)Helpers.ParseNumber(e.Cell.Text) * (double)meters_to_feet_conversion);
+                        position->coordinates_x = (float)((double)Module1.ToSingleOrZero(e.Cell.Text) * (double)meters_to_feet_conversion);
                     }
                     if (string.Compare(columnName, "Y Coord.") == 0) {
-						position->coordinates_y = (float)((double)Helpers.ParseNumber(e.Cell.Text) * (double)meters_to_feet_conversion);
+						position->coordinates_y = (float)((double)Module1.ToSingleOrZero(e.Cell.Text) * (double)meters_to_feet_conversion);
                     }
                     if (string.Compare(columnName, "Z Coord.") == 0) {
-						position->coordinates_z = (float)((double)Helpers.ParseNumber(e.Cell.Text) * (double)meters_to_feet_conversion);
+						position->coordinates_z = (float)((double)Module1.ToSingleOrZero(e.Cell.Text) * (double)meters_to_feet_conversion);
                     }
                     if (string.Compare(columnName, "Vector Y Pan") == 0) {
                         Infragistics.Win.UltraWinDataSource.UltraDataRow dr = table.Rows[rowIndex];
                         // Pan comes from the edited cell and tilt from column 5 of the same row.
                         // The Vector Y Tilt branch reads column 4 for pan, so those two column
                         // positions must stay pan and tilt.
-                        FromPolarToCoord(Helpers.ParseNumber(e.Cell.Text), Helpers.ParseNumber(dr[5]), &position->direction_vector_x, &position->direction_vector_y, &position->direction_vector_z);
+                        FromPolarToCoord(Module1.ToSingleOrZero(e.Cell.Text), Module1.ToSingleOrZero(dr[5]), &position->direction_vector_x, &position->direction_vector_y, &position->direction_vector_z);
 
 						// Once the direction vector changes, the zero and side vectors are
 						// recomputed from it so the three stay consistent. The pointers passed are
@@ -157,7 +149,7 @@ namespace QuaviVel
                     }
                     if (string.Compare(columnName, "Vector Y Tilt") == 0) {
 						Infragistics.Win.UltraWinDataSource.UltraDataRow dr = table.Rows[rowIndex];
-						FromPolarToCoord(Helpers.ParseNumber(dr[4]), Helpers.ParseNumber(e.Cell.Text), &position->direction_vector_x, &position->direction_vector_y, &position->direction_vector_z);
+						FromPolarToCoord(Module1.ToSingleOrZero(dr[4]), Module1.ToSingleOrZero(e.Cell.Text), &position->direction_vector_x, &position->direction_vector_y, &position->direction_vector_z);
 
 						AdjustVectors(&position->direction_vector_x, &position->zero_vector_x, &position->side_vector_x);
                     }
@@ -177,8 +169,8 @@ namespace QuaviVel
                     // Freed only after the last use of the name, so every branch above still has
                     // it.
                     if (site_pos_name_String != null) {
-                        PGString.clear_string(site_pos_name_String);
-                        PGString.delete(site_pos_name_String);
+                        site_pos_name_String->Destroy();
+                        MiveBex_Framework.Collections.Pointer<PGString>.DestructorOperatorDelete(site_pos_name_String);
                     }
 
                     // Any applied edit marks the project as modified so closing asks whether to
@@ -238,15 +230,15 @@ namespace QuaviVel
             // show a modal dialog asking the user if he wanna save files
 			try {
 				if (projectModified) {
-					if (Helpers.AskYesNo(messages.getMessage("Msg3DPMessageBox_Title"), messages.getMessage("Msg3DPMessageBox_ProjectModifiedSave"))) {
+					if (VSDSupport.Messages.AskMessageBox(messages.getMessage("Msg3DPMessageBox_Title"), messages.getMessage("Msg3DPMessageBox_ProjectModifiedSave"))) {
 						// Layouts are updated first so the written library includes the current
 						// window state.
 						UpdateAllLayouts();
 						PGString* library_filename_String = (PGString*)General.NETString_To_PGString(libraryFilename);
-						SiteLibrary.write((SiteLibrary*)library, library_filename_String);
+						((SiteLibrary*)library)->Save(library_filename_String);
 						if (library_filename_String != null) {
-							PGString.clear_string(library_filename_String);
-							PGString.delete(library_filename_String);
+							library_filename_String->Destroy();
+							MiveBex_Framework.Collections.Pointer<PGString>.DestructorOperatorDelete(library_filename_String);
 						}
 					}
 					// Cleared whether or not the user saved, so the question is asked once.

@@ -12,9 +12,6 @@ using MiveBex_Fireworks;
 using MiveBex_Fireworks.Positions;
 using MiveBex_Framework;
 
-using Infragistics.Excel;
-using Infragistics.Win.UltraWinExplorerBar;
-using Infragistics.Win.UltraWinListBar;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
@@ -384,9 +381,9 @@ namespace QuaviVel
  // The .NET name is converted to a framework string for the lookup and released right after,
  // whether or not a site was found; the returned pointer can be null.
  MiveBex_Framework.Collections.String    *nombre = (MiveBex_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString(siteName);
- Site			*a_Site = SiteLibrary_SiteWithStringName(a_Library, nombre);
+ Site			*a_Site = a_Library->GetSite(nombre);
 			
-			if (nombre != null) { String_clear(nombre); Delete(nombre); }
+			if (nombre != null) { nombre->Destroy(); MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(nombre); }
 			return a_Site;
 		}
 
@@ -433,15 +430,15 @@ namespace QuaviVel
 				// no longer matches a position in the site are skipped and are neither copied nor
 				// removed.
 				key_position = (MiveBex_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString(grid.Selected.Rows[i].Cells["Position Name"].Text);
-				position = Site_PositionWithKey(site, key_position);
+				position = site->GetPosition(key_position);
 				
 				if(position != null)
 				{
-					// The position is handed to the clipboard before Site_RemovePosition, so the
+					// The position is handed to the clipboard before RemovePosition, so the
 					// clipboard has it before the site drops it.
 					clipboard.AddPosition(position);
 
-					Site_RemovePosition(site, key_position);
+					site->RemovePosition(key_position);
 				}
 			}
 			
@@ -472,7 +469,7 @@ namespace QuaviVel
 			for(i=0; i<how_many_rows; i++)
 			{
 				key_position = (MiveBex_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString(grid.Selected.Rows[i].Cells["Position Name"].Text);
-				position = Site_PositionWithKey(old_site, key_position);
+				position = old_site->GetPosition(key_position);
 
 				if(position != null)
 				{
@@ -502,7 +499,7 @@ namespace QuaviVel
 
 				position = (MiveBex_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString(positionName);
 			}
-			while(Site_PositionWithKey(a_Site, position) != null);
+			while(a_Site->GetPosition(position) != null);
 
 			return positionName;
 		}
@@ -623,77 +620,67 @@ namespace QuaviVel
  SiteForm					 theForm = form as SiteForm;
  VSDPropertyGridItem			 item;
  VSDPropertyGridItem			 tileItemV, tileItem;
- // Each temporary string gets 8 bytes from Malloc, is constructed in place, filled by PGStringCopy
- // and then cleared and deleted before the next field is read; the construct step only runs when
- // Malloc returned non-null.
- MiveBex_Framework.Collections.String					*nameString = (MiveBex_Framework.Collections.String *)Malloc(8);
+ // Each temporary string is made by Pointer<String>.AllocateAndConstruct, filled by Assign and
+ // then destroyed and deleted before the next field is read.
+ MiveBex_Framework.Collections.String					*nameString = MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.AllocateAndConstruct();
  MiveBex_Framework.Collections.String					*filenameString;
  MiveBex_Framework.Collections.String					*skyFilenameString;
  MiveBex_Framework.Collections.String					*terrainFilenameString;
  int						 xTiles, yTiles;
  Site						*a_Site;
 
-			if(nameString != null)
-				nameString = String_Construct(nameString);
-
 			// The site is looked up by the form's caption, so the form Text must match a site name
 			// in the library; the pointer is dereferenced without a null check.
 			a_Site = (Site *)GetSitePointer(theForm.Text);
-			PGStringCopy(nameString, &a_Site->name);
+			nameString->Assign(&a_Site->name);
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_SiteName"));
 			if(item != null)
 				((VSDPropertyGridItemString)item).Value = VSDSupport.General.PGString_To_NETString(nameString);
-			if (nameString != null) { String_clear(nameString); Delete(nameString); }
+			if (nameString != null) { nameString->Destroy(); MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(nameString); }
 
-			filenameString = (MiveBex_Framework.Collections.String *)Malloc(8);
-			if(filenameString != null)
-				filenameString = String_Construct(filenameString);
+			filenameString = MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.AllocateAndConstruct();
 			a_Site = (Site *)GetSitePointer(theForm.Text);
-			PGStringCopy(filenameString, &a_Site->filename);
+			filenameString->Assign(&a_Site->stageFilename);
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_StageFilename"));
 			if(item != null)
 				((VSDPropertyGridItemString)item).Value = VSDSupport.General.PGString_To_NETString(filenameString);
-			if (filenameString != null) { String_clear(filenameString); Delete(filenameString); }
+			if (filenameString != null) { filenameString->Destroy(); MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(filenameString); }
 
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_StageSize"));
 			if(item != null)
-				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(theForm.Text))->size;
+				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(theForm.Text))->stageSize;
 
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_SquareSize"));
 			if(item != null)
-				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(theForm.Text))->width;
+				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(theForm.Text))->squareSize;
 
-			skyFilenameString = (MiveBex_Framework.Collections.String *)Malloc(8);
-			if(skyFilenameString != null)
-				skyFilenameString = String_Construct(skyFilenameString);
-			PGStringCopy(skyFilenameString, &((Site *)GetSitePointer(theForm.Text))->sky_filename);
+			skyFilenameString = MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.AllocateAndConstruct();
+			skyFilenameString->Assign(&((Site *)GetSitePointer(theForm.Text))->skyFilename);
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_SkyFilename"));
 			if(item != null)
 				((VSDPropertyGridItemString)item).Value = VSDSupport.General.PGString_To_NETString(skyFilenameString);
-			if (skyFilenameString != null) { String_clear(skyFilenameString); Delete(skyFilenameString); }
+			if (skyFilenameString != null) { skyFilenameString->Destroy(); MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(skyFilenameString); }
 
-			terrainFilenameString = (MiveBex_Framework.Collections.String *)Malloc(8);
-			if(terrainFilenameString != null)
-				terrainFilenameString = String_Construct(terrainFilenameString);
-			PGStringCopy(terrainFilenameString, &((Site *)GetSitePointer(theForm.Text))->terrain_filename);
+			terrainFilenameString = MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.AllocateAndConstruct();
+			terrainFilenameString->Assign(&((Site *)GetSitePointer(theForm.Text))->terrainFilename);
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_TerrainFilename"));
 			if(item != null)
 				((VSDPropertyGridItemString)item).Value = VSDSupport.General.PGString_To_NETString(terrainFilenameString);
-			if (terrainFilenameString != null) { String_clear(terrainFilenameString); Delete(terrainFilenameString); }
+			if (terrainFilenameString != null) { terrainFilenameString->Destroy(); MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(terrainFilenameString); }
 
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_Pan"));
 			if(item != null)
-				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(theForm.Text))->rotation;
+				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(theForm.Text))->stagePan;
 
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_Tilt"));
 			if(item != null)
-				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(theForm.Text))->tilt;
+				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(theForm.Text))->stageTilt;
 
 			a_Site = (Site *)GetSitePointer(theForm.Text);
 			// Tile counts are integers on the site but the grid items hold floats, so 4 tiles
 			// shows as 4.0 and any fraction typed in the grid does not come from here.
-			xTiles = a_Site->x_tiles;
-			yTiles = a_Site->y_tiles;
+			xTiles = a_Site->tileUV.u;
+			yTiles = a_Site->tileUV.v;
 
 			tileItem = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_TerrainUTile"));
 			if(tileItem != null)

@@ -121,48 +121,48 @@ namespace QuaviVel
                     streamReader = new System.IO.StreamReader(new System.IO.FileStream(filename, System.IO.FileMode.Open));
                     line = streamReader.ReadLine();
                     // Here any nonzero value counts as true.
-                    if (Module1.aqe(line) == 0)
+                    if (Module1.ToInt32OrZero(line) == 0)
                         textureFiltering = false;
                     else
                         textureFiltering = true;
                     line = streamReader.ReadLine();
-                    if (Module1.aqe(line) == 0)
+                    if (Module1.ToInt32OrZero(line) == 0)
                         wireframe = false;
                     else
                         wireframe = true;
                     line = streamReader.ReadLine();
-                    if (Module1.aqe(line) == 0)
+                    if (Module1.ToInt32OrZero(line) == 0)
                         showGrid = false;
                     else
                         showGrid = true;
                     line = streamReader.ReadLine();
-                    if (Module1.aqe(line) == 0)
+                    if (Module1.ToInt32OrZero(line) == 0)
                         flatShading = false;
                     else
                         flatShading = true;
                     line = streamReader.ReadLine();
-                    if (Module1.aqe(line) == 0)
+                    if (Module1.ToInt32OrZero(line) == 0)
                         showSky = false;
                     else
                         showSky = true;
                     line = streamReader.ReadLine();
-                    if (Module1.aqe(line) == 0)
+                    if (Module1.ToInt32OrZero(line) == 0)
                         showTerrain = false;
                     else
                         showTerrain = true;
                     line = streamReader.ReadLine();
-                    mouseSensitivity = Module1.aqe(line);
+                    mouseSensitivity = Module1.ToInt32OrZero(line);
                     line = streamReader.ReadLine();
-                    fov = Module1.aqe(line);
+                    fov = Module1.ToInt32OrZero(line);
                     line = streamReader.ReadLine();
                     // This format has no line for showWizardAtStartup, so that setting never
                     // changes when reading .3po.
-                    vectorLength = Module1.aqe(line);
+                    vectorLength = Module1.ToInt32OrZero(line);
 
                     for (int i = 0; i < 256; ++i)
                     {
                         line = streamReader.ReadLine();
-                        colors[i] = Module1.aqe(line);
+                        colors[i] = Module1.ToInt32OrZero(line);
                     }
 
 

@@ -627,7 +627,7 @@ namespace QuaviVel
 																		  this.ultraTabControl1});
 			this.Font = new System.Drawing.Font("Arial Unicode ML", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-			this.Icon = ZENTARELComponents.MyResourceManager.GetResourceObject(manager, "$this.Icon") as System.Drawing.Icon;
+			this.Icon = VSDComponents.MyResourceManager.GetResourceObject(manager, "$this.Icon") as System.Drawing.Icon;
 			this.Name = "PreferenceForm";
 			this.Text = "PreferenceForm";
 			this.rendering_ultraTabPageControl.ResumeLayout(false);

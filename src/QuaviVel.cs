@@ -3,14 +3,11 @@ namespace QuaviVel
     using Infragistics.Win.Misc;
     using Infragistics.Win.UltraWinDock;
     using Infragistics.Win.UltraWinEditors;
-    using Infragistics.Win.UltraWinExplorerBar;
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinGrid.ExcelExport;
-    using Infragistics.Win.UltraWinStatusBar;
     using Infragistics.Win.UltraWinTabControl;
     using Infragistics.Win.UltraWinToolbars;
     using Infragistics.Win.UltraWinTree;
-    using Localization;
     using Microsoft.Win32;
     using System;
     using System.Data;

@@ -2,12 +2,10 @@ namespace QuaviVel
 {
     using Infragistics.Win.Misc;
     using Infragistics.Win.UltraWinEditors;
-    using Infragistics.Win.UltraWinExplorerBar;
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinGrid.ExcelExport;
     using Infragistics.Win.UltraWinTabControl;
     using Infragistics.Win.UltraWinTree;
-    using Localization;
     using System.Collections;
     using System.Data.OleDb;
     using System.Drawing.Drawing2D;
@@ -15,7 +13,6 @@ namespace QuaviVel
     using VSDComponents;
     using VSDSupport;
     using VsdPosViewport;
-    using ViewIndex = ViewportHouseIndex._ViewStatus;
 
     /// <summary>
     /// Kinds of queued 2D drawing commands. Each non-none member pairs with one ViewportGraphic
@@ -117,6 +114,10 @@ namespace QuaviVel
         public string terrainFilename;
         public int tilingU;
         public int tilingV;
+        public unsafe UndoRedoOperation_Positions(MiveBex_Fireworks.Positions.Site* site)
+        {
+            throw new System.NotImplementedException("issue 13");
+        }
     }
 
     /// <summary>
@@ -126,5 +127,9 @@ namespace QuaviVel
     public class UndoRedoOperation_Objects : UndoRedoOperation
     {
         public ArrayList objects;
+        public unsafe UndoRedoOperation_Objects(MiveBex_Fireworks.Positions.Site* site)
+        {
+            throw new System.NotImplementedException("issue 13");
+        }
     }    
 }

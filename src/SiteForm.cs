@@ -93,18 +93,18 @@ namespace QuaviVel
 				// Each 64-byte buffer holds 16 ints. The 4096-byte int buffers hold 1024 ints, the
 				// 16384-byte float buffers hold 4096 floats, and the 4096-byte bool buffers hold
 				// 4096 flags, which matches the 4096-entry loops below.
-				this.arrowScreenX = (int*)Module1.auq(64u);
-				this.arrowScreenY = (int*)Module1.auq(64u);
-				this.selectedArrowScreenX = (int*)Module1.auq(64u);
-				this.selectedArrowScreenY = (int*)Module1.auq(64u);
-				this.recordedPosX = (int*)Module1.auq(4096u);
-				this.recordedPosY = (int*)Module1.auq(4096u);
-				this.cachedPosX = (float*)Module1.auq(16384u);
-				this.cachedPosY = (float*)Module1.auq(16384u);
-				this.cachedPosZ = (float*)Module1.auq(16384u);
-				this.positionSelected = (bool*)Module1.auq(4096u);
-				this.positionHidden = (bool*)Module1.auq(4096u);
-				this.positionLocked = (bool*)Module1.auq(4096u);
+				this.arrowScreenX = (int*)Module1.@new(64u);
+				this.arrowScreenY = (int*)Module1.@new(64u);
+				this.selectedArrowScreenX = (int*)Module1.@new(64u);
+				this.selectedArrowScreenY = (int*)Module1.@new(64u);
+				this.recordedPosX = (int*)Module1.@new(4096u);
+				this.recordedPosY = (int*)Module1.@new(4096u);
+				this.cachedPosX = (float*)Module1.@new(16384u);
+				this.cachedPosY = (float*)Module1.@new(16384u);
+				this.cachedPosZ = (float*)Module1.@new(16384u);
+				this.positionSelected = (bool*)Module1.@new(4096u);
+				this.positionHidden = (bool*)Module1.@new(4096u);
+				this.positionLocked = (bool*)Module1.@new(4096u);
 				flag = true;
 			}
 			finally
@@ -398,7 +398,7 @@ namespace QuaviVel
 			{
 				ptr[index] = (byte)layoutData.ReadByte();
 			}
-			Module1.avz(sitePointer, (sbyte*)ptr, num);
+			sitePointer->LoadFromBuffer((sbyte*)ptr, num);
 			Module1.delete((void*)ptr);
 		}
 
@@ -410,6 +410,7 @@ namespace QuaviVel
 			int[] colors = options.colors;
 			// The positions are drawn with fixed slots of the options colour table: 1, 0, 2, 8, 9
 			// and 10.
+			viewportControl.SetSite(site);
 			viewportControl.DrawPositions(site->numPositions, this.positionHidden, this.positionSelected, this.positionLocked, colors[1], colors[0], colors[2], colors[8], colors[9], (float)options.vectorLength, colors[10]);
 		}
 
@@ -544,7 +545,7 @@ namespace QuaviVel
 			MiveBex_Fireworks.Positions.Site* sitePointer = (MiveBex_Fireworks.Positions.Site*)(((MainForm)this.MdiParent).GetSitePointer(this.Text));
 			// Sorting reorders the positions, so per-index lock and selection flags would point at
 			// the wrong entries. Both are cleared after the sort.
-			Module1.awa(sitePointer);
+			sitePointer->SortPositionsAZ();
 			int num = 0;
 			do
 			{
@@ -560,7 +561,7 @@ namespace QuaviVel
 			MiveBex_Fireworks.Positions.Site* sitePointer = (MiveBex_Fireworks.Positions.Site*)(((MainForm)this.MdiParent).GetSitePointer(this.Text));
 			// The same rule as SortAZ applies: lock and selection flags are cleared after the
 			// reverse sort.
-			Module1.awb(sitePointer);
+			sitePointer->SortPositionsZA();
 			int num = 0;
 			do
 			{

@@ -15,7 +15,6 @@ namespace QuaviVel
 	using Infragistics.Win.UltraWinTree;
 	using Infragistics.Win.UltraWinGrid;
 	using Infragistics.Win.UltraWinEditors;
-	using Infragistics.Win.UltraWinExplorerBar;
 
 	/// <summary>
 	/// Description of SplashScreen.

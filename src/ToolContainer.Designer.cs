@@ -8,8 +8,8 @@ namespace QuaviVel
 
     public partial class ToolContainer : Form
     {
-        public SDLocalization.MsgTexts messages;
-        public SDLocalization.IconSet icons;
+        public Localization.SDLocalization.MsgTexts messages;
+        public Localization.SDLocalization.IconSet icons;
         public System.Windows.Forms.Label label1;
         public System.Windows.Forms.Label label5;
         public System.Windows.Forms.Panel tool_makePositionSingle_panel;

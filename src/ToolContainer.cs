@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ZENTARELSupport;
-using Localization;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 
