@@ -428,6 +428,16 @@ namespace QuaviVel
         public unsafe virtual void ApplyToSite(MiveBex_Fireworks.Positions.Site* site)
         {
         }
+
+        /// <summary>
+        /// Sets an engine string to the text of a .NET string.
+        /// </summary>
+        protected static unsafe void AssignText(MiveBex_Framework.Collections.String* target, String text)
+        {
+            MiveBex_Framework.Collections.String* source = (MiveBex_Framework.Collections.String*)VSDSupport.General.NETString_To_PGString(text);
+            target->Assign(source);
+            MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(source);
+        }
     }
 
     public class UndoRedo_ObjectHierarchyNode
@@ -445,6 +455,10 @@ namespace QuaviVel
         public float Z_x;
         public float Z_y;
         public float Z_z;
+        // Parent's id (null for the root), model file and shown flag of the node.
+        public String parentName;
+        public String sourceFilename;
+        public int shown;
 
         public UndoRedo_ObjectHierarchyNode()
         {
@@ -459,7 +473,9 @@ namespace QuaviVel
 
         public unsafe UndoRedoOperation_PositionsObjects(MiveBex_Fireworks.Positions.Site* site)
         {
-            throw new System.NotImplementedException("issue 13");
+            operationType = UNDOREDOOPERATION_TYPE.URO_POSITIONSOBJECTS;
+            positions = new UndoRedoOperation_Positions(site);
+            objects = new UndoRedoOperation_Objects(site);
         }
 
         /// <summary>

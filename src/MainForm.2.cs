@@ -125,6 +125,9 @@ namespace QuaviVel {
 					case UNDOREDOOPERATION_TYPE.URO_OBJECTS:
 						op = new UndoRedoOperation_Objects(site);
 						break;
+					case UNDOREDOOPERATION_TYPE.URO_POSITIONSOBJECTS:
+						op = new UndoRedoOperation_PositionsObjects(site);
+						break;
 				}
 				// The manager fills or replaces op with the stored state, and that state is then
 				// written back into the site.
@@ -159,6 +162,9 @@ namespace QuaviVel {
 						break;
 					case UNDOREDOOPERATION_TYPE.URO_OBJECTS:
 						op = new UndoRedoOperation_Objects(site);
+						break;
+					case UNDOREDOOPERATION_TYPE.URO_POSITIONSOBJECTS:
+						op = new UndoRedoOperation_PositionsObjects(site);
 						break;
 				}
 				op = URManager.RedoOperation(op);
@@ -257,13 +263,18 @@ namespace QuaviVel {
 			CNOPForm = new CreateNewGroupOfPicturesForm();
 			if (CNOPForm.ShowDialog() == DialogResult.OK) {
 
-				// The new site is added to the library first, then the tree and grids are
-				// refreshed so they show it. Every path returns false.
+				// The new site is added to the library first (under a free name), then the tree
+				// and grids are refreshed so they show it and its window opens. Only OK returns
+				// true; cancel adds nothing.
+				Site* site = CNOPForm.GetSite();
+				AssignText(&site->name, GetFreeSiteName(VSDSupport.General.PGString_To_NETString(&site->name)));
 				((SiteLibrary*)library)->InsertSite(
 					CNOPForm.GetSite());
 				RefreshLibraryTree();
 				LoadGrids();
+				CreateFormForSite(site);
 				projectModified = true;
+				return true;
 			}
 			return false;
 		}

@@ -779,6 +779,7 @@ namespace QuaviVel
 			this.selectedPositions_listView.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(7)), ((System.Byte)(35)), ((System.Byte)(104)));
 			this.selectedPositions_listView.FullRowSelect = true;
 			this.selectedPositions_listView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
+			this.selectedPositions_listView.LabelEdit = true;
 			this.selectedPositions_listView.LabelWrap = false;
 			this.selectedPositions_listView.Location = new System.Drawing.Point(8, 48);
 			this.selectedPositions_listView.Name = "selectedPositions_listView";
@@ -838,7 +839,7 @@ namespace QuaviVel
 			this.library_tree.Name = "library_tree";
 			this.library_tree.Size = new System.Drawing.Size(806, 96);
 			this.library_tree.TabIndex = 1;
-			this.library_tree.AfterSelect += new Infragistics.Win.UltraWinTree.AfterNodeSelectEventHandler(this.library_tree_AfterSelect_1);
+			this.library_tree.AfterSelect += new Infragistics.Win.UltraWinTree.AfterNodeSelectEventHandler(this.library_tree_AfterSelect);
 			this.library_tree.DoubleClick += new System.EventHandler(this.library_tree_DoubleClick);
 			// 
 			// allPositions_checkBox
@@ -895,7 +896,7 @@ namespace QuaviVel
 			// 
 			this.createPosition_ultraButton.Location = new System.Drawing.Point(472, 192);
 			this.createPosition_ultraButton.Name = "createPosition_ultraButton";
-			this.createPosition_ultraButton.Size = new System.Drawing.Size(128, 21);
+			this.createPosition_ultraButton.Size = new System.Drawing.Size(128, 24);
 			this.createPosition_ultraButton.TabIndex = 6;
 			this.createPosition_ultraButton.Text = "Create Position";
 			this.createPosition_ultraButton.Click += new System.EventHandler(this.createPosition_ultraButton_Click);
@@ -1222,7 +1223,7 @@ namespace QuaviVel
 			Infragistics.Win.UltraWinDock.DockAreaPane dockAreaPane2 = new Infragistics.Win.UltraWinDock.DockAreaPane(Infragistics.Win.UltraWinDock.DockedLocation.DockedLeft, new System.Guid("dda990ff-0876-4d5d-8322-2328ceb07572"));
 			Infragistics.Win.UltraWinDock.DockableControlPane dockableControlPane20 = new Infragistics.Win.UltraWinDock.DockableControlPane(new System.Guid("4c08f6ad-7677-41f9-9c94-d298fc6ede24"), new System.Guid("00000000-0000-0000-0000-000000000000"), 1, new System.Guid("dda990ff-0876-4d5d-8322-2328ceb07572"), 1);
 			Infragistics.Win.UltraWinDock.DockableControlPane dockableControlPane19 = new Infragistics.Win.UltraWinDock.DockableControlPane(new System.Guid("3211f9f7-9cfd-4b0a-baed-73c431db7785"), new System.Guid("00000000-0000-0000-0000-000000000000"), 1, new System.Guid("dda990ff-0876-4d5d-8322-2328ceb07572"), 1);
-			Infragistics.Win.UltraWinDock.DockAreaPane dockAreaPane1 = new Infragistics.Win.UltraWinDock.DockAreaPane(Infragistics.Win.UltraWinDock.DockedLocation.DockedRight, new System.Guid("5758f71d-17f6-4544-ba13-20e472122e02"));
+			Infragistics.Win.UltraWinDock.DockAreaPane dockAreaPane1 = new Infragistics.Win.UltraWinDock.DockAreaPane(Infragistics.Win.UltraWinDock.DockedLocation.DockedBottom, new System.Guid("5758f71d-17f6-4544-ba13-20e472122e02"));
 			Infragistics.Win.UltraWinDock.DockableControlPane dockableControlPane18 = new Infragistics.Win.UltraWinDock.DockableControlPane(new System.Guid("9773b6a3-d350-49dd-a26e-0371f9a0dfaa"), new System.Guid("f5de8f98-e025-4a84-b9ac-1c04643c2e51"), 0, new System.Guid("5758f71d-17f6-4544-ba13-20e472122e02"), 0);
 			Infragistics.Win.UltraWinDock.DockableControlPane dockableControlPane22 = new Infragistics.Win.UltraWinDock.DockableControlPane(new System.Guid("d4fc2744-d2e4-4af8-a414-e2a7613d9245"), new System.Guid("f5de8f98-e025-4a84-b9ac-1c04643c2e51"), 1, new System.Guid("5758f71d-17f6-4544-ba13-20e472122e02"), 1);
 			Infragistics.Win.UltraWinDock.DockableControlPane dockableControlPane21 = new Infragistics.Win.UltraWinDock.DockableControlPane(new System.Guid("45da5a4d-10b7-49ac-8df3-ff2c227775d7"), new System.Guid("00000000-0000-0000-0000-000000000000"), -1, new System.Guid("5758f71d-17f6-4544-ba13-20e472122e02"), -1);
@@ -1434,7 +1435,7 @@ namespace QuaviVel
 			// 
 			// importFromExcel_menuItem
 			// 
-			this.importFromExcel_menuItem.Index = 0;
+			this.importFromExcel_menuItem.Index = 1;
 			this.importFromExcel_menuItem.Text = "Import from Excel...";
 			this.importFromExcel_menuItem.Click += new System.EventHandler(this.importFromExcel_menuItem_Click);
 			// 

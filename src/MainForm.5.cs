@@ -76,6 +76,8 @@ namespace QuaviVel {
             for (int i = 0; i < this.MdiChildren.Length; i++) {
                 if (string.Compare(this.MdiChildren[i].Text, oldName) == 0) {
                     this.MdiChildren[i].Text = str;
+                    // The tag names the site too (view, edit and delete find the window by it).
+                    this.MdiChildren[i].Tag = str;
                     break;
                 }
             }
@@ -381,9 +383,10 @@ namespace QuaviVel {
         private unsafe void UpdateLibraryPosition(void* site, int rowIndex, string fieldName, string value) {
             Position* position = ((Site*)site)->GetPosition(rowIndex);
 
-            // Typed coordinates are multiplied by 1000 / stageSize. Example: stageSize 50 gives
-            // factor 20, so entering 2.5 stores 50. A stageSize of 0 yields an infinite factor.
-            float conversionValue = ((Site*)site)->stageSize;
+            // Typed coordinates are multiplied by 1000 / squareSize, as in siteGrid_AfterCellUpdate.
+            // Example: squareSize 50 gives factor 20, so entering 2.5 stores 50. A squareSize of 0
+            // yields an infinite factor.
+            float conversionValue = ((Site*)site)->squareSize;
             conversionValue = 1000 / conversionValue;
 
             // The field checks are independent ifs; a name matching none of them changes nothing.
@@ -523,7 +526,7 @@ namespace QuaviVel {
             this.beams_propertyGrid.Refresh();
         }
 
-        private void FillObjectsPropertyGrid(ObjectCue cue) {
+        internal void FillObjectsPropertyGrid(ObjectCue cue) {
             string emptyCode;
             objects_propertyGrid.ClearCategories();
 

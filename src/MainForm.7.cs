@@ -184,6 +184,14 @@ namespace QuaviVel
                 item = category.AddItem(messages.getMessage("Frm3DPMainForm_MakeObjectVisible"), "", "", VSDComponents.VSDPropertyGridItemType.Boolean);
                 (item as VSDComponents.VSDPropertyGridItemBoolean).Value = (object_node->flagBlock.shown != 0);
 
+                // The node's origin in metres, as the position grids show coordinates.
+                float[] origin = { object_node->origin.x, object_node->origin.y, object_node->origin.z };
+                for (int i = 0; i < 3; i++)
+                {
+                    item = category.AddItem(fieldNames[i] as string, "", "", VSDComponents.VSDPropertyGridItemType.Float);
+                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = origin[i] * ((Site*)GetSitePointer(siteForm.Text))->squareSize / 1000.0f;
+                }
+
                 objectHierarchy_propertyGrid.Refresh();
             }
         }
@@ -446,62 +454,7 @@ namespace QuaviVel
 
             // A project passed on the command line (RunProject) is opened here.
             if (projectToLoad.Length > 0)
-            {
-                // A project already opened by another instance is refused rather than loaded a
-                // second time.
-                if (CheckForOpenedFile(projectToLoad) == false)
-                {
-                    MiveBex_Framework.Collections.String* projectName = (MiveBex_Framework.Collections.String*)VSDSupport.General.NETString_To_PGString(projectToLoad);
-
-                    ((SiteLibrary*)library)->Load(projectName);
-
-                    // The native project name is freed right after Load, so Load must not keep the
-                    // pointer.
-                    if (projectName != null)
-                    {
-                        projectName->Destroy();
-
-                        MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(projectName);
-                    }
-
-                  	// Check correctness of the version
-                    if(CheckForCorrectVersion() == false)
-                    {
-                        Close(); 
-                        return;
-                    }
-                            
-                    String filename = projectToLoad;
-
-                    libraryFilename = filename;
-
-                    AddNewOpenedFile(filename);
-
-                    RefreshTitle();
-
-                    RefreshLibraryTree();
-
-                    UpdateRecentProjectsList(projectToLoad);
-                    
-                    // The list is saved and then reloaded so the menu reflects the stored list
-                    // including this project.
-                    SaveRecentProjectsList();
-                                       
-					LoadRecentProjectsList();
-
-                    LoadGrids();
-
-                    // Loading grids can mark the project as changed, so the flag is reset after
-                    // them.
-                    projectModified = false;
-
-                    RearrangePathsIfRequired();
-                }
-                else
-                {
-                    VSDSupport.Messages.ShowMessageBox("", "Error! File opened by another instance of QuaviVel!");
-                }
-            }
+                OpenProject(projectToLoad);
 
             // Loading layout
             String layoutFile = pathOptions + @"\QuaviVel.Layout";

@@ -652,6 +652,17 @@ namespace QuaviVel
                 }
                 else if (e.KeyCode == System.Windows.Forms.Keys.V)
                 {
+                    if (e.Control == true)
+                    {
+                        SiteForm activeForm = this.SearchSiteForm(this.grid_ultraTabControl.SelectedTab.Text) as SiteForm;
+                        AddPositionsToUR(this.grid_ultraTabControl.SelectedTab.Text);
+                        PasteSelectedCells(GetSitePointer(this.grid_ultraTabControl.SelectedTab.Text), ultraGrid);
+                        if (activeForm != null)
+                        {
+                            activeForm.RedrawAllViewports();
+                        }
+                        this.projectModified = true;
+                    }
                 }
                 else if (e.KeyCode == System.Windows.Forms.Keys.Up)
                 {

@@ -396,11 +396,46 @@ namespace QuaviVel
 		public void
 			CopySelectedCells(UltraGrid grid)
 		{
+ System.Text.StringBuilder	 text = new System.Text.StringBuilder();
+ int						 i, c;
+
+			// The selected rows as text: cells split by tabs, rows by line breaks (as a sheet
+			// takes them).
+			for(i=0; i<grid.Selected.Rows.Count; i++)
+			{
+				for(c=0; c<gridColumns.Length; c++)
+				{
+					if(c > 0) text.Append('\t');
+					text.Append(grid.Selected.Rows[i].Cells[gridColumns[c]].Text);
+				}
+				text.Append("\r\n");
+			}
+			if(text.Length > 0)
+				System.Windows.Forms.Clipboard.SetDataObject(text.ToString(), true);
 		}
 
 		public unsafe void
 			PasteSelectedCells(void *site, UltraGrid grid)
 		{
+ Infragistics.Win.UltraWinDataSource.UltraDataSource	 dataSource = grid.DataSource as Infragistics.Win.UltraWinDataSource.UltraDataSource;
+ string					 text = System.Windows.Forms.Clipboard.GetText();
+ string[]				 lines, cells;
+ int						 first, i, c;
+
+			if(grid.Selected.Rows.Count == 0 || text.Length == 0)
+				return;
+
+			// Text rows go into the grid's rows from the first selected one on. The first column
+			// (the names) is never pasted over, so names stay unique.
+			lines = text.Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
+			first = grid.Selected.Rows[0].Index;
+			for(i=0; i<lines.Length && first+i<dataSource.Rows.Count; i++)
+			{
+				cells = lines[i].Split('\t');
+				for(c=1; c<cells.Length && c<gridColumns.Length; c++)
+					dataSource.Rows[first+i][c] = cells[c];
+				SetPositionFromRow(site, dataSource.Rows[first+i]);
+			}
 		}
 		
 		public unsafe void
@@ -632,6 +667,9 @@ namespace QuaviVel
 			// The site is looked up by the form's caption, so the form Text must match a site name
 			// in the library; the pointer is dereferenced without a null check.
 			a_Site = (Site *)GetSitePointer(theForm.Text);
+			// The entered window's site becomes the edited site, and the grid shows its rows.
+			editedSite = a_Site;
+			FillLibraryPanelPropertyGrid();
 			nameString->Assign(&a_Site->name);
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_SiteName"));
 			if(item != null)

@@ -384,6 +384,7 @@ namespace QuaviVel
 			this.mouseSensitivity_trackBar.Size = new System.Drawing.Size(192, 45);
 			this.mouseSensitivity_trackBar.TabIndex = 7;
 			this.mouseSensitivity_trackBar.Scroll += new System.EventHandler(this.mouseSensitivity_trackBar_Scroll);
+			this.mouseSensitivity_trackBar.ValueChanged += new System.EventHandler(this.mouseSensitivity_trackBar_Scroll);
 			// 
 			// mouseSensitivity_label
 			// 
@@ -724,8 +725,10 @@ namespace QuaviVel
 			graphics.FillRectangle(new SolidBrush(color), 0, 0, pict_size2.Width, pict_size.Height);
 		}
 
+		// The label beside the track bar shows the value it is set to.
 		private void mouseSensitivity_trackBar_Scroll(object sender, System.EventArgs e)
 		{
+			mouseSensitivity_label.Text = "Mouse Sensitivity: " + mouseSensitivity_trackBar.Value;
 		}
 
 		/// <summary>

@@ -117,6 +117,8 @@ namespace QuaviVel
 			printingOptions_ultraOptionSet.Items.Add(messages.getMessage("Txt3DPPrintOptionsForm_LeftView"));
 			printingOptions_ultraOptionSet.Items.Add(messages.getMessage("Txt3DPPrintOptionsForm_TopView"));
 			printingOptions_ultraOptionSet.Items.Add(messages.getMessage("Txt3DPPrintOptionsForm_PerspectiveView"));
+			// The items are new, so the first view starts checked.
+			printingOptions_ultraOptionSet.CheckedIndex = 0;
 			ok_ultraButton.Text=messages.getMessage("Txt3DPOKButton");
 			cancel_ultraButton.Text=messages.getMessage("Txt3DPCancelButton");
 		}

@@ -59,13 +59,15 @@ namespace QuaviVel
     /// <summary>
     /// Selects which snapshot type an undo/redo step carries. URO_POSITIONS goes with
     /// UndoRedoOperation_Positions and URO_OBJECTS goes with UndoRedoOperation_Objects. URO_NONE is
-    /// 0, which is also the default of an unset field.
+    /// 0, which is also the default of an unset field. URO_POSITIONSOBJECTS goes with
+    /// UndoRedoOperation_PositionsObjects.
     /// </summary>
     public enum UNDOREDOOPERATION_TYPE : int
     {
         URO_NONE,
         URO_POSITIONS,
-        URO_OBJECTS
+        URO_OBJECTS,
+        URO_POSITIONSOBJECTS
     }
 
     public partial class MainForm : Form
@@ -316,10 +318,26 @@ namespace QuaviVel
 
         private void createNode_menuItem_Click(object sender, System.EventArgs e)
         {
+            SiteForm activeSiteForm = this.ActiveMdiChild as SiteForm;
+            if (activeSiteForm != null)
+            {
+                this.CreateNode(activeSiteForm);
+            }
         }
 
+        // Removes the nodes selected in the tree, with their children.
         private void deleteNode_menuItem_Click(object sender, System.EventArgs e)
         {
+            SiteForm activeSiteForm = this.ActiveMdiChild as SiteForm;
+            if (activeSiteForm != null)
+            {
+                System.Collections.ArrayList ids = new System.Collections.ArrayList();
+                foreach (UltraTreeNode node in this.objectHierarchy_ultraTree.SelectedNodes)
+                {
+                    ids.Add(node.Key);
+                }
+                this.RemoveNodes(activeSiteForm, ids);
+            }
         }
 
         private void objectHierarchy_ultraTree_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

@@ -361,6 +361,8 @@ namespace QuaviVel
 			this.Closing += new CancelEventHandler(this.SiteForm_Closing);
 			this.Load += new EventHandler(this.SiteForm_Load);
 			this.Enter += new EventHandler(this.SiteForm_Enter);
+			// Mono raises no Enter for an MDI child; its activation stands in.
+			this.Activated += new EventHandler(this.SiteForm_Enter);
 			this.ultraDockManager1.EndInit();
 			this.dockableWindow1.ResumeLayout(false);
 			this.dockableWindow2.ResumeLayout(false);

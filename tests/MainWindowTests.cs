@@ -1,8 +1,13 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using Infragistics.Win.UltraWinDock;
+using MiveBex_Fireworks.Positions;
 using Xunit;
+
+// Mono's WinForms and GDI+ are not safe to use from several test threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace QuaviVel.Tests
 {
@@ -17,8 +22,21 @@ namespace QuaviVel.Tests
             Directory.CreateDirectory(Path.Combine(appData, "ShowDirector"));
             Environment.SetEnvironmentVariable("APPDATA", appData);
             MainForm mainForm = new MainForm();
-            Call(mainForm, "MainForm_Load", mainForm, EventArgs.Empty);
+            mainForm.Show();
+            // The start wizard is modal: its timer must not tick while a test pumps messages.
+            Field<System.Windows.Forms.Timer>(mainForm, "timer1").Enabled = false;
             return mainForm;
+        }
+
+        // Mono's reflection reads no pointer fields, so the library pointer is read through IL.
+        internal static unsafe SiteLibrary* Library(MainForm mainForm)
+        {
+            DynamicMethod getter = new DynamicMethod("library", typeof(IntPtr), new[] { typeof(MainForm) }, typeof(MainForm), true);
+            ILGenerator il = getter.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Ldfld, typeof(MainForm).GetField("library", BindingFlags.Instance | BindingFlags.NonPublic));
+            il.Emit(OpCodes.Ret);
+            return (SiteLibrary*)(IntPtr)getter.Invoke(null, new object[] { mainForm });
         }
 
         internal static object Call(object target, string name, params object[] args)

@@ -14,6 +14,7 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
         public void Export(UltraGrid grid, string fileName)
         {
             List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
+            grid.Bind();
             foreach (DataGridViewColumn column in grid.Columns)
                 if (column.Visible)
                     columns.Add(column);

@@ -152,9 +152,9 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class Selected
     {
-        private readonly DataGridView grid;
+        private readonly UltraGrid grid;
 
-        internal Selected(DataGridView grid) { this.grid = grid; }
+        internal Selected(UltraGrid grid) { this.grid = grid; }
 
         // The selected rows in grid order.
         public RowsCollection Rows
@@ -162,6 +162,7 @@ namespace Infragistics.Win.UltraWinGrid
             get
             {
                 List<DataGridViewRow> list = new List<DataGridViewRow>();
+                grid.Bind();
                 foreach (DataGridViewRow row in grid.SelectedRows)
                     list.Add(row);
                 return new RowsCollection(list);
@@ -221,6 +222,7 @@ namespace Infragistics.Win.UltraWinGrid
             get
             {
                 List<DataGridViewRow> list = new List<DataGridViewRow>();
+                Bind();
                 foreach (DataGridViewRow row in base.Rows)
                     list.Add(row);
                 return new RowsCollection(list);
@@ -243,6 +245,14 @@ namespace Infragistics.Win.UltraWinGrid
                 else
                     base.DataSource = value;
             }
+        }
+
+        // The base grid takes up its source's rows only once it has a window, which a grid on a
+        // tab not yet shown lacks; the rows are there for the program all the same.
+        internal void Bind()
+        {
+            if (!IsHandleCreated)
+                CreateHandle();
         }
 
         public UltraGridState CurrentState
@@ -315,6 +325,15 @@ namespace Infragistics.Win.UltraWinGrid
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        // Mono's base grid also starts editing on Ctrl+letter keys (Ctrl+C, Ctrl+V); the real grid
+        // leaves those to the owner's KeyDown.
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            if ((ModifierKeys & Keys.Control) != 0)
+                e.Cancel = true;
+            base.OnCellBeginEdit(e);
         }
 
         // An edit that changes the text raises BeforeCellUpdate while the old value is still held.

@@ -115,7 +115,11 @@ namespace Infragistics.Win.UltraWinTabControl
 
         public UltraTabsCollection Tabs { get { return tabs; } }
 
-        public new UltraTab SelectedTab { get { return tabs.FindByHost(base.SelectedTab); } }
+        public new UltraTab SelectedTab
+        {
+            get { return tabs.FindByHost(base.SelectedTab); }
+            set { base.SelectedTab = value == null ? null : value.host; }
+        }
 
         public UltraTabSharedControlsPage SharedControlsPage { get; set; }
         public UltraTabControlStyle Style { get; set; }

@@ -414,6 +414,8 @@ namespace Infragistics.Win.UltraWinToolbars
                 Fill(menu.Items, popup.Tools, true);
                 e.Cancel = menu.Items.Count == 0;
             };
+            // An older ContextMenu (such as the property grid's own) would win over this one.
+            control.ContextMenu = null;
             control.ContextMenuStrip = menu;
         }
 

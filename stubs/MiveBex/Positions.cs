@@ -4,6 +4,7 @@
 using System.Runtime.InteropServices;
 using MiveBex_Framework;
 using MiveBex_Framework.Collections;
+using MiveBex_Framework.Math;
 using String = MiveBex_Framework.Collections.String;
 
 namespace MiveBex_Fireworks.Positions
@@ -62,13 +63,16 @@ namespace MiveBex_Fireworks.Positions
         public int shown;
     }
 
-    /// <summary>A node of a site's object hierarchy.</summary>
+    /// <summary>A node of a site's object hierarchy. Its object is placed in site coordinates by
+    /// an origin and three axis vectors, whose lengths are the object's size along them.</summary>
     [StructLayout(LayoutKind.Sequential)]
     public unsafe struct ObjectHierarchyNode
     {
         public String id;
         public String sourceFilename;
         public FlagBlock flagBlock;
+        public Vector3 origin;
+        public Vector3 xAxis, yAxis, zAxis;
         public ObjectHierarchyNode* parent;
         public ObjectHierarchyNode* firstChild;
         public ObjectHierarchyNode* nextSibling;
@@ -84,9 +88,8 @@ namespace MiveBex_Fireworks.Positions
         {
             if (root == null)
             {
-                root = Pointer<ObjectHierarchyNode>.AllocateAndConstruct();
+                root = NewNode();
                 root->id.Set("root");
-                root->flagBlock.shown = 1;
             }
             return root;
         }
@@ -103,9 +106,8 @@ namespace MiveBex_Fireworks.Positions
             ObjectHierarchyNode* parentNode = FindNode(parentId);
             if (parentNode == null || FindNode(id) != null)
                 return EID.Error;
-            ObjectHierarchyNode* node = Pointer<ObjectHierarchyNode>.AllocateAndConstruct();
+            ObjectHierarchyNode* node = NewNode();
             node->id.Assign(id);
-            node->flagBlock.shown = 1;
             Append(parentNode, node);
             return EID.OK;
         }
@@ -140,6 +142,17 @@ namespace MiveBex_Fireworks.Positions
 
         /// <summary>The root as it is, without making one (for saving).</summary>
         internal ObjectHierarchyNode* Root { get { return root; } set { root = value; } }
+
+        /// <summary>A shown node at the origin with unit axes.</summary>
+        private static ObjectHierarchyNode* NewNode()
+        {
+            ObjectHierarchyNode* node = Pointer<ObjectHierarchyNode>.AllocateAndConstruct();
+            node->flagBlock.shown = 1;
+            node->xAxis.x = 1;
+            node->yAxis.y = 1;
+            node->zAxis.z = 1;
+            return node;
+        }
 
         internal static void Append(ObjectHierarchyNode* parentNode, ObjectHierarchyNode* node)
         {

@@ -6,7 +6,8 @@
 //         int stagePan, stageTilt, tileUV.u, tileUV.v,
 //         int count, positions (name, 12 floats: coordinates, direction, zero, side, linkedObject),
 //         int count, groups (name, int type, int count, position names),
-//         bool has root, root node (id, sourceFilename, int shown, int child count, children),
+//         bool has root, root node (id, sourceFilename, int shown,
+//         12 floats: origin, x, y and z axes, int child count, children),
 //         int layout size, layout bytes
 using System.IO;
 using MiveBex_Framework;
@@ -219,6 +220,9 @@ namespace MiveBex_Fireworks.Positions
             w.Write(node->id.Get());
             w.Write(node->sourceFilename.Get());
             w.Write(node->flagBlock.shown);
+            float* f = &node->origin.x;
+            for (int k = 0; k < 12; k++)
+                w.Write(f[k]);
             int children = 0;
             for (ObjectHierarchyNode* c = node->firstChild; c != null; c = c->nextSibling)
                 children++;
@@ -234,6 +238,9 @@ namespace MiveBex_Fireworks.Positions
             node->id.Set(r.ReadString());
             node->sourceFilename.Set(r.ReadString());
             node->flagBlock.shown = r.ReadInt32();
+            float* f = &node->origin.x;
+            for (int k = 0; k < 12; k++)
+                f[k] = r.ReadSingle();
             int children = r.ReadInt32();
             for (int i = 0; i < children; i++)
             {

@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace QuaviVel.Tests
+{
+    /// <summary>
+    /// Issue 18: a site view printed on the CUPS-PDF printer that .ci/run sets up.
+    /// </summary>
+    public class PrintTests
+    {
+        [Fact]
+        public void PrintedTopViewArrivesAsAPdfPageWithThePicture()
+        {
+            MainForm mainForm = MainWindowTests.StartMainForm();
+            mainForm.Show();
+            // Show loads the options again; no start wizard on the first timer tick
+            mainForm.options.showWizardAtStartup = false;
+            EditSiteForm values = new EditSiteForm();
+            values.siteName_text.Text = "Print Stage";
+            values.stageSize_text.Text = "50";
+            values.squareSize_text.Text = "5";
+            MainWindowTests.Call(mainForm, "AddNewSite", values);
+            Application.DoEvents();
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+
+            MainWindowTests.Call(mainForm, "PrintView", mainForm.MdiChildren[0], 2);
+
+            // CUPS hands the page to the PDF printer a moment later
+            string page = null;
+            for (int i = 0; i < 60 && page == null; i++)
+            {
+                Thread.Sleep(500);
+                if (Directory.Exists(folder))
+                    page = Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= start && new FileInfo(f).Length > 0);
+            }
+            Assert.NotNull(page);
+            Assert.Contains("/Image", Encoding.ASCII.GetString(File.ReadAllBytes(page)));
+        }
+    }
+}
