@@ -81,10 +81,10 @@ namespace QuaviVel
         }
 
         // The grid values of a position: coordinates scaled as siteGrid_AfterCellUpdate scales them
-        // back (by squareSize / 1000), the direction vector as pan and tilt in degrees.
+        // back (by stageSize / 1000), the direction vector as pan and tilt in degrees.
         private unsafe object[] PositionRowValues(Site* site, Position* position)
         {
-            float factor = site->squareSize / 1000.0f;
+            float factor = site->stageSize / 1000.0f;
             float pan, tilt;
 
             FromCoordToPolar(position->direction_vector_x, position->direction_vector_y, position->direction_vector_z, &pan, &tilt);

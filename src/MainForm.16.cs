@@ -155,7 +155,7 @@ namespace QuaviVel
             for (int axis = 0; axis < 3; axis++)
             {
                 // Corner 7 of the box is its maximum, corner 0 its minimum; its size in metres.
-                float size = (corners[axis][7] - corners[axis][0]) * site->squareSize / 1000;
+                float size = (corners[axis][7] - corners[axis][0]) * site->stageSize / 1000;
                 float measure = Module1.ToSingleOrZero(measures[axis]);
                 if (allowed[axis] && !toMeters && percent > 0)
                     scale[axis] = percent;
@@ -233,8 +233,8 @@ namespace QuaviVel
             ObjectHierarchyNode* node = site->FindNode(nodeId);
             node->sourceFilename.Assign(source);
             // The model's own size is the renderer's part: its box is one metre (a site unit is
-            // squareSize / 1000 metres, as in the position grids).
-            float size = site->squareSize > 0 ? 1000 / site->squareSize : 1;
+            // stageSize / 1000 metres, as in the position grids).
+            float size = site->stageSize > 0 ? 1000 / site->stageSize : 1;
             node->xAxis.x = size;
             node->yAxis.y = size;
             node->zAxis.z = size;

@@ -383,10 +383,9 @@ namespace QuaviVel {
         private unsafe void UpdateLibraryPosition(void* site, int rowIndex, string fieldName, string value) {
             Position* position = ((Site*)site)->GetPosition(rowIndex);
 
-            // Typed coordinates are multiplied by 1000 / squareSize, as in siteGrid_AfterCellUpdate.
-            // Example: squareSize 50 gives factor 20, so entering 2.5 stores 50. A squareSize of 0
-            // yields an infinite factor.
-            float conversionValue = ((Site*)site)->squareSize;
+            // Typed coordinates are multiplied by 1000 / stageSize. Example: stageSize 50 gives
+            // factor 20, so entering 2.5 stores 50. A stageSize of 0 yields an infinite factor.
+            float conversionValue = ((Site*)site)->stageSize;
             conversionValue = 1000 / conversionValue;
 
             // The field checks are independent ifs; a name matching none of them changes nothing.

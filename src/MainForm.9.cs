@@ -108,10 +108,10 @@ namespace QuaviVel
                     PGString* site_pos_name_String = (PGString*)General.NETString_To_PGString(beforeCellUpdate_positionName);
                     Position* position = site->GetPosition(site_pos_name_String);
 
-                    // Grid coordinates are multiplied by 1000 divided by the site's small grid
-                    // square size before being stored. With a square size of 500 the factor is 2,
-                    // so typing 3 stores 6. A square size of 0 gives an infinite factor.
-                    float multiplier = site->squareSize;
+                    // Grid coordinates in metres are multiplied by 1000 divided by the site's stage
+                    // size before being stored, as UpdateLibraryPosition does. With a stage size of
+                    // 500 the factor is 2, so typing 3 stores 6. A size of 0 gives an infinite factor.
+                    float multiplier = site->stageSize;
                     float meters_to_feet_conversion = (float)(1000.0 / multiplier);
 
 

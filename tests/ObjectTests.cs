@@ -24,7 +24,7 @@ namespace QuaviVel.Tests
         {
             MainForm mainForm = MainWindowTests.StartMainForm();
             // A site unit is a metre.
-            UndoTests.NewSite(mainForm, "S")->squareSize = 1000;
+            UndoTests.NewSite(mainForm, "S")->stageSize = 1000;
             form = new SiteForm();
             form.Text = "S";
             form.MdiParent = mainForm;

@@ -25,8 +25,8 @@ namespace QuaviVel.Tests
             foreach (string name in sites)
             {
                 Site* site = UndoTests.NewSite(mainForm, name);
-                site->stageSize = 50;
-                site->squareSize = 500;
+                site->stageSize = 500;
+                site->squareSize = 50;
             }
             return mainForm;
         }
