@@ -412,6 +412,38 @@ namespace QuaviVel
                     SetActiveTool(TOOL_TYPE.TOOL_MODIFYEXTERNALROTATIONANGLE);
                     break;
 
+                // Position and background tools
+                case "getMeasure":
+                case "getMeasure2":
+                case "setStageSize":
+                case "setStageSize2":
+                case "makePositionSingle":
+                case "makePositionSingle2":
+                case "makePositionArray":
+                case "makePositionArray2":
+                case "makePositionLine":
+                case "makePositionLine2":
+                case "makePositionCircle":
+                case "makePositionCircle2":
+                case "rotatePositions":
+                case "rotatePositions2":
+                case "movePositions":
+                case "movePositions2":
+                case "resizePositions":
+                case "resizePositions2":
+                case "relinkPositions":
+                case "relinkPositions2":
+                case "moveBackground":
+                case "moveBackground2":
+                case "resizeBackground":
+                case "resizeBackground2":
+                case "stickToGround":
+                case "stickToGround2":
+                case "adaptBackground":
+                case "adaptBackground2":
+                    ActivatePositionTool(e.Tool.Key);
+                    break;
+
                 // Help
                 case "userGuide":
                     ShowUserGuide();

@@ -189,7 +189,7 @@ namespace QuaviVel
                 for (int i = 0; i < 3; i++)
                 {
                     item = category.AddItem(fieldNames[i] as string, "", "", VSDComponents.VSDPropertyGridItemType.Float);
-                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = origin[i] * ((Site*)GetSitePointer(siteForm.Text))->squareSize / 1000.0f;
+                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = origin[i] * ((Site*)GetSitePointer(siteForm.Text))->stageSize / 1000.0f;
                 }
 
                 objectHierarchy_propertyGrid.Refresh();

@@ -74,6 +74,7 @@ namespace QuaviVel
             this.DrawObjects(view);
             this.DrawWorldAxes(view, options.colors);
             this.DrawTransitions(view);
+            this.DrawToolOverlay(view);
             if (view == this.mouseView && this.toolStep == 1)
             {
                 uint color = (uint)options.colors[11];
@@ -217,10 +218,24 @@ namespace QuaviVel
             switch (this.activeTool)
             {
                 case TOOL_TYPE.TOOL_OBJECTSELECTION:
+                case TOOL_TYPE.TOOL_RELINKPOSITIONS:
                 case TOOL_TYPE.TOOL_NONE:
                 case TOOL_TYPE.TOOL_SELECTION:
                     // The selection rectangle is drawn from here on.
                     this.toolStep = 1;
+                    break;
+                case TOOL_TYPE.TOOL_GETMEASURE:
+                case TOOL_TYPE.TOOL_SETSTAGESIZE:
+                case TOOL_TYPE.TOOL_MAKEPOSITIONSINGLE:
+                case TOOL_TYPE.TOOL_MAKEPOSITIONARRAY:
+                case TOOL_TYPE.TOOL_MAKEPOSITIONLINE:
+                case TOOL_TYPE.TOOL_MAKEPOSITIONCIRCLE:
+                case TOOL_TYPE.TOOL_ROTATEPOSITIONS:
+                case TOOL_TYPE.TOOL_MOVEPOSITIONS:
+                case TOOL_TYPE.TOOL_SCALEPOSITIONS:
+                case TOOL_TYPE.TOOL_MOVEBACKGROUND:
+                case TOOL_TYPE.TOOL_RESIZEBACKGROUND:
+                    this.PositionToolDown(this.mouseView, e.X, e.Y);
                     break;
             }
         }
@@ -262,8 +277,22 @@ namespace QuaviVel
                     this.ModifyObjectCue(view, e.X, e.Y, dx, dy);
                     break;
                 case TOOL_TYPE.TOOL_OBJECTSELECTION:
+                case TOOL_TYPE.TOOL_RELINKPOSITIONS:
                 case TOOL_TYPE.TOOL_NONE:
                 case TOOL_TYPE.TOOL_SELECTION:
+                    break;
+                case TOOL_TYPE.TOOL_GETMEASURE:
+                case TOOL_TYPE.TOOL_SETSTAGESIZE:
+                case TOOL_TYPE.TOOL_MAKEPOSITIONSINGLE:
+                case TOOL_TYPE.TOOL_MAKEPOSITIONARRAY:
+                case TOOL_TYPE.TOOL_MAKEPOSITIONLINE:
+                case TOOL_TYPE.TOOL_MAKEPOSITIONCIRCLE:
+                case TOOL_TYPE.TOOL_ROTATEPOSITIONS:
+                case TOOL_TYPE.TOOL_MOVEPOSITIONS:
+                case TOOL_TYPE.TOOL_SCALEPOSITIONS:
+                case TOOL_TYPE.TOOL_MOVEBACKGROUND:
+                case TOOL_TYPE.TOOL_RESIZEBACKGROUND:
+                    this.PositionToolMove(view, e.X, e.Y, dx, dy);
                     break;
                 default:
                     return;
@@ -292,12 +321,26 @@ namespace QuaviVel
                     // The next drag records undo again.
                     this.toolStep = 0;
                     break;
+                case TOOL_TYPE.TOOL_RELINKPOSITIONS:
                 case TOOL_TYPE.TOOL_NONE:
                 case TOOL_TYPE.TOOL_SELECTION:
                     this.toolStep = 0;
                     this.SelectPositionsInRectangle(view, this.dragStartX, this.dragStartY, e.X, e.Y);
                     this.RedrawAllViewports();
                     ((MainForm)this.MdiParent).UpdatePositionsList(this);
+                    break;
+                case TOOL_TYPE.TOOL_GETMEASURE:
+                case TOOL_TYPE.TOOL_SETSTAGESIZE:
+                case TOOL_TYPE.TOOL_MAKEPOSITIONSINGLE:
+                case TOOL_TYPE.TOOL_MAKEPOSITIONARRAY:
+                case TOOL_TYPE.TOOL_MAKEPOSITIONLINE:
+                case TOOL_TYPE.TOOL_MAKEPOSITIONCIRCLE:
+                case TOOL_TYPE.TOOL_ROTATEPOSITIONS:
+                case TOOL_TYPE.TOOL_MOVEPOSITIONS:
+                case TOOL_TYPE.TOOL_SCALEPOSITIONS:
+                case TOOL_TYPE.TOOL_MOVEBACKGROUND:
+                case TOOL_TYPE.TOOL_RESIZEBACKGROUND:
+                    this.PositionToolUp(view, e.X, e.Y);
                     break;
             }
         }

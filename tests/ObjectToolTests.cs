@@ -16,7 +16,7 @@ namespace QuaviVel.Tests
         private static MainForm Open(out SiteForm form)
         {
             MainForm mainForm = MainWindowTests.StartMainForm();
-            UndoTests.NewSite(mainForm, "S")->squareSize = 10;
+            UndoTests.NewSite(mainForm, "S")->stageSize = 10;
             form = new SiteForm();
             form.Text = "S";
             form.MdiParent = mainForm;
