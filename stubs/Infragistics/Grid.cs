@@ -239,12 +239,40 @@ namespace Infragistics.Win.UltraWinGrid
                 UltraDataSource source = value as UltraDataSource;
                 if (source != null)
                 {
-                    source.ColumnsChanged += delegate { base.DataSource = null; base.DataSource = source.Table; };
-                    base.DataSource = source.Table;
+                    source.ColumnsChanged += delegate { Rebind(() => { base.DataSource = null; base.DataSource = source.Table; }); };
+                    Rebind(() => base.DataSource = source.Table);
                 }
                 else
-                    base.DataSource = value;
+                    Rebind(() => base.DataSource = value);
             }
+        }
+
+        // The base grid selects its first row by itself whenever it binds (a source set, a window
+        // made); an UltraGrid does not, so the rows selected before stay selected, unannounced.
+        private bool rebinding;
+
+        private void Rebind(Action bind)
+        {
+            List<int> selected = new List<int>();
+            foreach (DataGridViewRow row in SelectedRows)
+                selected.Add(row.Index);
+            rebinding = true;
+            bind();
+            ClearSelection();
+            foreach (int index in selected)
+                if (index < base.Rows.Count)
+                    base.Rows[index].Selected = true;
+            rebinding = false;
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            Rebind(() => base.OnHandleCreated(e));
+        }
+
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            Rebind(() => base.OnBindingContextChanged(e));
         }
 
         // The base grid takes up its source's rows only once it has a window, which a grid on a
@@ -360,7 +388,8 @@ namespace Infragistics.Win.UltraWinGrid
         protected override void OnSelectionChanged(EventArgs e)
         {
             base.OnSelectionChanged(e);
-            AfterSelectChange?.Invoke(this, new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+            if (!rebinding)
+                AfterSelectChange?.Invoke(this, new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
         }
     }
 }
