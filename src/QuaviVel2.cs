@@ -157,10 +157,18 @@ namespace QuaviVel
                 }
                 groups.Add(entry);
             }
+            stageSize = site->stageSize;
+            squareSize = site->squareSize;
+            stageFilename = General.PGString_To_NETString(&site->stageFilename);
+            skyFilename = General.PGString_To_NETString(&site->skyFilename);
+            terrainFilename = General.PGString_To_NETString(&site->terrainFilename);
+            tilingU = site->tileUV.u;
+            tilingV = site->tileUV.v;
         }
 
         /// <summary>
-        /// Replaces the site's positions and groups with the snapshot's, in the snapshot's order.
+        /// Replaces the site's positions and groups with the snapshot's, in the snapshot's order,
+        /// and puts its stage settings back.
         /// </summary>
         public unsafe override void ApplyToSite(MiveBex_Fireworks.Positions.Site* site)
         {
@@ -206,6 +214,12 @@ namespace QuaviVel
                     Pointer<String>.DestructorOperatorDelete(memberName);
                 }
             }
+            site->stageSize = stageSize;
+            site->squareSize = squareSize;
+            AssignText(&site->stageFilename, stageFilename);
+            AssignText(&site->skyFilename, skyFilename);
+            AssignText(&site->terrainFilename, terrainFilename);
+            site->tileUV.Set(tilingU, tilingV);
         }
     }
 

@@ -51,6 +51,23 @@ namespace QuaviVel.Tests
         }
 
         [Fact]
+        public unsafe void ProjectNamedAtTheStartIsOpenedByTheLoad()
+        {
+            MainForm first = StartMainForm();
+            UndoTests.NewSite(first, "Stage");
+            string file = Path.Combine(Path.GetTempPath(), "QuaviVelStart.pos");
+            Library(first)->Save(UndoTests.Text(file));
+
+            // What RunProject sets before the form is shown.
+            MainForm mainForm = new MainForm();
+            mainForm.GetType().GetField("projectToLoad", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(mainForm, file);
+            mainForm.Show();
+            Field<System.Windows.Forms.Timer>(mainForm, "timer1").Enabled = false;
+
+            Assert.True(mainForm.GetSitePointer("Stage") != null);
+        }
+
+        [Fact]
         public void LayoutSavedWithAClosedPaneComesBackClosed()
         {
             MainForm mainForm = StartMainForm();
