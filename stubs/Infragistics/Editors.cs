@@ -145,12 +145,20 @@ namespace Infragistics.Win.UltraWinEditors
                 RadioButton radio = new RadioButton();
                 radio.Text = items[i].ToString();
                 radio.AutoSize = true;
+                // Every item stays inside the set's height, closer together where needed.
+                int step = radio.PreferredSize.Height + itemSpacingVertical;
+                if (Height > 0 && step * items.Count > Height)
+                {
+                    step = Height / items.Count;
+                    radio.AutoSize = false;
+                    radio.Size = new Size(radio.PreferredSize.Width, step);
+                }
                 radio.Location = new Point(2, top);
                 radio.Checked = i == checkedIndex;
                 int index = i;
                 radio.CheckedChanged += delegate { if (radio.Checked) CheckedIndex = index; };
                 Controls.Add(radio);
-                top += radio.PreferredSize.Height + itemSpacingVertical;
+                top += step;
             }
             ResumeLayout();
         }
