@@ -16,7 +16,6 @@ namespace QuaviVel.Tests
         private static SiteForm OpenSiteWithGroup(out MainForm mainForm)
         {
             mainForm = MainWindowTests.StartMainForm();
-            mainForm.Show();
             typeof(MainForm).GetField("libraryFilename", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(mainForm, "p.pos");
             EditSiteForm values = new EditSiteForm();
             values.siteName_text.Text = "Stage";

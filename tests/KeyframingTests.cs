@@ -148,7 +148,6 @@ namespace QuaviVel.Tests
         public void BeamCueIsDrawnFromTheStartingPositionWhileTransitionsAreShown()
         {
             MainForm mainForm = MainWindowTests.StartMainForm();
-            mainForm.Show();
             EditSiteForm values = new EditSiteForm();
             values.siteName_text.Text = "Stage";
             values.stageSize_text.Text = "50";

@@ -21,7 +21,6 @@ namespace QuaviVel.Tests
         private static MainForm Start(params string[] sites)
         {
             MainForm mainForm = MainWindowTests.StartMainForm();
-            mainForm.Show();
             foreach (string name in sites)
             {
                 Site* site = UndoTests.NewSite(mainForm, name);

@@ -17,9 +17,6 @@ namespace QuaviVel.Tests
         public void PrintedTopViewArrivesAsAPdfPageWithThePicture()
         {
             MainForm mainForm = MainWindowTests.StartMainForm();
-            mainForm.Show();
-            // Show loads the options again; no start wizard on the first timer tick
-            mainForm.options.showWizardAtStartup = false;
             EditSiteForm values = new EditSiteForm();
             values.siteName_text.Text = "Print Stage";
             values.stageSize_text.Text = "50";

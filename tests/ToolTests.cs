@@ -21,7 +21,6 @@ namespace QuaviVel.Tests
         private static SiteForm OpenSite(out MainForm mainForm, params float[] xz)
         {
             mainForm = MainWindowTests.StartMainForm();
-            mainForm.Show();
             EditSiteForm values = new EditSiteForm();
             values.siteName_text.Text = "Stage";
             values.stageSize_text.Text = "50";
