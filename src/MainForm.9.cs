@@ -231,6 +231,8 @@ namespace QuaviVel
 			try {
 				if (projectModified) {
 					if (VSDSupport.Messages.AskMessageBox(messages.getMessage("Msg3DPMessageBox_Title"), messages.getMessage("Msg3DPMessageBox_ProjectModifiedSave"))) {
+						// A project never saved asks for its file first.
+						if (libraryFilename.Length == 0) libraryFilename = AskProjectFilename(new SaveFileDialog()) ?? "";
 						// Layouts are updated first so the written library includes the current
 						// window state.
 						UpdateAllLayouts();
