@@ -4,12 +4,9 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
-using MiveBex_Fireworks.Positions;
 using VSDComponents;
 using VsdPosViewport;
-using VSDSupport;
 using Xunit;
-using PGString = MiveBex_Framework.Collections.String;
 
 namespace QuaviVel.Tests
 {
@@ -147,15 +144,7 @@ namespace QuaviVel.Tests
         [Fact]
         public void BeamCueIsDrawnFromTheStartingPositionWhileTransitionsAreShown()
         {
-            MainForm mainForm = MainWindowTests.StartMainForm();
-            EditSiteForm values = new EditSiteForm();
-            values.siteName_text.Text = "Stage";
-            values.stageSize_text.Text = "50";
-            values.squareSize_text.Text = "5";
-            MainWindowTests.Call(mainForm, "AddNewSite", values);
-            PGString* name = (PGString*)General.NETString_To_PGString("P0");
-            ((Site*)mainForm.GetSitePointer("Stage"))->AddPosition(name);
-            SiteForm siteForm = (SiteForm)mainForm.MdiChildren[0];
+            SiteForm siteForm = SiteWindowTests.OpenSite(out MainForm mainForm, 0f, 0f);
             MainWindowTests.Field<ComboBox>(mainForm, "startingPosition_comboBox").Text = "P0";
             // tilt 0: along the position's zero vector (+z); the cue keeps red in the low byte
             BeamCue beam = (BeamCue)MainWindowTests.Field<Timeline>(mainForm, "beams_timeline").GetCue(0).Tag;

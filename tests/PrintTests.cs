@@ -16,17 +16,12 @@ namespace QuaviVel.Tests
         [Fact]
         public void PrintedTopViewArrivesAsAPdfPageWithThePicture()
         {
-            MainForm mainForm = MainWindowTests.StartMainForm();
-            EditSiteForm values = new EditSiteForm();
-            values.siteName_text.Text = "Print Stage";
-            values.stageSize_text.Text = "50";
-            values.squareSize_text.Text = "5";
-            MainWindowTests.Call(mainForm, "AddNewSite", values);
+            SiteForm siteForm = SiteWindowTests.OpenSite(out MainForm mainForm);
             Application.DoEvents();
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             DateTime start = DateTime.Now.AddSeconds(-1);
 
-            MainWindowTests.Call(mainForm, "PrintView", mainForm.MdiChildren[0], 2);
+            MainWindowTests.Call(mainForm, "PrintView", siteForm, 2);
 
             // CUPS hands the page to the PDF printer a moment later
             string page = null;

@@ -19,7 +19,7 @@ namespace QuaviVel.Tests
     {
         // A shown main window with a new site "Stage" (50 m, 5 m squares) holding positions
         // P0, P1, … at the given (x, z) pairs on the ground, and the site's window.
-        private static SiteForm OpenSite(out MainForm mainForm, params float[] xz)
+        internal static SiteForm OpenSite(out MainForm mainForm, params float[] xz)
         {
             mainForm = MainWindowTests.StartMainForm();
             EditSiteForm values = new EditSiteForm();
@@ -41,7 +41,7 @@ namespace QuaviVel.Tests
             return siteForm;
         }
 
-        private static void ClickTool(MainForm mainForm, string key)
+        internal static void ClickTool(MainForm mainForm, string key)
         {
             UltraToolbarsManager manager = MainWindowTests.Field<UltraToolbarsManager>(mainForm, "ultraToolbarsManager1");
             MainWindowTests.Call(mainForm, "ultraToolbarsManager1_ToolClick_1", manager, new ToolClickEventArgs(manager.Tools[key]));

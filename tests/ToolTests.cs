@@ -16,36 +16,6 @@ namespace QuaviVel.Tests
     /// </summary>
     public unsafe class ToolTests
     {
-        // A shown main window with a new site "Stage" (50 m, 5 m squares: a unit is 5 cm) holding
-        // positions P0, P1, … at the given (x, z) pairs, and the site's window.
-        private static SiteForm OpenSite(out MainForm mainForm, params float[] xz)
-        {
-            mainForm = MainWindowTests.StartMainForm();
-            EditSiteForm values = new EditSiteForm();
-            values.siteName_text.Text = "Stage";
-            values.stageSize_text.Text = "50";
-            values.squareSize_text.Text = "5";
-            MainWindowTests.Call(mainForm, "AddNewSite", values);
-            Site* site = (Site*)mainForm.GetSitePointer("Stage");
-            for (int i = 0; i < xz.Length / 2; i++)
-            {
-                PGString* name = (PGString*)General.NETString_To_PGString("P" + i);
-                site->AddPosition(name);
-                Position* position = site->GetPosition(name);
-                position->coordinates_x = xz[2 * i];
-                position->coordinates_z = xz[2 * i + 1];
-            }
-            SiteForm siteForm = (SiteForm)mainForm.MdiChildren[0];
-            siteForm.RedrawAllViewports();
-            return siteForm;
-        }
-
-        private static void ClickTool(MainForm mainForm, string key)
-        {
-            UltraToolbarsManager manager = MainWindowTests.Field<UltraToolbarsManager>(mainForm, "ultraToolbarsManager1");
-            MainWindowTests.Call(mainForm, "ultraToolbarsManager1_ToolClick_1", manager, new ToolClickEventArgs(manager.Tools[key]));
-        }
-
         private static void Drag(SiteForm siteForm, VsdPosViewportControl view, Point from, Point to)
         {
             siteForm.view_MouseDown(view, new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
@@ -71,9 +41,9 @@ namespace QuaviVel.Tests
         public void AToolFromTheMenuBecomesActiveWithItsPanelBoundToItsOptions()
         {
             MainForm mainForm;
-            SiteForm siteForm = OpenSite(out mainForm);
+            SiteForm siteForm = SiteWindowTests.OpenSite(out mainForm);
             mainForm.makePositionLineOptions.count = "7";
-            ClickTool(mainForm, "makePositionLine2");
+            SiteWindowTests.ClickTool(mainForm, "makePositionLine2");
 
             Assert.Equal(TOOL_TYPE.TOOL_MAKEPOSITIONLINE, siteForm.activeTool);
             Assert.True(((StateButtonTool)MainWindowTests.Field<UltraToolbarsManager>(mainForm, "ultraToolbarsManager1").Tools["makePositionLine"]).Checked);
@@ -87,7 +57,7 @@ namespace QuaviVel.Tests
             Assert.False(mainForm.makePositionLineOptions.simpleLines);
 
             // Another tool replaces the panel.
-            ClickTool(mainForm, "rotatePositions");
+            SiteWindowTests.ClickTool(mainForm, "rotatePositions");
             Assert.Null(mainForm.GetPanelComponent("option_makePositionLine_count_textBox"));
             Assert.NotNull(mainForm.GetPanelComponent("option_rotatePositions_xyPlane_radioButton"));
         }
@@ -96,10 +66,10 @@ namespace QuaviVel.Tests
         public void MakeToolsPlaceALineOfFiveAndACircleOfEightNamedFromTheFormat()
         {
             MainForm mainForm;
-            SiteForm siteForm = OpenSite(out mainForm);
+            SiteForm siteForm = SiteWindowTests.OpenSite(out mainForm);
             Site* site = (Site*)mainForm.GetSitePointer("Stage");
             mainForm.makePositionLineOptions.count = "5";
-            ClickTool(mainForm, "makePositionLine");
+            SiteWindowTests.ClickTool(mainForm, "makePositionLine");
             // Two clicks in the top view, from (-200, 0, 0) to (200, 0, 0).
             Point a = Screen(siteForm.topView, -200, 0, 0), b = Screen(siteForm.topView, 200, 0, 0);
             Drag(siteForm, siteForm.topView, a, a);
@@ -117,7 +87,7 @@ namespace QuaviVel.Tests
 
             mainForm.makePositionCircleOptions.count = "8";
             mainForm.makePositionCircleOptions.positionFormatString = "c#00";
-            ClickTool(mainForm, "makePositionCircle");
+            SiteWindowTests.ClickTool(mainForm, "makePositionCircle");
             Drag(siteForm, siteForm.topView, Screen(siteForm.topView, 0, 0, 0), Screen(siteForm.topView, 300, 0, 0));
 
             Assert.Equal(13, site->numPositions);
@@ -133,10 +103,10 @@ namespace QuaviVel.Tests
         public void RotateTurnsFourSelectedPositionsNinetyDegreesAboutThemselves()
         {
             MainForm mainForm;
-            SiteForm siteForm = OpenSite(out mainForm, 0, 0, 100, 0, 0, 100, 100, 100);
+            SiteForm siteForm = SiteWindowTests.OpenSite(out mainForm, 0, 0, 100, 0, 0, 100, 100, 100);
             for (int i = 0; i < 4; i++)
                 siteForm.positionSelected[i] = true;
-            ClickTool(mainForm, "rotatePositions");
+            SiteWindowTests.ClickTool(mainForm, "rotatePositions");
             // Half a degree per pixel across: 180 pixels turn them 90° in the XY plane.
             Drag(siteForm, siteForm.frontView, new Point(50, 50), new Point(230, 50));
 
@@ -155,11 +125,11 @@ namespace QuaviVel.Tests
         public void MoveWithTheXArrowMovesOnlyAlongXAndLeavesLockedPositions()
         {
             MainForm mainForm;
-            SiteForm siteForm = OpenSite(out mainForm, 0, 0, 50, 0);
+            SiteForm siteForm = SiteWindowTests.OpenSite(out mainForm, 0, 0, 50, 0);
             siteForm.positionSelected[0] = true;
             siteForm.positionSelected[1] = true;
             siteForm.positionLocked[1] = true;
-            ClickTool(mainForm, "movePositions");
+            SiteWindowTests.ClickTool(mainForm, "movePositions");
             Point centre = Screen(siteForm.frontView, 25, 0, 0);
             // On the X arrow, 20 pixels right of the centre, then dragged right and down.
             Drag(siteForm, siteForm.frontView, new Point(centre.X + 20, centre.Y + 1), new Point(centre.X + 60, centre.Y + 30));
@@ -175,14 +145,14 @@ namespace QuaviVel.Tests
         public void GetMeasureShowsAStrideInMetresAndSetStageSizeRescalesTheSite()
         {
             MainForm mainForm;
-            SiteForm siteForm = OpenSite(out mainForm);
+            SiteForm siteForm = SiteWindowTests.OpenSite(out mainForm);
             Site* site = (Site*)mainForm.GetSitePointer("Stage");
-            ClickTool(mainForm, "getMeasure");
+            SiteWindowTests.ClickTool(mainForm, "getMeasure");
             Drag(siteForm, siteForm.topView, Screen(siteForm.topView, 0, 0, 0), Screen(siteForm.topView, 400, 0, 0));
             // 400 units of 5 cm.
             Assert.True(Math.Abs(float.Parse(mainForm.GetPanelComponent("option_getMeasure_measure_textBox").Text, System.Globalization.CultureInfo.InvariantCulture) - 20f) < 0.5f);
 
-            ClickTool(mainForm, "setStageSize");
+            SiteWindowTests.ClickTool(mainForm, "setStageSize");
             mainForm.GetPanelComponent("option_setStageSize_measureToSet_textBox").Text = "4";
             Drag(siteForm, siteForm.topView, Screen(siteForm.topView, 0, 0, 0), Screen(siteForm.topView, 400, 0, 0));
             // The stride now measures 4 m: the stage (1000 units) 10 m.
@@ -194,18 +164,18 @@ namespace QuaviVel.Tests
         public void StickToGroundDropsSelectedUnlockedPositionsAndRelinkLinksThemToTheObjectAround()
         {
             MainForm mainForm;
-            SiteForm siteForm = OpenSite(out mainForm, 50, 50, 50, 50);
+            SiteForm siteForm = SiteWindowTests.OpenSite(out mainForm, 50, 50, 50, 50);
             Find(mainForm, "P0")->coordinates_y = 300;
             Find(mainForm, "P1")->coordinates_y = 300;
             siteForm.positionSelected[0] = siteForm.positionSelected[1] = true;
             siteForm.positionLocked[1] = true;
-            ClickTool(mainForm, "stickToGround");
+            SiteWindowTests.ClickTool(mainForm, "stickToGround");
             Assert.Equal(0f, Find(mainForm, "P0")->coordinates_y);
             Assert.Equal(300f, Find(mainForm, "P1")->coordinates_y);
 
             // A one metre box (20 units) at the origin; P0 is within 3 m of it, P1 is not.
             MainWindowTests.Call(mainForm, "ImportObject", siteForm, "/tmp/box.3ds");
-            ClickTool(mainForm, "relinkPositions");
+            SiteWindowTests.ClickTool(mainForm, "relinkPositions");
             mainForm.GetPanelComponent("option_relinkPositions_sensibility_ultraTextEditor").Text = "3";
             ((Button)mainForm.GetPanelComponent("option_relinkPositions_relink_ultraButton")).PerformClick();
             Assert.Equal("box", General.PGString_To_NETString(&Find(mainForm, "P0")->linkedObject));
