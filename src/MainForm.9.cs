@@ -231,17 +231,9 @@ namespace QuaviVel
 			try {
 				if (projectModified) {
 					if (VSDSupport.Messages.AskMessageBox(messages.getMessage("Msg3DPMessageBox_Title"), messages.getMessage("Msg3DPMessageBox_ProjectModifiedSave"))) {
-						// A project never saved asks for its file first.
-						if (libraryFilename.Length == 0) libraryFilename = AskProjectFilename(new SaveFileDialog()) ?? "";
-						// Layouts are updated first so the written library includes the current
-						// window state.
-						UpdateAllLayouts();
-						PGString* library_filename_String = (PGString*)General.NETString_To_PGString(libraryFilename);
-						((SiteLibrary*)library)->Save(library_filename_String);
-						if (library_filename_String != null) {
-							library_filename_String->Destroy();
-							MiveBex_Framework.Collections.Pointer<PGString>.DestructorOperatorDelete(library_filename_String);
-						}
+						// The same save as File > Save: the site windows' layouts, then the library;
+						// a project never saved asks for its file first.
+						SaveProject(false);
 					}
 					// Cleared whether or not the user saved, so the question is asked once.
 					projectModified = false;
