@@ -196,6 +196,7 @@ namespace QuaviVel
             MainForm_Closing(this, new CancelEventArgs());
             InitializeLibrary();
             libraryFilename = "";
+            ClearLibraryPanelPropertyGrid();
             RefreshTitle();
             RefreshLibraryTree();
             LoadGrids();
@@ -273,14 +274,32 @@ namespace QuaviVel
             SiteLibrary* lib = (SiteLibrary*)library;
             for (int i = 0; i < lib->numSites; i++)
             {
-                Site* site = lib->GetSite(i);
-                foreach (string str in new string[] { General.PGString_To_NETString(&site->stageFilename), General.PGString_To_NETString(&site->skyFilename), General.PGString_To_NETString(&site->terrainFilename) })
+                foreach (IntPtr path in SitePaths(lib->GetSite(i)))
                 {
+                    string str = General.PGString_To_NETString((MiveBex_Framework.Collections.String*)path);
                     if (str.Length > 0)
                         referenceList.Add(str);
                 }
             }
             return referenceList;
+        }
+
+        // The paths a site names: its stage, sky and terrain files and each object node's source
+        // file (imported models, a group of pictures' pictures).
+        private unsafe ArrayList SitePaths(Site* site)
+        {
+            ArrayList paths = new ArrayList { (IntPtr)(&site->stageFilename), (IntPtr)(&site->skyFilename), (IntPtr)(&site->terrainFilename) };
+            AddNodePaths(site->GetRootNode(), paths);
+            return paths;
+        }
+
+        private unsafe void AddNodePaths(ObjectHierarchyNode* node, ArrayList paths)
+        {
+            for (; node != null; node = node->nextSibling)
+            {
+                paths.Add((IntPtr)(&node->sourceFilename));
+                AddNodePaths(node->firstChild, paths);
+            }
         }
 
         /// <summary>
@@ -292,10 +311,8 @@ namespace QuaviVel
             SiteLibrary* lib = (SiteLibrary*)library;
             for (int i = 0; i < lib->numSites; i++)
             {
-                Site* site = lib->GetSite(i);
-                RearrangePath(&site->stageFilename, folder);
-                RearrangePath(&site->skyFilename, folder);
-                RearrangePath(&site->terrainFilename, folder);
+                foreach (IntPtr path in SitePaths(lib->GetSite(i)))
+                    RearrangePath((MiveBex_Framework.Collections.String*)path, folder);
             }
         }
 

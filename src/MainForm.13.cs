@@ -130,6 +130,14 @@ namespace QuaviVel
             projectModified = true;
         }
 
+        // A new position at the index starts unselected, unlocked and shown in the site's window.
+        private unsafe void ClearPositionFlags(string siteName, int index)
+        {
+            SiteForm siteForm = SearchSiteForm(siteName) as SiteForm;
+            if (siteForm != null)
+                siteForm.positionSelected[index] = siteForm.positionLocked[index] = siteForm.positionHidden[index] = false;
+        }
+
         // The window of the site whose grid tab is selected (the active site), or null.
         private SiteForm ActiveSiteForm()
         {
@@ -269,6 +277,7 @@ namespace QuaviVel
                     key = (MiveBex_Framework.Collections.String*)VSDSupport.General.NETString_To_PGString(GetFreePositionName(siteName, name));
                 }
                 site->AddPosition(key);
+                ClearPositionFlags(siteName, site->numPositions - 1);
                 Clipboard.CopyPosition(site->GetPosition(key), from);
                 MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(key);
             }
@@ -305,6 +314,7 @@ namespace QuaviVel
             {
                 AddPositionsToUR(siteName);
                 site->AddPosition(key);
+                ClearPositionFlags(siteName, site->numPositions - 1);
                 if (vectorYPan_ultraTextEditor.Text.Length > 0 || vectorYTilt_ultraTextEditor.Text.Length > 0)
                 {
                     Position* position = site->GetPosition(key);
@@ -403,6 +413,7 @@ namespace QuaviVel
                 {
                     MiveBex_Framework.Collections.String* key = (MiveBex_Framework.Collections.String*)VSDSupport.General.NETString_To_PGString(name);
                     site->AddPosition(key);
+                    ClearPositionFlags(siteName, site->numPositions - 1);
                     row = dataSource.Rows.Add(PositionRowValues(site, site->GetPosition(key)));
                     MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(key);
                 }

@@ -267,7 +267,8 @@ namespace QuaviVel {
 				// and grids are refreshed so they show it and its window opens. Only OK returns
 				// true; cancel adds nothing.
 				Site* site = CNOPForm.GetSite();
-				AssignText(&site->name, GetFreeSiteName(VSDSupport.General.PGString_To_NETString(&site->name)));
+				string siteName = VSDSupport.General.PGString_To_NETString(&site->name).Trim();
+				AssignText(&site->name, GetFreeSiteName((siteName.Length > 0) ? siteName : "Site"));
 				((SiteLibrary*)library)->InsertSite(
 					CNOPForm.GetSite());
 				RefreshLibraryTree();

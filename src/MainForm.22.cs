@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Windows.Forms;
 
 using Infragistics.Win.UltraWinToolbars;
@@ -267,21 +268,22 @@ namespace QuaviVel
         }
 
         /// <summary>
-        /// Resize Background by hand: scales the stage (the hierarchy's root and all objects) about
-        /// the root's origin on the axes the options allow, the positions too when asked.
+        /// Resize Background or Object by hand: scales the nodes (the hierarchy's root for the
+        /// stage, or the selected objects) with their subtrees about the first node's origin on the
+        /// axes the options allow, the positions too when asked.
         /// </summary>
-        public unsafe void ScaleBackground(SiteForm form, float factor, bool recordUndo)
+        public unsafe void ScaleNodesByHand(SiteForm form, ArrayList nodes, ResizeBackgroundOptions o, float factor, bool recordUndo)
         {
-            ResizeBackgroundOptions o = resizeBackgroundOptions;
             Site* site = (Site*)GetSitePointer(form.Text);
-            ObjectHierarchyNode* root = site->GetRootNode();
-            float px = root->origin.x, py = root->origin.y, pz = root->origin.z;
+            ObjectHierarchyNode* first = (ObjectHierarchyNode*)(IntPtr)nodes[0];
+            float px = first->origin.x, py = first->origin.y, pz = first->origin.z;
             float sx = o.xResize ? factor : 1, sy = o.yResize ? factor : 1, sz = o.zResize ? factor : 1;
             if (recordUndo && o.resizePositionsToo)
                 AddPositionsAndObjectsToUR(form.Text);
             else if (recordUndo)
                 AddObjectsToUR(form.Text);
-            ScaleNode(root, px, py, pz, sx, sy, sz);
+            foreach (IntPtr node in nodes)
+                ScaleNode((ObjectHierarchyNode*)node, px, py, pz, sx, sy, sz);
             for (int i = 0; o.resizePositionsToo && i < site->numPositions; i++)
             {
                 Position* p = site->GetPosition(i);
@@ -291,6 +293,7 @@ namespace QuaviVel
             }
             UpdateGrids(site);
             projectModified = true;
+            FillObjectHierarchyPropertyGrid(form);
             form.RedrawAllViewports();
         }
 

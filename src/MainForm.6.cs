@@ -554,8 +554,8 @@ namespace QuaviVel
 
         /// <summary>
         /// Produces the text one ReadFloatTransition call parses back: com, '*', prefix car, first
-        /// value, the count of further cues, then value/delta pairs. Example: cues with tilt at 0
-        /// and 10 give "com*t90*1*45*10".
+        /// value, the count of further active cues, then their value/delta pairs. Example: cues
+        /// with tilt at 0 and 10 give "com*t90*1*45*10".
         /// </summary>
         string WriteFloatTransition(string com,string car,int id)
         {
@@ -564,34 +564,25 @@ namespace QuaviVel
             string result="";
             int cueCount=beams_timeline.GetCueCount();
             int activeCues=0;
-            int i=0;
+            int i=1;
             float tempVar;
-            if(0 < cueCount)
+            if(1 < cueCount)
             {
                 do
                 {
-                    // A cue counts only if its modifier flag for this id is set. Cues that only
-                    // change other parameters are skipped, both here and in the loop below.
+                    // A later cue counts only if its modifier flag for this id is set. Cues that
+                    // only change other parameters are skipped, both here and in the loop below.
                     if(HaveBeamCueID(beams_timeline.GetCue(i),id))
                     {
                         activeCues++;
                     }
                     i++;
                 }while(i < cueCount);
-                if(activeCues == 1)
-                {
-                    // there is only one transition, no additional information
-                    tempVar=ReadBeamCueFloatValue(beams_timeline.GetCue(0),id);
-                    // With a single active cue the group ends with a count of 0, so the reader
-                    // expects no pairs.
-                    result=com+"*"+car+Convert.ToString(tempVar,localizedFormat)+"*0";
-                    return result;
-                }
             }
             int previousTime;
-            // first transition followed by the count of additional transitions
+            // first transition followed by the count of the value/delta pairs that follow
             tempVar=ReadBeamCueFloatValue(beams_timeline.GetCue(0),id);
-            result=com+"*"+car+Convert.ToString(tempVar,localizedFormat)+"*"+Convert.ToString(activeCues-1);
+            result=com+"*"+car+Convert.ToString(tempVar,localizedFormat)+"*"+Convert.ToString(activeCues);
             // Deltas are measured from the previous written cue, not from the previous timeline
             // cue. This keeps them consistent with how the reader sums them.
             previousTime=beams_timeline.GetCue(0).Time;
@@ -618,9 +609,9 @@ namespace QuaviVel
             string result="";
             int cueCount=beams_timeline.GetCueCount();
             int activeCues=0;
-            int i=0;
+            int i=1;
             int tempVar;
-            if(0 < cueCount)
+            if(1 < cueCount)
             {
                 do
                 {
@@ -630,18 +621,11 @@ namespace QuaviVel
                     }
                     i++;
                 }while(i < cueCount);
-                if(activeCues == 1)
-                {
-                    // there is only one transition, no additional information
-                    tempVar=ReadBeamCueIntegerValue(beams_timeline.GetCue(0),id);
-                    result=com+"*"+car+Convert.ToString(tempVar,localizedFormat)+"*0";
-                    return result;
-                }
             }
             int previousTime;
-            // first transition followed by the count of additional transitions
+            // first transition followed by the count of the value/delta pairs that follow
             tempVar=ReadBeamCueIntegerValue(beams_timeline.GetCue(0),id);
-            result=com+"*"+car+Convert.ToString(tempVar,localizedFormat)+"*"+Convert.ToString(activeCues-1);
+            result=com+"*"+car+Convert.ToString(tempVar,localizedFormat)+"*"+Convert.ToString(activeCues);
             previousTime=beams_timeline.GetCue(0).Time;
             for(i=1;i < cueCount;i++)
             {
@@ -668,9 +652,9 @@ namespace QuaviVel
             string result="";
             int cueCount=beams_timeline.GetCueCount();
             int activeCues=0;
-            int i=0;
+            int i=1;
             int tempVar;
-            if(0 < cueCount)
+            if(1 < cueCount)
             {
                 do
                 {
@@ -680,18 +664,11 @@ namespace QuaviVel
                     }
                     i++;
                 }while(i < cueCount);
-                if(activeCues == 1)
-                {
-                    // there is only one transition, no additional information
-                    tempVar=ReadBeamCueIntegerValue(beams_timeline.GetCue(0),id);
-                    result=com+"*"+car+FromIntToHexString(tempVar,6)+"*0";
-                    return result;
-                }
             }
             int previousTime;
-            // first transition followed by the count of additional transitions
+            // first transition followed by the count of the value/delta pairs that follow
             tempVar=ReadBeamCueIntegerValue(beams_timeline.GetCue(0),id);
-            result=com+"*"+car+FromIntToHexString(tempVar,6)+"*"+Convert.ToString(activeCues-1);
+            result=com+"*"+car+FromIntToHexString(tempVar,6)+"*"+Convert.ToString(activeCues);
             previousTime=beams_timeline.GetCue(0).Time;
             for(i=1;i < cueCount;i++)
             {

@@ -487,6 +487,7 @@ namespace QuaviVel
             options.flatShading = optionsForm.flatShading_checkBox.Checked;
             options.showSky = optionsForm.showSky_checkBox.Checked;
             options.showTerrain = optionsForm.showTerrain_checkBox.Checked;
+            options.showWizardAtStartup = optionsForm.showWizardAtStartup_checkBox.Checked;
 
             options.vectorLength = Module1.ToInt32OrZero(optionsForm.vectorLength_textBox.Text);
 

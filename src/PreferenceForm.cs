@@ -197,6 +197,7 @@ namespace QuaviVel
 
 			options.showSky = showSky_checkBox.Checked;
 			options.showTerrain = showTerrain_checkBox.Checked;
+			options.showWizardAtStartup = showWizardAtStartup_checkBox.Checked;
 			options.mouseSensitivity = mouseSensitivity_trackBar.Value;
 
 			// Int32.Parse throws on an empty or non-numeric vector length, and nothing is written

@@ -267,6 +267,7 @@ namespace QuaviVel
                     break;
                 case TOOL_TYPE.TOOL_MOVEOBJECT:
                 case TOOL_TYPE.TOOL_ROTATEOBJECT:
+                case TOOL_TYPE.TOOL_RESIZEOBJECT:
                     this.DragObjects(view, dx, dy);
                     break;
                 case TOOL_TYPE.TOOL_MODIFYTRANSLATION:
@@ -318,6 +319,7 @@ namespace QuaviVel
                     break;
                 case TOOL_TYPE.TOOL_MOVEOBJECT:
                 case TOOL_TYPE.TOOL_ROTATEOBJECT:
+                case TOOL_TYPE.TOOL_RESIZEOBJECT:
                     // The next drag records undo again.
                     this.toolStep = 0;
                     break;

@@ -149,7 +149,7 @@ namespace QuaviVel
                     // Manual resizing: right grows, left shrinks (half a percent per pixel).
                     if (mainForm.resizeBackgroundOptions.manual && dx != 0)
                     {
-                        mainForm.ScaleBackground(this, (float)(1.0 + dx * 0.005), this.toolStep == 0);
+                        mainForm.ScaleNodesByHand(this, new ArrayList { (IntPtr)this.ToolSite()->GetRootNode() }, mainForm.resizeBackgroundOptions, (float)(1.0 + dx * 0.005), this.toolStep == 0);
                         this.toolStep = 2;
                     }
                     return;
@@ -812,6 +812,7 @@ namespace QuaviVel
                     p->coordinates_z += (float)d[2];
                 }
             }
+            mainForm.FillObjectHierarchyPropertyGrid(this);
             this.PositionsChanged();
         }
 
@@ -850,13 +851,13 @@ namespace QuaviVel
 
         /// <summary>
         /// Relink: each selected position (all when none is) is linked to the object whose box,
-        /// grown by the sensibility in metres, holds it (the smallest such box); none unlinks it.
+        /// grown by the sensibility in cm, holds it (the smallest such box); none unlinks it.
         /// </summary>
         public unsafe void RelinkPositions()
         {
             MainForm mainForm = (MainForm)this.MdiParent;
             Site* site = this.ToolSite();
-            double margin = mainForm.relinkPositionsOptions.sensibility / this.MetresPerUnit(site);
+            double margin = mainForm.relinkPositionsOptions.sensibility / 100.0 / this.MetresPerUnit(site);
             double[] c = new double[3];
             bool all = !this.SelectionCentre(c);
             ArrayList objects = new ArrayList();

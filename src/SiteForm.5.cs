@@ -150,6 +150,17 @@ namespace QuaviVel
             {
                 return;
             }
+            if (this.activeTool == TOOL_TYPE.TOOL_RESIZEOBJECT)
+            {
+                // Manual resizing, as for the background: right grows, left shrinks (half a
+                // percent per pixel).
+                if (mainForm.resizeObjectOptions.manual && dx != 0)
+                {
+                    mainForm.ScaleNodesByHand(this, nodes, mainForm.resizeObjectOptions, (float)(1.0 + dx * 0.005), this.toolStep == 0);
+                    this.toolStep = 2;
+                }
+                return;
+            }
             if (this.toolStep == 0)
             {
                 mainForm.AddObjectsToUR(this.Text);

@@ -42,13 +42,20 @@ namespace QuaviVel.Tests
             timeline.SelectedCues.Add(cue);
         }
 
+        // A shown main window on the beams tab, its timeline reset.
+        private static Timeline ResetBeams(out MainForm mainForm)
+        {
+            mainForm = MainWindowTests.StartMainForm();
+            ShowTab(mainForm, 0);
+            Click(mainForm, "resetKeyframing");
+            return MainWindowTests.Field<Timeline>(mainForm, "beams_timeline");
+        }
+
         [Fact]
         public void BeamCuesExportedResetAndImportedComeBackTheSame()
         {
-            MainForm mainForm = MainWindowTests.StartMainForm();
-            Timeline beams = MainWindowTests.Field<Timeline>(mainForm, "beams_timeline");
-            ShowTab(mainForm, 0);
-            Click(mainForm, "resetKeyframing");
+            MainForm mainForm;
+            Timeline beams = ResetBeams(out mainForm);
             float[] tilts = { 80f, 45.5f, -12.25f };
             int[] colors = { 0x0000FF, 0xABCDEF, 0x102030 };
             int[] frames = { 0, 12, 40 };
@@ -79,6 +86,30 @@ namespace QuaviVel.Tests
                 Assert.Equal(colors[i], beamCue.color);
             }
             Assert.Equal(100f, ((BeamCue)beams.GetCue(0).Tag).length);
+        }
+
+        // Each group's count is the number of pairs written, also when the first cue lacks its modifier.
+        [Fact]
+        public void BeamModifierOnlyALaterCueHasComesBackOnThatCue()
+        {
+            MainForm mainForm;
+            Timeline beams = ResetBeams(out mainForm);
+            Select(beams, beams.GetCue(0));
+            Click(mainForm, "deleteAngles");
+            TimelineCue cue = InsertCue(mainForm, beams, 12);
+            Select(beams, cue);
+            Click(mainForm, "addAngles");
+            ((BeamCue)cue.Tag).tilt = 45f;
+
+            Click(mainForm, "exportKeyframing");
+            Click(mainForm, "resetKeyframing");
+            Click(mainForm, "importKeyframing");
+
+            Assert.Equal(2, beams.GetCueCount());
+            BeamCue second = (BeamCue)beams.GetCue(1).Tag;
+            Assert.Equal(12, beams.GetCue(1).Time);
+            Assert.True(second.angleModifier && !second.colorModifier);
+            Assert.Equal(45f, second.tilt);
         }
 
         [Fact]

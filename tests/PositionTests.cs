@@ -230,6 +230,31 @@ namespace QuaviVel.Tests
             Assert.Equal("A", (Tabs(mainForm).Tabs["S"].TabPage.Controls[0] as UltraGrid).Rows[2].Cells["Position Name"].Text);
         }
 
+        // The per-index flags belong to the position at the index: a cut moves the later ones
+        // down, a new one takes the next index.
+        [Fact]
+        public void CutAndNewPositionsLeaveNoFlagsOnOthers()
+        {
+            MainForm mainForm = Start("S");
+            Site* site = (Site*)mainForm.GetSitePointer("S");
+            site->AddPosition(UndoTests.Text("A"));
+            site->AddPosition(UndoTests.Text("B"));
+            mainForm.LoadGrids();
+            HasFile(mainForm);
+            SiteForm siteForm = OpenSiteForm(mainForm, "S");
+            siteForm.positionLocked[0] = true;
+
+            Select(mainForm, "S", 0);
+            Tool(mainForm, "cut");
+            Assert.False(siteForm.positionLocked[0]);
+
+            siteForm.SelectAllPositions();
+            MainWindowTests.Call(mainForm, "createPosition_ultraButton_Click", null, EventArgs.Empty);
+            Tool(mainForm, "paste");
+            Assert.Equal(3, site->numPositions);
+            Assert.True(siteForm.positionSelected[0] && !siteForm.positionSelected[1] && !siteForm.positionSelected[2]);
+        }
+
         [Fact]
         public void ObjectsListHoldsTheSitesObjectsAndPositions()
         {

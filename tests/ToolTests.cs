@@ -173,10 +173,10 @@ namespace QuaviVel.Tests
             Assert.Equal(0f, Find(mainForm, "P0")->coordinates_y);
             Assert.Equal(300f, Find(mainForm, "P1")->coordinates_y);
 
-            // A one metre box (20 units) at the origin; P0 is within 3 m of it, P1 is not.
+            // A one metre box (20 units) at the origin; P0 is within 300 cm of it, P1 is not.
             MainWindowTests.Call(mainForm, "ImportObject", siteForm, "/tmp/box.3ds");
             SiteWindowTests.ClickTool(mainForm, "relinkPositions");
-            mainForm.GetPanelComponent("option_relinkPositions_sensibility_ultraTextEditor").Text = "3";
+            mainForm.GetPanelComponent("option_relinkPositions_sensibility_ultraTextEditor").Text = "300";
             ((Button)mainForm.GetPanelComponent("option_relinkPositions_relink_ultraButton")).PerformClick();
             Assert.Equal("box", General.PGString_To_NETString(&Find(mainForm, "P0")->linkedObject));
             Assert.Equal("", General.PGString_To_NETString(&Find(mainForm, "P1")->linkedObject));

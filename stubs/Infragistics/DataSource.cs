@@ -80,7 +80,8 @@ namespace Infragistics.Win.UltraWinDataSource
             return new UltraDataRow(table.Rows.Add(values));
         }
 
-        public void Clear() { table.Rows.Clear(); }
+        // DataTable.Clear raises TableClearing, on which a grid showing the rows ends its edit.
+        public void Clear() { table.Clear(); }
     }
 
     public class UltraDataSource : Component, ISupportInitialize

@@ -239,6 +239,8 @@ namespace Infragistics.Win.UltraWinGrid
                 UltraDataSource source = value as UltraDataSource;
                 if (source != null)
                 {
+                    // The real grid drops an edit and its current cell when its rows go.
+                    source.Table.TableClearing += delegate { CancelEdit(); CurrentCell = null; };
                     source.ColumnsChanged += delegate { Rebind(() => { base.DataSource = null; base.DataSource = source.Table; }); };
                     Rebind(() => base.DataSource = source.Table);
                 }
