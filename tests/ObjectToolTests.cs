@@ -63,6 +63,28 @@ namespace QuaviVel.Tests
         }
 
         [Fact]
+        public void ResizeObjectByHandScalesTheSelectedObjectInOneUndoStep()
+        {
+            MainForm mainForm = Open(out SiteForm form);
+            MainWindowTests.Call(mainForm, "ImportObject", form, "/models/chair.3ds");
+            ObjectHierarchyNode* chair = ((Site*)mainForm.GetSitePointer("S"))->FindNode(UndoTests.Text("chair"));
+            float size = chair->xAxis.x;
+            form.selectedObjects.Add("chair");
+            mainForm.resizeObjectOptions.manual = true;
+            mainForm.resizeObjectOptions.yResize = false;
+
+            // 200 pixels to the right at half a percent each: twice the size, y kept
+            form.activeTool = TOOL_TYPE.TOOL_RESIZEOBJECT;
+            Drag(form, 100, 100, 300, 100);
+            Assert.Equal(2 * size, chair->xAxis.x, 3);
+            Assert.Equal(size, chair->yAxis.y, 3);
+
+            mainForm.Undo("S");
+            chair = ((Site*)mainForm.GetSitePointer("S"))->FindNode(UndoTests.Text("chair"));
+            Assert.Equal(size, chair->xAxis.x, 3);
+        }
+
+        [Fact]
         public void ADragSetsOnlyTheModifiersTheSelectedCueHas()
         {
             MainForm mainForm = Open(out SiteForm form);

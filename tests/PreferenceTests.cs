@@ -51,12 +51,15 @@ namespace QuaviVel.Tests
             preferenceForm.vectorLength_textBox.Text = "48";
             // 10 is the dialog's Grid Color
             preferenceForm.colors[10] = 0x00FF00;
+            preferenceForm.showWizardAtStartup_checkBox.Checked = false;
             byte[] saved = File.Exists(optionsFile) ? File.ReadAllBytes(optionsFile) : null;
             try
             {
                 MainWindowTests.Call(preferenceForm, "saveAsDefault_ultraButton_Click", null, EventArgs.Empty);
 
-                Assert.Equal(0x00FF00, MainWindowTests.StartMainForm().options.colors[10]);
+                Options options = MainWindowTests.StartMainForm().options;
+                Assert.Equal(0x00FF00, options.colors[10]);
+                Assert.False(options.showWizardAtStartup);
             }
             finally
             {

@@ -125,12 +125,16 @@ namespace QuaviVel.Tests
             Site* site = UndoTests.NewSite(mainForm, "Stage");
             site->stageFilename.Assign(UndoTests.Text(@"C:\models\stage.3ds"));
             site->skyFilename.Assign(UndoTests.Text(present));
+            site->GetTree()->AddNode(UndoTests.Text("root"), UndoTests.Text("chair"));
+            ObjectHierarchyNode* chair = site->FindNode(UndoTests.Text("chair"));
+            chair->sourceFilename.Assign(UndoTests.Text("/models/chair.3ds"));
 
             ArrayList references = (ArrayList)MainWindowTests.Call(mainForm, "GetReferenceList");
             MainWindowTests.Call(mainForm, "RearrangePaths", Path.Combine(folder, "a.pos"));
 
-            Assert.Equal(new object[] { @"C:\models\stage.3ds", present }, references.ToArray());
+            Assert.Equal(new object[] { @"C:\models\stage.3ds", present, "/models/chair.3ds" }, references.ToArray());
             Assert.Equal(Path.Combine(folder, "stage.3ds"), General.PGString_To_NETString(&site->stageFilename));
+            Assert.Equal(Path.Combine(folder, "chair.3ds"), General.PGString_To_NETString(&chair->sourceFilename));
             Assert.Equal(present, General.PGString_To_NETString(&site->skyFilename));
             Assert.True(mainForm.projectModified);
         }
