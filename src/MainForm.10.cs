@@ -377,7 +377,7 @@ namespace QuaviVel
                 case "resizeObject2":
                     (ultraToolbarsManager1.Tools["resizeObject"] as StateButtonTool).Checked = true;
                     SetActiveTool(TOOL_TYPE.TOOL_RESIZEOBJECT);
-                    ShowResizeObjectPanel();
+                    ShowResizePanel(resizeObjectOptions, tool_applyResizeFactorToObject, tool_applyResizeFactorToMetersToObject);
                     break;
                 case "stickToGroundObj":
                 case "stickToGround2Obj":

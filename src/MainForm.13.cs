@@ -130,12 +130,12 @@ namespace QuaviVel
             projectModified = true;
         }
 
-        // A new position at the index starts unselected, unlocked and shown in the site's window.
-        private unsafe void ClearPositionFlags(string siteName, int index)
+        // A new position at the index starts without flags in the site's window, if it is open.
+        private void ClearPositionFlags(string siteName, int index)
         {
             SiteForm siteForm = SearchSiteForm(siteName) as SiteForm;
             if (siteForm != null)
-                siteForm.positionSelected[index] = siteForm.positionLocked[index] = siteForm.positionHidden[index] = false;
+                siteForm.ClearPositionFlags(index);
         }
 
         // The window of the site whose grid tab is selected (the active site), or null.

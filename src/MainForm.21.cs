@@ -5,12 +5,11 @@ namespace QuaviVel
     public partial class MainForm : System.Windows.Forms.Form
     {
         /// <summary>
-        /// The Resize Object tool's options: the resize panel (as for the background) showing
-        /// resizeObjectOptions and writing edits back; its Apply buttons resize the selected object.
+        /// The Resize Background and Resize Object tools' options: the resize panel showing the
+        /// tool's options and writing edits back; its Apply buttons run apply and applyToMeters.
         /// </summary>
-        private void ShowResizeObjectPanel()
+        private void ShowResizePanel(ResizeBackgroundOptions o, EventHandler apply, EventHandler applyToMeters)
         {
-            ResizeBackgroundOptions o = resizeObjectOptions;
             toolContainer.CreateResizeBackgroundPanel(toolOptions_panel);
             BindCheck("option_resizeBackground_manual_radioButton", o.manual, delegate(bool v) { o.manual = v; });
             BindCheck("option_resizeBackground_custom_radioButton", o.custom, delegate(bool v) { o.custom = v; });
@@ -21,8 +20,8 @@ namespace QuaviVel
             BindText("option_resizeBackground_xMeasure_ultraTextEditor", o.xMeasure, delegate(string v) { o.xMeasure = v; });
             BindText("option_resizeBackground_yMeasure_ultraTextEditor", o.yMeasure, delegate(string v) { o.yMeasure = v; });
             BindText("option_resizeBackground_zMeasure_ultraTextEditor", o.zMeasure, delegate(string v) { o.zMeasure = v; });
-            GetPanelComponent("option_resizeBackground_apply_button").Click += new EventHandler(tool_applyResizeFactorToObject);
-            GetPanelComponent("option_resizeBackground_applyToMeters_ultraButton").Click += new EventHandler(tool_applyResizeFactorToMetersToObject);
+            GetPanelComponent("option_resizeBackground_apply_button").Click += apply;
+            GetPanelComponent("option_resizeBackground_applyToMeters_ultraButton").Click += applyToMeters;
         }
     }
 }

@@ -143,20 +143,8 @@ namespace QuaviVel
                     BindCheck("option_moveBackground_movePositionsToo_checkBox", moveBackgroundOptions.movePositionsToo, delegate(bool v) { moveBackgroundOptions.movePositionsToo = v; });
                     break;
                 case "resizeBackground":
-                    ResizeBackgroundOptions bo = resizeBackgroundOptions;
                     SetActiveTool(TOOL_TYPE.TOOL_RESIZEBACKGROUND);
-                    toolContainer.CreateResizeBackgroundPanel(toolOptions_panel);
-                    BindCheck("option_resizeBackground_manual_radioButton", bo.manual, delegate(bool v) { bo.manual = v; });
-                    BindCheck("option_resizeBackground_custom_radioButton", bo.custom, delegate(bool v) { bo.custom = v; });
-                    BindCheck("option_resizeBackground_xResize_ultraCheckEditor", bo.xResize, delegate(bool v) { bo.xResize = v; });
-                    BindCheck("option_resizeBackground_yResize_ultraCheckEditor", bo.yResize, delegate(bool v) { bo.yResize = v; });
-                    BindCheck("option_resizeBackground_zResize_ultraCheckEditor", bo.zResize, delegate(bool v) { bo.zResize = v; });
-                    BindText("option_resizeBackground_resizeFactor_textBox", bo.resizeFactor, delegate(string v) { bo.resizeFactor = v; });
-                    BindText("option_resizeBackground_xMeasure_ultraTextEditor", bo.xMeasure, delegate(string v) { bo.xMeasure = v; });
-                    BindText("option_resizeBackground_yMeasure_ultraTextEditor", bo.yMeasure, delegate(string v) { bo.yMeasure = v; });
-                    BindText("option_resizeBackground_zMeasure_ultraTextEditor", bo.zMeasure, delegate(string v) { bo.zMeasure = v; });
-                    GetPanelComponent("option_resizeBackground_apply_button").Click += new EventHandler(tool_applyResizeFactorToBackground);
-                    GetPanelComponent("option_resizeBackground_applyToMeters_ultraButton").Click += new EventHandler(tool_applyResizeFactorToMetersToBackground);
+                    ShowResizePanel(resizeBackgroundOptions, tool_applyResizeFactorToBackground, tool_applyResizeFactorToMetersToBackground);
                     break;
             }
             // The header: the menu twin's caption and icon.

@@ -352,9 +352,7 @@ namespace QuaviVel
                     mainForm.FromPolarToCoord(Module1.ToSingleOrZero(pan), Module1.ToSingleOrZero(tilt), &x, &y, &z);
                     mainForm.SetPositionVector(position, 1, x, y, z);
                 }
-                this.positionSelected[site->numPositions - 1] = false;
-                this.positionHidden[site->numPositions - 1] = false;
-                this.positionLocked[site->numPositions - 1] = false;
+                this.ClearPositionFlags(site->numPositions - 1);
             }
             this.PositionsChanged();
             return counter ? points.Count : 0;
@@ -461,14 +459,11 @@ namespace QuaviVel
             if (o.existingPosition)
             {
                 System.Windows.Forms.Control combo = mainForm.GetPanelComponent("option_makePositionCircle_position_comboBox");
-                String* key = (String*)General.NETString_To_PGString(combo != null ? combo.Text : "");
-                Position* pivot = site->GetPosition(key);
-                Pointer<String>.DestructorOperatorDelete(key);
-                if (pivot == null)
+                centre = this.PositionCoordinates(site, combo != null ? combo.Text : "");
+                if (centre == null)
                 {
                     return;
                 }
-                centre = new double[] { pivot->coordinates_x, pivot->coordinates_y, pivot->coordinates_z };
                 first = 0;
             }
             else
@@ -693,14 +688,11 @@ namespace QuaviVel
             if (o.pivot)
             {
                 System.Windows.Forms.Control combo = mainForm.GetPanelComponent("option_rotatePositions_position_comboBox");
-                String* key = (String*)General.NETString_To_PGString(combo != null ? combo.Text : "");
-                Position* pivot = site->GetPosition(key);
-                Pointer<String>.DestructorOperatorDelete(key);
-                if (pivot == null)
+                centre = this.PositionCoordinates(site, combo != null ? combo.Text : "");
+                if (centre == null)
                 {
                     return;
                 }
-                centre = new double[] { pivot->coordinates_x, pivot->coordinates_y, pivot->coordinates_z };
             }
             if (this.toolStep == 0)
             {
@@ -729,6 +721,21 @@ namespace QuaviVel
             this.PositionsChanged();
         }
 
+        // A new position at the index starts unselected, shown and unlocked.
+        public unsafe void ClearPositionFlags(int index)
+        {
+            this.positionSelected[index] = this.positionHidden[index] = this.positionLocked[index] = false;
+        }
+
+        // The coordinates of the site's position of that name, or null when it has none.
+        private unsafe double[] PositionCoordinates(Site* site, string name)
+        {
+            String* key = (String*)General.NETString_To_PGString(name);
+            Position* p = site->GetPosition(key);
+            Pointer<String>.DestructorOperatorDelete(key);
+            return p == null ? null : new double[] { p->coordinates_x, p->coordinates_y, p->coordinates_z };
+        }
+
         /// <summary>
         /// Resize: scales the selected, unlocked positions by the percentage about the pivot (the
         /// existing position when chosen, else the given point, else the selection's centre); zoom
@@ -746,14 +753,11 @@ namespace QuaviVel
             }
             if (o.existingPosition)
             {
-                String* key = (String*)General.NETString_To_PGString(o.existingPositionName);
-                Position* p = site->GetPosition(key);
-                Pointer<String>.DestructorOperatorDelete(key);
-                if (p == null)
+                c = this.PositionCoordinates(site, o.existingPositionName);
+                if (c == null)
                 {
                     return;
                 }
-                c = new double[] { p->coordinates_x, p->coordinates_y, p->coordinates_z };
             }
             else if (pivot != null)
             {
