@@ -131,8 +131,13 @@ namespace QuaviVel
             UpdateGrids(GetSitePointer(siteForm.Text));
             UpdateGroupPanel(siteForm);
             UpdateObjectsList(siteForm);
+            // As after a change of the hierarchy, rebuilding the tree and the grid keeps the
+            // site's object selection, so the property grid shows the restored node.
+            siteForm.preventFromAfterSelectChange = true;
             UpdateObjectHierarchy(siteForm);
             UpdateObjectDatabase(siteForm);
+            siteForm.preventFromAfterSelectChange = false;
+            FillObjectHierarchyPropertyGrid(siteForm);
         }
     }
 }

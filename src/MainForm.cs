@@ -477,11 +477,11 @@ namespace QuaviVel
 				}
 			}
 			
-			// The positions after the cut ones have moved down, so the per-index lock and
-			// selection flags are cleared, as after a sort.
+			// The positions after the cut ones have moved down, so the per-index lock, selection
+			// and hidden flags are cleared, as after a sort.
 			SiteForm siteForm = SearchSiteForm(siteName) as SiteForm;
 			for(i=0; siteForm != null && i<4096; i++)
-				siteForm.positionLocked[i] = siteForm.positionSelected[i] = false;
+				siteForm.positionLocked[i] = siteForm.positionSelected[i] = siteForm.positionHidden[i] = false;
 
 			// The grids are rebuilt once after all removals rather than per row, so the selected
 			// row list stays stable while the loop reads it.

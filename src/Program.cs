@@ -12,6 +12,14 @@ namespace QuaviVel
 		[STAThread]
 		public static void Main(string[] args)
 		{
+			// An error in a command shows the standard error dialog, as .NET does by default:
+			// Ignore goes on working, Abort ends the program.
+			Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e)
+			{
+				using (ThreadExceptionDialog dialog = new ThreadExceptionDialog(e.Exception))
+					if (dialog.ShowDialog() == DialogResult.Abort)
+						Application.Exit();
+			};
 			Application.Run(new SplashScreen());
 
 			MainForm mainForm = new MainForm();

@@ -146,10 +146,11 @@ namespace QuaviVel
                     this.MoveBackground(view, dx, dy);
                     return;
                 case TOOL_TYPE.TOOL_RESIZEBACKGROUND:
-                    // Manual resizing: right grows, left shrinks (half a percent per pixel).
+                    // Manual resizing: right grows, left shrinks (half a percent per pixel,
+                    // compounded so the factor stays positive on a fast drag).
                     if (mainForm.resizeBackgroundOptions.manual && dx != 0)
                     {
-                        mainForm.ScaleNodesByHand(this, new ArrayList { (IntPtr)this.ToolSite()->GetRootNode() }, mainForm.resizeBackgroundOptions, (float)(1.0 + dx * 0.005), this.toolStep == 0);
+                        mainForm.ScaleNodesByHand(this, new ArrayList { (IntPtr)this.ToolSite()->GetRootNode() }, mainForm.resizeBackgroundOptions, (float)Math.Pow(1.005, dx), this.toolStep == 0);
                         this.toolStep = 2;
                     }
                     return;

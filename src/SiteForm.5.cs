@@ -153,10 +153,10 @@ namespace QuaviVel
             if (this.activeTool == TOOL_TYPE.TOOL_RESIZEOBJECT)
             {
                 // Manual resizing, as for the background: right grows, left shrinks (half a
-                // percent per pixel).
+                // percent per pixel, compounded so the factor stays positive).
                 if (mainForm.resizeObjectOptions.manual && dx != 0)
                 {
-                    mainForm.ScaleNodesByHand(this, nodes, mainForm.resizeObjectOptions, (float)(1.0 + dx * 0.005), this.toolStep == 0);
+                    mainForm.ScaleNodesByHand(this, nodes, mainForm.resizeObjectOptions, (float)Math.Pow(1.005, dx), this.toolStep == 0);
                     this.toolStep = 2;
                 }
                 return;

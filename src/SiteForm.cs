@@ -831,8 +831,11 @@ namespace QuaviVel
 
 		private void SiteForm_Closing(object sender, CancelEventArgs e)
 		{
-			// The pane layout is written back to the site every time the form closes.
-			this.UpdateLayout();
+			// The pane layout is written back to the site every time the form closes. Mono's
+			// Application.Exit raises Closing again on a site window the main window has already
+			// closed; that window has no main window and its layout is already written.
+			if (this.MdiParent != null)
+				this.UpdateLayout();
 		}
 	}
 }

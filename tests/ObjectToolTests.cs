@@ -73,10 +73,11 @@ namespace QuaviVel.Tests
             mainForm.resizeObjectOptions.manual = true;
             mainForm.resizeObjectOptions.yResize = false;
 
-            // 200 pixels to the right at half a percent each: twice the size, y kept
+            // One fast 220-pixel flick to the left, half a percent a pixel compounded: smaller,
+            // not mirrored; y kept
             form.activeTool = TOOL_TYPE.TOOL_RESIZEOBJECT;
-            Drag(form, 100, 100, 300, 100);
-            Assert.Equal(2 * size, chair->xAxis.x, 3);
+            Drag(form, 300, 100, 80, 100);
+            Assert.Equal(size * (float)Math.Pow(1.005, -220), chair->xAxis.x, 3);
             Assert.Equal(size, chair->yAxis.y, 3);
 
             mainForm.Undo("S");

@@ -242,11 +242,11 @@ namespace QuaviVel.Tests
             mainForm.LoadGrids();
             HasFile(mainForm);
             SiteForm siteForm = OpenSiteForm(mainForm, "S");
-            siteForm.positionLocked[0] = true;
+            siteForm.positionLocked[0] = siteForm.positionHidden[1] = true;
 
             Select(mainForm, "S", 0);
             Tool(mainForm, "cut");
-            Assert.False(siteForm.positionLocked[0]);
+            Assert.False(siteForm.positionLocked[0] || siteForm.positionHidden[1]);
 
             siteForm.SelectAllPositions();
             MainWindowTests.Call(mainForm, "createPosition_ultraButton_Click", null, EventArgs.Empty);
