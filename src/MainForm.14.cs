@@ -126,18 +126,12 @@ namespace QuaviVel
             {
                 Undo(siteForm.Text);
             }
-            this.projectModified = true;
-            siteForm.RedrawAllViewports();
             UpdateGrids(GetSitePointer(siteForm.Text));
             UpdateGroupPanel(siteForm);
-            UpdateObjectsList(siteForm);
-            // As after a change of the hierarchy, rebuilding the tree and the grid keeps the
-            // site's object selection, so the property grid shows the restored node.
-            siteForm.preventFromAfterSelectChange = true;
-            UpdateObjectHierarchy(siteForm);
-            UpdateObjectDatabase(siteForm);
-            siteForm.preventFromAfterSelectChange = false;
-            FillObjectHierarchyPropertyGrid(siteForm);
+            // The objects are refreshed as after any change of the hierarchy: the selection is
+            // kept, the property grid shows the restored node, the views are redrawn and the
+            // project is marked.
+            ObjectHierarchyChanged(siteForm);
         }
     }
 }
