@@ -256,6 +256,7 @@ namespace QuaviVel
                     folder = folder + @"\";
                 ExportProjectTo(folder);
             }
+            folderBrowserDialog.Dispose();
         }
 
         private unsafe void ExportProjectTo(string folder)

@@ -115,8 +115,7 @@ namespace QuaviVel {
 				UNDOREDOOPERATION_TYPE type;
 				type = URManager.GetUndoOperationType();
 
-				// Only position and object operation types get a container built here. Any other
-				// type leaves op null when it is passed to UndoOperation.
+				// Each recorded type gets a container of the same type for the present state.
 				switch (type) {
 
 					case UNDOREDOOPERATION_TYPE.URO_POSITIONS:

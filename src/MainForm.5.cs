@@ -248,6 +248,9 @@ namespace QuaviVel {
                 iterations--;
             }
             while (iterations > 0);
+
+            brush.Dispose();
+            graphics.Dispose();
         }
 
         /// <summary>

@@ -254,6 +254,8 @@ namespace QuaviVel
 
                         ExportSite(selectedNodeName, folder, true);
                     }
+
+                    save_folderBrowserDialog.Dispose();
                 }
             }
         }
@@ -611,9 +613,14 @@ namespace QuaviVel
                 {
                     MiveBex_Framework.Collections.String* selectedNode = (MiveBex_Framework.Collections.String*)VSDSupport.General.NETString_To_PGString(nodeKey);
 
-                    // The native name string made here is passed to GetSite and is not released in
-                    // this method.
                     CreateFormForSite(((SiteLibrary*)library)->GetSite(selectedNode));
+
+                    if (selectedNode != null)
+                    {
+                        selectedNode->Destroy();
+
+                        MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(selectedNode);
+                    }
                 }
             }
         }

@@ -187,6 +187,8 @@ namespace QuaviVel
                     RefreshLibraryTree();
                     FillLibraryPanelPropertyGrid();
                 }
+
+                editSiteForm.Dispose();
             }
         }
 
@@ -236,6 +238,7 @@ namespace QuaviVel
                         siteForm.RedrawAll(siteForm.topView);
                         siteForm.RedrawAll(siteForm.perspectiveView);
                         UpdateGrids(GetSitePointer(siteForm.Text));
+                        this.projectModified = true;
                     }
                 }
             }
@@ -375,6 +378,7 @@ namespace QuaviVel
                             siteForm.RedrawAll(siteForm.frontView);
                             siteForm.RedrawAll(siteForm.topView);
                             siteForm.RedrawAll(siteForm.perspectiveView);
+                            this.projectModified = true;
                         }
                     }
                 }

@@ -475,6 +475,7 @@ namespace QuaviVel
 
 					site->RemovePosition(key_position);
 				}
+				if (key_position != null) { key_position->Destroy(); MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(key_position); }
 			}
 			
 			// The positions after the cut ones have moved down, so the per-index lock, selection
@@ -516,6 +517,7 @@ namespace QuaviVel
 				{
 					clipboard.AddPosition(position);
 				}
+				if (key_position != null) { key_position->Destroy(); MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(key_position); }
 			}
 		}
 
@@ -526,6 +528,7 @@ namespace QuaviVel
  string			 positionName;
  string			 strInt;
  MiveBex_Framework.Collections.String		*position;
+ bool			 taken;
  Site			*a_Site = (Site *)GetSitePointer(siteName);
 
 			i = 0;
@@ -539,8 +542,10 @@ namespace QuaviVel
 				positionName = basePosName + "_" + strInt;
 
 				position = (MiveBex_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString(positionName);
+				taken = a_Site->GetPosition(position) != null;
+				if (position != null) { position->Destroy(); MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(position); }
 			}
-			while(a_Site->GetPosition(position) != null);
+			while(taken);
 
 			return positionName;
 		}

@@ -2111,16 +2111,17 @@ internal partial class Module1
       delegate*<void>* begin = (delegate*<void>*) DecodePointer(*__ponexitbegin_e);
       delegate*<void>* end = (delegate*<void>*) DecodePointer(*__ponexitend_e);
       int used = (int) ((byte*) end - (byte*) begin);
-      // Grows only when the list is full: slots are 4 bytes, so used >> 2 is the number of entries
-      // already stored.
-      if (*__pexit_list_size - 1U < (uint) (used >> 2))
+      // Grows only when the list is full: slots are pointer-sized, so used / slot is the number of
+      // entries already stored.
+      uint slot = (uint) sizeof(delegate*<void>);
+      if (*__pexit_list_size - 1U < (uint) used / slot)
       {
         try
         {
-          uint bytes = *__pexit_list_size * 4U;
-          // Growth doubles the buffer but caps the added bytes at 2048; a 32-slot list (128 bytes)
-          // becomes 256 bytes and 64 slots.
-          uint growth = bytes < 2048U ? bytes : 2048U;
+          uint bytes = *__pexit_list_size * slot;
+          // Growth doubles the buffer but caps the added slots at 512; a 32-slot list becomes 64
+          // slots.
+          uint growth = bytes < 512U * slot ? bytes : 512U * slot;
           IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int) (bytes + growth)));
           end = (delegate*<void>*) ((byte*) grown.ToPointer() + used);
           begin = (delegate*<void>*) grown.ToPointer();
@@ -2129,9 +2130,8 @@ internal partial class Module1
         }
         catch (OutOfMemoryException)
         {
-          // On failure to double, retries with a small growth of 8 extra bytes while counting 4
-          // more slots.
-          IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int) (*__pexit_list_size * 4U + 8U)));
+          // On failure to double, retries with a small growth of 4 more slots.
+          IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int) ((*__pexit_list_size + 4U) * slot)));
           // The end pointer is rebased by its byte offset from the old start, because the
           // reallocation may move the block.
           end = (delegate*<void>*) ((byte*) grown.ToPointer() + ((byte*) end - (byte*) begin));
@@ -2142,7 +2142,7 @@ internal partial class Module1
       *end = func;
       // The pointers are re-encoded only after the new entry is written, so the stored begin and
       // end always bracket valid entries.
-      end = (delegate*<void>*) ((byte*) end + 4);
+      end = end + 1;
       *__ponexitbegin_e = (delegate*<void>*) EncodePointer(begin);
       *__ponexitend_e = (delegate*<void>*) EncodePointer(end);
       return 0;
@@ -2166,8 +2166,8 @@ internal partial class Module1
     int num = 0;
     if (InitializeLock() == flag)
     {
-      // 128 bytes hold 32 four-byte entries, matching the size of 32 recorded next.
-      IntPtr hglobal = Marshal.AllocHGlobal(128);
+      // The block holds 32 pointer-sized entries, matching the size of 32 recorded next.
+      IntPtr hglobal = Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
       // Begin and end are stored encoded; _atexit_helper decodes them before use and re-encodes
       // after.
       aht = (delegate*<void>*) EncodePointer(hglobal.ToPointer());
@@ -2186,7 +2186,7 @@ internal partial class Module1
     bool flag = true;
     if (InitializeLock() == flag)
     {
-      IntPtr hglobal = Marshal.AllocHGlobal(128);
+      IntPtr hglobal = Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
       __onexitbegin_app_domain = (delegate*<void>*) EncodePointer(hglobal.ToPointer());
       __onexitend_app_domain = __onexitbegin_app_domain;
       __exit_list_size_app_domain = 32U;

@@ -262,6 +262,7 @@ namespace QuaviVel
                         // Zero affected rows is not checked. If scriptCueID matches no row,
                         // nothing is stored and no error is raised.
                         insertScript.ExecuteNonQuery();
+                        insertScript.Dispose();
                     }
                     else
                     {

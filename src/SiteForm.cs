@@ -486,15 +486,16 @@ namespace QuaviVel
 			}
 			float endY = (float)y2;
 			float endX = (float)x2;
-			// The two head strokes sit 45° (π/4) on either side of the shaft direction.
+			// The two head strokes sit 45° (π/4) on either side of the shaft direction and run
+			// back from the tip.
 			float firstAngle = (float)(angle + 0.7853981852531433);
 			float cos = (float)Math.Cos((double)firstAngle);
 			float sin = (float)Math.Sin((double)firstAngle);
-			viewportControl.DrawLine2D(x2, y2, z2, (int)(endX - (double)cos * (double)headLength), (int)((double)sin * (double)headLength + endY), z2, color);
+			viewportControl.DrawLine2D(x2, y2, z2, (int)(endX - (double)cos * (double)headLength), (int)(endY - (double)sin * (double)headLength), z2, color);
 			float secondAngle = (float)(angle - 0.7853981852531433);
 			cos = (float)Math.Cos((double)secondAngle);
 			sin = (float)Math.Sin((double)secondAngle);
-			viewportControl.DrawLine2D(x2, y2, z2, (int)(endX - (double)cos * (double)headLength), (int)((double)sin * (double)headLength + endY), z2, color);
+			viewportControl.DrawLine2D(x2, y2, z2, (int)(endX - (double)cos * (double)headLength), (int)(endY - (double)sin * (double)headLength), z2, color);
 		}
 
 		public void RedrawAll(VsdPosViewportControl control)

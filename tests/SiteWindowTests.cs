@@ -104,6 +104,36 @@ namespace QuaviVel.Tests
         }
 
         [Fact]
+        public void ArrowHeadRunsBackFromTheTip()
+        {
+            MainForm mainForm;
+            SiteForm siteForm = OpenSite(out mainForm);
+            VsdPosViewportControl view = siteForm.topView;
+            int x = view.Width / 2, tip = view.Height - 20;
+
+            // A vertical arrow down the view, in a colour the views use for nothing else
+            siteForm.DrawArrow2DCustom(view, x, 20, 0f, x, tip, 0f, 0xFF00FF);
+            view.ShowBuffer();
+            // The view's paint then shows the buffer as it is, without a redraw.
+            siteForm.refreshActive = false;
+
+            using (Bitmap bitmap = new Bitmap(view.Width, view.Height))
+            {
+                view.DrawToBitmap(bitmap, new Rectangle(0, 0, view.Width, view.Height));
+                int behind = 0, beyond = 0;
+                // Beside the 3-pixel shaft: the head's pixels above the tip and below it.
+                for (int dx = 2; dx < 8; dx++)
+                    for (int dy = 2; dy < 8; dy++)
+                    {
+                        behind += (bitmap.GetPixel(x + dx, tip - dy).ToArgb() & 0xFFFFFF) == 0xFF00FF ? 1 : 0;
+                        beyond += (bitmap.GetPixel(x + dx, tip + dy).ToArgb() & 0xFFFFFF) == 0xFF00FF ? 1 : 0;
+                    }
+                Assert.True(behind > 0);
+                Assert.Equal(0, beyond);
+            }
+        }
+
+        [Fact]
         public void CameraToolDragChangesTheViewAndResetCameraPutsItBack()
         {
             MainForm mainForm;

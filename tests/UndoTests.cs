@@ -8,7 +8,8 @@ using String = MiveBex_Framework.Collections.String;
 namespace QuaviVel.Tests
 {
     /// <summary>
-    /// Edit > Undo / Redo through MainForm's recording (AddPositionsToUR / AddObjectsToUR) and
+    /// Edit > Undo / Redo through MainForm's recording (AddPositionsToUR / AddObjectsToUR /
+    /// AddPositionsAndObjectsToUR) and
     /// Undo / Redo on a site made in the test.
     /// </summary>
     public unsafe class UndoTests
@@ -77,6 +78,26 @@ namespace QuaviVel.Tests
             Assert.Equal(0, stage->flagBlock.shown);
             Assert.Equal(5, stage->origin.x);
             Assert.True(site->FindNode(Text("truss"))->parent == stage);
+        }
+
+        [Fact]
+        public void PositionsAndObjectsStepIsUndoneAndRedoneTogether()
+        {
+            MainForm mainForm = MainWindowTests.StartMainForm();
+            Site* site = NewSite(mainForm, "S");
+            site->AddPosition(Text("A"));
+            site->GetTree()->AddNode(Text("root"), Text("stage"));
+
+            mainForm.AddPositionsAndObjectsToUR("S");
+            site->GetPosition(Text("A"))->coordinates_x = 10;
+            site->FindNode(Text("stage"))->origin.x = 5;
+
+            mainForm.Undo("S");
+            Assert.Equal(0, site->GetPosition(Text("A"))->coordinates_x);
+            Assert.Equal(0, site->FindNode(Text("stage"))->origin.x);
+            mainForm.Redo("S");
+            Assert.Equal(10, site->GetPosition(Text("A"))->coordinates_x);
+            Assert.Equal(5, site->FindNode(Text("stage"))->origin.x);
         }
     }
 }
