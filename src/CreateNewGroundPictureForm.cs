@@ -284,6 +284,9 @@ namespace QuaviVel
 			if ( op.ShowDialog() == DialogResult.OK )
 			{
 				pictureFilename_ultraTextEditor.Text = op.FileName;
+				// The picture picked before is released, and with it its file.
+				if ( picture != null )
+					picture.Dispose();
 				picture = System.Drawing.Image.FromFile(op.FileName, true) as Bitmap;
 			}
 		}
@@ -400,8 +403,12 @@ namespace QuaviVel
 				}
 			}
 
+			gr.Dispose();
+
 			// Double buffering
-			preview_pictureBox.CreateGraphics().DrawImage(backBuffer, 0, 0);
+			System.Drawing.Graphics screen = preview_pictureBox.CreateGraphics();
+			screen.DrawImage(backBuffer, 0, 0);
+			screen.Dispose();
 		}
 
 		private void CreateNewGroundPictureForm_Load(object sender, System.EventArgs e)

@@ -214,6 +214,7 @@ namespace QuaviVel
 					}
 					UpdateList();
 				}
+				newForm.Dispose();
 			}
 		}
 

@@ -66,20 +66,19 @@ namespace QuaviVel
         }
 
         /// <summary>
-        /// An empty name picks the .3px file beside the executable, falling back to .3po when that
-        /// file does not exist.
+        /// An empty name picks the .3px file in the ShowDirector folder under APPDATA, where Save
+        /// writes it, falling back to .3po when that file does not exist.
         /// </summary>
         public void Load(String filename)
         {
+            System.IO.StreamReader streamReader = null;
             if (filename.Length == 0)
             {
               
-                // Loading reads from the startup folder, but Save with an empty name writes under
-                // APPDATA, so a saved file is not found here by default.
-                filename = System.Windows.Forms.Application.StartupPath + "\\QuaviVel_Options.3px";
+                filename = System.Environment.GetEnvironmentVariable("APPDATA") + "\\ShowDirector" + "\\QuaviVel_Options.3px";
                 if (!System.IO.File.Exists(filename))
                 {
-                    filename = System.Windows.Forms.Application.StartupPath + "\\QuaviVel_Options.3po";
+                    filename = System.Environment.GetEnvironmentVariable("APPDATA") + "\\ShowDirector" + "\\QuaviVel_Options.3po";
                 }
             }
 
@@ -115,7 +114,6 @@ namespace QuaviVel
                 if (filename.ToLower().EndsWith(".3po"))
                 {
                     string line;
-                    System.IO.StreamReader streamReader;
                     // Line-based format with a fixed order: six flags, sensitivity, fov, vector
                     // length, then 256 colours. It must match Save exactly.
                     streamReader = new System.IO.StreamReader(new System.IO.FileStream(filename, System.IO.FileMode.Open));
@@ -166,13 +164,14 @@ namespace QuaviVel
                     }
 
 
-                    // On an exception the reader is never closed and the file stays open until the
-                    // stream is collected.
                     streamReader.Close();
                 }
             }
             catch (System.Exception)
             {
+                // A failed read still closes the file.
+                if (streamReader != null)
+                    streamReader.Close();
             }
         }
 

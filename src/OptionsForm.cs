@@ -417,6 +417,11 @@ namespace QuaviVel
 
 		private unsafe void listBox1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			// A cleared selection (index -1) has no swatch to paint.
+			if (listBox1.SelectedIndex < 0)
+			{
+				return;
+			}
 			int color = this.colors[listBox1.SelectedIndex];
 			Color c;
 			int b, g, r;
@@ -430,12 +435,15 @@ namespace QuaviVel
 			Graphics gra = this.pictureBox1.CreateGraphics();
 			c = 
 				Color.FromArgb(b, g, r);
+			SolidBrush brush = new SolidBrush(c);
 			gra.FillRectangle
-				(new SolidBrush(c), 
+				(brush, 
 				0, 
 				0, 
 				this.pictureBox1.ClientSize.Width, 
 				this.pictureBox1.ClientSize.Height );
+			brush.Dispose();
+			gra.Dispose();
         }
 
         private unsafe void button3_Click(object sender, System.EventArgs e)
@@ -472,12 +480,15 @@ namespace QuaviVel
                 Graphics gra = this.pictureBox1.CreateGraphics();
                 c = 
                     Color.FromArgb(red, green, blue);
+                SolidBrush brush = new SolidBrush(c);
                 gra.FillRectangle
-                    (new SolidBrush(c), 
+                    (brush, 
                     0, 
                     0, 
                     this.pictureBox1.ClientSize.Width, 
                     this.pictureBox1.ClientSize.Height );
+                brush.Dispose();
+                gra.Dispose();
             }
         }
 
@@ -499,7 +510,7 @@ namespace QuaviVel
         /// </summary>
         private unsafe void save_button_Click(object sender, System.EventArgs e)
         {
-            StreamWriter Vp;
+            StreamWriter Vp = null;
             SaveFileDialog SaveDlg = new SaveFileDialog();
             SaveDlg.Filter = "VSDPos Layout Files (*.3px)|*.3px";
 
@@ -554,8 +565,12 @@ namespace QuaviVel
                     }
                     Vp.Close();
                 }
-                catch (Exception) 
+                catch (Exception ex) 
                 {
+                    // The user is told the settings were not saved, and the file is closed.
+                    VSDSupport.Messages.ShowMessageBox("Visual Show Director System Message", ex.Message);
+                    if (Vp != null)
+                        Vp.Close();
                 }
             }
         }

@@ -177,7 +177,10 @@ namespace QuaviVel
 			Size pict_size = this.pictureBox1.ClientSize;
 			Size pict_size2 = this.pictureBox1.ClientSize;
 			Color color = Color.FromArgb(red, green, blue);
-			graphics.FillRectangle(new SolidBrush(color), 0, 0, pict_size2.Width, pict_size.Height);
+			SolidBrush brush = new SolidBrush(color);
+			graphics.FillRectangle(brush, 0, 0, pict_size2.Width, pict_size.Height);
+			brush.Dispose();
+			graphics.Dispose();
 		}
 
 		/// <summary>
@@ -200,9 +203,8 @@ namespace QuaviVel
 			options.showWizardAtStartup = showWizardAtStartup_checkBox.Checked;
 			options.mouseSensitivity = mouseSensitivity_trackBar.Value;
 
-			// Int32.Parse throws on an empty or non-numeric vector length, and nothing is written
-			// in that case.
-			options.vectorLength = Int32.Parse(vectorLength_textBox.Text);
+			// An empty or non-numeric vector length is saved as 0, as the main window reads it.
+			options.vectorLength = Module1.ToInt32OrZero(vectorLength_textBox.Text);
 
 			int i = 0;
 			do
@@ -679,7 +681,10 @@ namespace QuaviVel
 				Size pict_size = this.pictureBox1.ClientSize;
 				Size pict_size2 = this.pictureBox1.ClientSize;
 				Color color = Color.FromArgb(red, green, blue);
-				graphics.FillRectangle(new SolidBrush(color), 0, 0, pict_size2.Width, pict_size.Height);
+				SolidBrush brush = new SolidBrush(color);
+				graphics.FillRectangle(brush, 0, 0, pict_size2.Width, pict_size.Height);
+				brush.Dispose();
+				graphics.Dispose();
 			}
 		}
 
@@ -712,7 +717,12 @@ namespace QuaviVel
 
 		unsafe private void listBox1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			// SelectedIndex is not checked here; it can be -1 when the selection is cleared.
+			// A cleared selection (index -1) has no swatch to paint.
+			if (this.listBox1.SelectedIndex < 0)
+			{
+				return;
+			}
+
 			int palette_color = this.colors[this.listBox1.SelectedIndex];
 			
 			int blue = (palette_color & 0x000000FF);
@@ -723,7 +733,10 @@ namespace QuaviVel
 			Size pict_size = this.pictureBox1.ClientSize;
 			Size pict_size2 = this.pictureBox1.ClientSize;
 			Color color = Color.FromArgb(red, green, blue);
-			graphics.FillRectangle(new SolidBrush(color), 0, 0, pict_size2.Width, pict_size.Height);
+			SolidBrush brush = new SolidBrush(color);
+			graphics.FillRectangle(brush, 0, 0, pict_size2.Width, pict_size.Height);
+			brush.Dispose();
+			graphics.Dispose();
 		}
 
 		// The label beside the track bar shows the value it is set to.

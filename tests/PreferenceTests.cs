@@ -60,6 +60,16 @@ namespace QuaviVel.Tests
                 Options options = MainWindowTests.StartMainForm().options;
                 Assert.Equal(0x00FF00, options.colors[10]);
                 Assert.False(options.showWizardAtStartup);
+
+                // An empty Vector Length box still saves the rest, and Load without a name reads
+                // the file that Save as Default wrote.
+                preferenceForm.vectorLength_textBox.Text = "";
+                preferenceForm.colors[10] = 0x0000FF;
+                MainWindowTests.Call(preferenceForm, "saveAsDefault_ultraButton_Click", null, EventArgs.Empty);
+                options = new Options();
+                options.Load("");
+                Assert.Equal(0x0000FF, options.colors[10]);
+                Assert.Equal(0, options.vectorLength);
             }
             finally
             {
