@@ -18,36 +18,36 @@ internal partial class Module1
 
   internal static __enative_startup_state __native_startup_state;
 
-  // Default domain: per-process start-up done (ahd), entered (ahe), native start-up done (ahf),
-  // native start-up done by this module, so the CRT exit is run on the way out (aho).
-  internal static bool ahd;
-  internal static bool ahe;
-  internal static bool ahf;
-  internal static bool aho;
+  // Default domain: per-process start-up done, entered, native start-up done, and native
+  // start-up done by this module, so the CRT exit is run on the way out.
+  internal static bool defaultDomainInitializedPerProcess;
+  internal static bool defaultDomainEntered;
+  internal static bool defaultDomainInitializedNative;
+  internal static bool defaultDomainInitializedNativeFromCctor;
 
   // Domains that have loaded the module.
-  internal static int ahg;
+  internal static int allDomainsCount;
 
   // Process-wide exit list: encoded begin and end, and capacity in entries.
-  internal static unsafe delegate*<void>* aht;
-  internal static unsafe delegate*<void>* ahu;
-  internal static uint ahs;
+  internal static unsafe delegate*<void>* __onexitbegin_m;
+  internal static unsafe delegate*<void>* __onexitend_m;
+  internal static uint __exit_list_size;
 
   // The module has no per-process or native initializers of its own.
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool aqq() => false;
+  internal static bool HasPerProcess() => false;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool aqr() => false;
+  internal static bool HasNative() => false;
 
   // Default-domain start-up: marks the default domain as entered.
-  internal static void aqu()
+  internal static void EnterDefaultDomain()
   {
-    ahe = true;
+    defaultDomainEntered = true;
   }
 
   // Module start-up: the default domain when it needs it, then the unload handler.
-  internal static unsafe void arj(LanguageSupport* c)
+  internal static unsafe void InitializeModule(LanguageSupport* c)
   {
     if (NeedsInitialization())
       InitializeDefaultAppDomain(c);
@@ -56,7 +56,7 @@ internal partial class Module1
   }
 
   // Runs when the last domain has unloaded.
-  internal static unsafe void arm()
+  internal static unsafe void UninitializeProcess()
   {
     if (NeedsUninitialization())
       UninitializeDefaultDomain(null);
@@ -64,10 +64,10 @@ internal partial class Module1
 
   internal static unsafe void _exit_callback()
   {
-    if (ahs == 0U)
+    if (__exit_list_size == 0U)
       return;
-    RunExitList(aht, ahu);
-    ahs = 0U;
+    RunExitList(__onexitbegin_m, __onexitend_m);
+    __exit_list_size = 0U;
     ReleaseLock();
   }
 
@@ -94,25 +94,25 @@ internal partial class Module1
   }
 
   // The module lock object is kept alive through a GC handle.
-  internal static unsafe void arz(object value)
+  internal static unsafe void AllocateLockHandle(object value)
   {
     lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
   }
 
-  internal static object asa()
+  internal static object GetLockObject()
   {
     ValueType handle = GetLockObjectHandle();
     return handle == null ? null : ((GCHandle) handle).Target;
   }
 
-  internal static unsafe void asb()
+  internal static unsafe void FreeLockHandle()
   {
     ((GCHandle) GetLockObjectHandle()).Free();
     lockHandle = null;
   }
 
   // _Iterator_base12 assignment: takes over the other iterator's owner (first word).
-  internal static unsafe _Iterator_base12* ajh(_Iterator_base12* c, _Iterator_base12* right)
+  internal static unsafe _Iterator_base12* AssignIteratorBase(_Iterator_base12* c, _Iterator_base12* right)
   {
     *(void**) c = *(void**) right;
     return c;
@@ -120,14 +120,14 @@ internal partial class Module1
 
   // The site library's destructor, in the engine.
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "LibraryDestruct", CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe void amu(SiteLibrary* p0);
+  internal static extern unsafe void LibraryDestruct(SiteLibrary* p0);
 
   // basic_string keeps its size at offset 16 and capacity at 20; up to 15 chars are stored in the
   // object itself, longer text in a heap buffer whose pointer is the first word.
 
   // _Tidy: frees a heap buffer (keeping its first newSize chars in the object when built) and
   // leaves a string of newSize chars in the object.
-  internal static unsafe void amz(basic_string* c, [MarshalAs(UnmanagedType.U1)] bool built, uint newSize)
+  internal static unsafe void TidyBasicString(basic_string* c, [MarshalAs(UnmanagedType.U1)] bool built, uint newSize)
   {
     uint* words = (uint*) c;
     if (built && words[5] >= 16U)
@@ -143,7 +143,7 @@ internal partial class Module1
 
   // assign(ptr, count): the text may lie inside this string, so it is copied before the old
   // buffer is freed.
-  internal static unsafe basic_string* amx(basic_string* c, sbyte* ptr, uint count)
+  internal static unsafe basic_string* AssignBasicString(basic_string* c, sbyte* ptr, uint count)
   {
     uint* words = (uint*) c;
     sbyte* text = words[5] >= 16U ? *(sbyte**) c : (sbyte*) c;
@@ -151,7 +151,7 @@ internal partial class Module1
     {
       sbyte* buffer = (sbyte*) @new(count + 1U);
       Buffer.MemoryCopy(ptr, buffer, count, count);
-      amz(c, true, 0U);
+      TidyBasicString(c, true, 0U);
       *(sbyte**) c = buffer;
       words[5] = count;
       text = buffer;

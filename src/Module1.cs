@@ -1176,7 +1176,7 @@ internal partial class Module1
   {
     *(int*) c = 0;
     ((int*) ((IntPtr) c + 4))[0] = 0;
-    ajh(c, _Right);
+    AssignIteratorBase(c, _Right);
     return c;
   }
 
@@ -1387,7 +1387,7 @@ internal partial class Module1
 
   internal static unsafe void* DeleteSiteLibrary(SiteLibrary* c, uint A_0)
   {
-    amu(c);
+    LibraryDestruct(c);
     if (((int) A_0 & 1) != 0)
       delete(c);
     return (void*) c;
@@ -1397,7 +1397,7 @@ internal partial class Module1
   {
     ((int*) ((IntPtr) c + 16))[0] = 0;
     ((int*) ((IntPtr) c + 20))[0] = 0;
-    amz(c, false, 0U);
+    TidyBasicString(c, false, 0U);
     sbyte* sbytePtr;
     uint n;
     if (*_Ptr == (sbyte) 0)
@@ -1412,11 +1412,11 @@ internal partial class Module1
       while (*++sbytePtr != (sbyte) 0);
       n = (uint) (int) (sbytePtr - _Ptr);
     }
-    amx(c, _Ptr, n);
+    AssignBasicString(c, _Ptr, n);
     return c;
   }
 
-  internal static unsafe void DestroyBasicString(basic_string* c) => amz(c, true, 0U);
+  internal static unsafe void DestroyBasicString(basic_string* c) => TidyBasicString(c, true, 0U);
 
   internal static unsafe basic_string* AssignBasicString(basic_string* c, sbyte* _Ptr)
   {
@@ -1434,7 +1434,7 @@ internal partial class Module1
       while (*++sbytePtr != (sbyte) 0);
       n = (uint) (int) (sbytePtr - _Ptr);
     }
-    return amx(c, _Ptr, n);
+    return AssignBasicString(c, _Ptr, n);
   }
 
   internal static unsafe uint BasicStringSize(basic_string* c) => (uint) ((int*) ((IntPtr) c + 16))[0];
@@ -1791,10 +1791,10 @@ internal partial class Module1
 
   [SecuritySafeCritical]
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool NeedsInitialization() => aqq() && !ahd || aqr() && !ahf && __native_startup_state == __enative_startup_state.uninitialized;
+  internal static bool NeedsInitialization() => HasPerProcess() && !defaultDomainInitializedPerProcess || HasNative() && !defaultDomainInitializedNative && __native_startup_state == __enative_startup_state.uninitialized;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool NeedsUninitialization() => ahe;
+  internal static bool NeedsUninitialization() => defaultDomainEntered;
 
   internal static void ResetModuleInitialized()
   {
@@ -1835,7 +1835,7 @@ internal partial class Module1
   internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* c)
   {
     SetStringRoot((StringRoot*) c, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-    aqu();
+    EnterDefaultDomain();
   }
 
   [SecurityCritical]
@@ -1856,16 +1856,16 @@ internal partial class Module1
   internal static unsafe int UninitializeDefaultDomain(void* cookie)
   {
     // Order matters: exit callbacks run before the startup state is reset, and the CRT exit runs
-    // only when aho is set, clearing it afterwards so it cannot run twice.
+    // only when this module did the native start-up, clearing that flag so it cannot run twice.
     _exit_callback();
-    ahd = false;
-    if (aho)
+    defaultDomainInitializedPerProcess = false;
+    if (defaultDomainInitializedNativeFromCctor)
     {
       _cexit();
       __native_startup_state = __enative_startup_state.uninitialized;
-      aho = false;
+      defaultDomainInitializedNativeFromCctor = false;
     }
-    ahf = false;
+    defaultDomainInitializedNative = false;
     return 0;
   }
 
@@ -1880,11 +1880,11 @@ internal partial class Module1
       return;
     // The last domain to unload (counter reaching zero) also runs the process-wide teardown after
     // its own app-domain exit work.
-    bool flag = Interlocked.Decrement(ref ahg) == 0;
+    bool flag = Interlocked.Decrement(ref allDomainsCount) == 0;
     UninitializeAppDomain();
     if (!flag)
       return;
-    arm();
+    UninitializeProcess();
   }
 
   [DebuggerStepThrough]
@@ -1894,11 +1894,11 @@ internal partial class Module1
   {
     try
     {
-      bool flag = Interlocked.Decrement(ref ahg) == 0;
+      bool flag = Interlocked.Decrement(ref allDomainsCount) == 0;
       UninitializeAppDomain();
       if (!flag)
         return;
-      arm();
+      UninitializeProcess();
     }
     catch (Exception ex)
     {
@@ -1936,10 +1936,10 @@ internal partial class Module1
       }
       finally
       {
-        Interlocked.Increment(ref ahg);
+        Interlocked.Increment(ref allDomainsCount);
         flag = true;
       }
-      arj(c);
+      InitializeModule(c);
     }
     catch (Exception ex)
     {
@@ -2006,15 +2006,15 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe void SetLockObject(object value)
   {
-    // The stored handle is cleared before the new object is handed to arz.
+    // The stored handle is cleared before the new object is handed to AllocateLockHandle.
     lockHandle = null;
-    arz(value);
+    AllocateLockHandle(value);
   }
 
   [SecuritySafeCritical]
   [DebuggerStepThrough]
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool IsLockInitialized() => asa() != null;
+  internal static bool IsLockInitialized() => GetLockObject() != null;
 
   [SecurityCritical]
   [DebuggerStepThrough]
@@ -2038,16 +2038,16 @@ internal partial class Module1
     // The lock is torn down only when the last reference is removed.
     if (lockRefCount != 0)
       return;
-    asb();
+    FreeLockHandle();
   }
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static void EnterLock() => Monitor.Enter(asa());
+  internal static void EnterLock() => Monitor.Enter(GetLockObject());
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static void ExitLock() => Monitor.Exit(asa());
+  internal static void ExitLock() => Monitor.Exit(GetLockObject());
 
   [DebuggerStepThrough]
   [return: MarshalAs(UnmanagedType.U1)]
@@ -2170,9 +2170,9 @@ internal partial class Module1
       IntPtr hglobal = Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
       // Begin and end are stored encoded; _atexit_helper decodes them before use and re-encodes
       // after.
-      aht = (delegate*<void>*) EncodePointer(hglobal.ToPointer());
-      ahu = aht;
-      ahs = 32U;
+      __onexitbegin_m = (delegate*<void>*) EncodePointer(hglobal.ToPointer());
+      __onexitend_m = __onexitbegin_m;
+      __exit_list_size = 32U;
       num = 1;
     }
     // Returns 1 only when the lock was set up and the list allocated, otherwise 0.
