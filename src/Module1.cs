@@ -1061,9 +1061,9 @@ internal partial class Module1
   }
 
   [SpecialName]
-  internal static unsafe D3DXFLOAT16* CopyFloat16(D3DXFLOAT16* c, D3DXFLOAT16* A_0)
+  internal static unsafe D3DXFLOAT16* CopyFloat16(D3DXFLOAT16* c, D3DXFLOAT16* source)
   {
-    *(ushort*) c = *(ushort*) A_0;
+    *(ushort*) c = *(ushort*) source;
     return c;
   }
 
@@ -1143,9 +1143,9 @@ internal partial class Module1
 
   internal static float fabs(float _X) => (float) System.Math.Abs((double) _X);
 
-  internal static unsafe void* @new(uint __unnamed000, void* _Where) => _Where;
+  internal static unsafe void* @new(uint size, void* _Where) => _Where;
 
-  internal static unsafe void delete(void* A_0, void* A_1)
+  internal static unsafe void delete(void* pointer, void* _Where)
   {
   }
 
@@ -1185,7 +1185,7 @@ internal partial class Module1
   }
 
   [SpecialName]
-  internal static unsafe empty_base* CopyEmptyBase(empty_base* c, empty_base* A_0) => c;
+  internal static unsafe empty_base* CopyEmptyBase(empty_base* c, empty_base* source) => c;
 
   internal static unsafe void DestroyRuntimeError(runtime_error* c) => DestroyException((exception*) c);
 
@@ -1352,12 +1352,12 @@ internal partial class Module1
 
   internal static unsafe ModelData* EnvironmentGetModelData(Environment* c) => (ModelData*) ((int*) ((IntPtr) c + 8))[0];
 
-  internal static unsafe void* DeleteString(String* c, uint A_0)
+  internal static unsafe void* DeleteString(String* c, uint flags)
   {
     DestroyString(c);
     // Bit 0 of the flag means the memory is freed as well as destroyed; without it only the
     // contents are destroyed.
-    if (((int) A_0 & 1) != 0)
+    if ((flags & 1U) != 0)
       delete(c);
     return (void*) c;
   }
@@ -1385,10 +1385,10 @@ internal partial class Module1
     return (void*) cPtr;
   }
 
-  internal static unsafe void* DeleteSiteLibrary(SiteLibrary* c, uint A_0)
+  internal static unsafe void* DeleteSiteLibrary(SiteLibrary* c, uint flags)
   {
     LibraryDestruct(c);
-    if (((int) A_0 & 1) != 0)
+    if ((flags & 1U) != 0)
       delete(c);
     return (void*) c;
   }
@@ -1441,7 +1441,7 @@ internal partial class Module1
 
   internal static unsafe allocator* ConstructAllocator(allocator* c) => c;
 
-  internal static unsafe _String_val* ConstructStringVal(_String_val* c, allocator* A_0)
+  internal static unsafe _String_val* ConstructStringVal(_String_val* c, allocator* _Al)
   {
     ((int*) ((IntPtr) c + 16))[0] = 0;
     ((int*) ((IntPtr) c + 20))[0] = 0;
@@ -1482,12 +1482,12 @@ internal partial class Module1
   }
 
   [SpecialName]
-  internal static unsafe allocator* CopyAllocator(allocator* c, allocator* A_0) => c;
+  internal static unsafe allocator* CopyAllocator(allocator* c, allocator* source) => c;
 
-  internal static unsafe void AllocatorDeallocate(allocator* c, sbyte* _Ptr, uint __unnamed001) => delete(_Ptr);
+  internal static unsafe void AllocatorDeallocate(allocator* c, sbyte* _Ptr, uint _Count) => delete(_Ptr);
 
   [SpecialName]
-  internal static unsafe rebound_allocator* CopyReboundAllocator(rebound_allocator* c, rebound_allocator* A_0) => c;
+  internal static unsafe rebound_allocator* CopyReboundAllocator(rebound_allocator* c, rebound_allocator* source) => c;
 
   /// <summary>
   /// Maximum length is one less than uint.MaxValue.
@@ -1543,7 +1543,7 @@ internal partial class Module1
 
   internal static unsafe sbyte* ForwardChar(sbyte* _Val) => _Val;
 
-  internal static unsafe sbyte* AllocateChars(uint _Count, sbyte* __unnamed001)
+  internal static unsafe sbyte* AllocateChars(uint _Count, sbyte* hint)
   {
     void* voidPtr = null;
     if (_Count != 0U)
@@ -1673,12 +1673,12 @@ internal partial class Module1
 
   internal static unsafe ModelManager* EnvironmentGetModelManager(Environment* c) => (ModelManager*) ((int*) ((IntPtr) c + 12))[0];
 
-  internal static unsafe void* DeleteDownloadDescriptor(EnvironmentDownloadDescriptor* c, uint A_0)
+  internal static unsafe void* DeleteDownloadDescriptor(EnvironmentDownloadDescriptor* c, uint flags)
   {
     // The download descriptor owns a native string at offset 20 that must be destroyed before its
     // memory is freed.
     DestroyString((String*) ((IntPtr) c + 20));
-    if (((int) A_0 & 1) != 0)
+    if ((flags & 1U) != 0)
       delete(c);
     return (void*) c;
   }
