@@ -44,7 +44,7 @@ namespace QuaviVel
 
 		public System.Windows.Forms.CheckBox useStageAsGround_checkBox;
 		/// <summary>
-		/// Set by the caller before the form is shown. It is read only in button1_Click.
+		/// Set by the caller before the form is shown. It is read only in browse_button_Click.
 		/// </summary>
 		public bool isVersion51;
 
@@ -175,7 +175,7 @@ namespace QuaviVel
 			this.browse_button.Size = new System.Drawing.Size(80, 24);
 			this.browse_button.TabIndex = 3;
 			this.browse_button.Text = "Browse...";
-			this.browse_button.Click += new System.EventHandler(this.button1_Click);
+			this.browse_button.Click += new System.EventHandler(this.browse_button_Click);
 			// 
 			// createApply_ultraButton
 			// 
@@ -327,7 +327,7 @@ namespace QuaviVel
 		/// chosen .3ds or .skp file is refused with a message. Otherwise 3DS and SketchUp models
 		/// are offered as well as images.
 		/// </summary>
-		private void button1_Click(object sender, System.EventArgs e)
+		private void browse_button_Click(object sender, System.EventArgs e)
 		{
 			if (isVersion51)
 			{
