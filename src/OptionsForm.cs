@@ -19,11 +19,11 @@ namespace QuaviVel
 		public System.Windows.Forms.CheckBox textureFiltering_checkBox;
 		public System.Windows.Forms.CheckBox wireframe_checkBox;
 		public System.Windows.Forms.TrackBar mouseSensitivity_trackBar;
-		public System.Windows.Forms.ListBox listBox1;
-		private System.Windows.Forms.PictureBox pictureBox1;
+		public System.Windows.Forms.ListBox displayItem_listBox;
+		private System.Windows.Forms.PictureBox color_pictureBox;
 		public System.Windows.Forms.CheckBox showGrid_checkBox;
 		public System.Windows.Forms.CheckBox flatShading_checkBox;
-		public System.Windows.Forms.Label label2;
+		public System.Windows.Forms.Label vectorLength_label;
 		public System.Windows.Forms.GroupBox generalSettings_groupBox;
 		public System.Windows.Forms.GroupBox movementSettings_groupBox;
 		public System.Windows.Forms.Label mouseSensitivity_label;
@@ -45,7 +45,7 @@ namespace QuaviVel
 
 		/// <summary>
 		/// Each entry packs one colour as 0xRRGGBB, red in bits 16-23 and blue in bits 0-7;
-		/// listBox1 indexes 0 to 12 select entries.
+		/// displayItem_listBox indexes 0 to 12 select entries.
 		/// </summary>
 		public unsafe int* colors;
 
@@ -86,7 +86,7 @@ namespace QuaviVel
 			this.load_button = new Infragistics.Win.Misc.UltraButton();
 			this.cancel_button = new Infragistics.Win.Misc.UltraButton();
 			this.ok_button = new Infragistics.Win.Misc.UltraButton();
-			this.label2 = new System.Windows.Forms.Label();
+			this.vectorLength_label = new System.Windows.Forms.Label();
 			this.movementSettings_groupBox = new System.Windows.Forms.GroupBox();
 			this.mouseSensitivity_trackBar = new System.Windows.Forms.TrackBar();
 			this.mouseSensitivity_label = new System.Windows.Forms.Label();
@@ -101,9 +101,9 @@ namespace QuaviVel
 			this.load2_button = new Infragistics.Win.Misc.UltraButton();
 			this.cancel2_button = new Infragistics.Win.Misc.UltraButton();
 			this.ok2_button = new Infragistics.Win.Misc.UltraButton();
-			this.pictureBox1 = new System.Windows.Forms.PictureBox();
+			this.color_pictureBox = new System.Windows.Forms.PictureBox();
 			this.color_label = new System.Windows.Forms.Label();
-			this.listBox1 = new System.Windows.Forms.ListBox();
+			this.displayItem_listBox = new System.Windows.Forms.ListBox();
 			this.displayItem_label = new System.Windows.Forms.Label();
 			this.tabControl1.SuspendLayout();
 			this.rendering_tabPage.SuspendLayout();
@@ -146,7 +146,7 @@ namespace QuaviVel
 			this.positionVectors_groupBox.Controls.Add(this.load_button);
 			this.positionVectors_groupBox.Controls.Add(this.cancel_button);
 			this.positionVectors_groupBox.Controls.Add(this.ok_button);
-			this.positionVectors_groupBox.Controls.Add(this.label2);
+			this.positionVectors_groupBox.Controls.Add(this.vectorLength_label);
 			this.positionVectors_groupBox.Location = new System.Drawing.Point(0, 152);
 			this.positionVectors_groupBox.Name = "positionVectors_groupBox";
 			this.positionVectors_groupBox.Size = new System.Drawing.Size(320, 96);
@@ -197,13 +197,13 @@ namespace QuaviVel
 			this.ok_button.TabIndex = 6;
 			this.ok_button.Text = "Apply";
 			// 
-			// label2
+			// vectorLength_label
 			// 
-			this.label2.Location = new System.Drawing.Point(8, 24);
-			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(80, 16);
-			this.label2.TabIndex = 0;
-			this.label2.Text = "Vector Length:";
+			this.vectorLength_label.Location = new System.Drawing.Point(8, 24);
+			this.vectorLength_label.Name = "vectorLength_label";
+			this.vectorLength_label.Size = new System.Drawing.Size(80, 16);
+			this.vectorLength_label.TabIndex = 0;
+			this.vectorLength_label.Text = "Vector Length:";
 			// 
 			// movementSettings_groupBox
 			// 
@@ -289,9 +289,9 @@ namespace QuaviVel
 			this.fontAndColors_tabPage.Controls.Add(this.load2_button);
 			this.fontAndColors_tabPage.Controls.Add(this.cancel2_button);
 			this.fontAndColors_tabPage.Controls.Add(this.ok2_button);
-			this.fontAndColors_tabPage.Controls.Add(this.pictureBox1);
+			this.fontAndColors_tabPage.Controls.Add(this.color_pictureBox);
 			this.fontAndColors_tabPage.Controls.Add(this.color_label);
-			this.fontAndColors_tabPage.Controls.Add(this.listBox1);
+			this.fontAndColors_tabPage.Controls.Add(this.displayItem_listBox);
 			this.fontAndColors_tabPage.Controls.Add(this.displayItem_label);
 			this.fontAndColors_tabPage.Location = new System.Drawing.Point(4, 22);
 			this.fontAndColors_tabPage.Name = "fontAndColors_tabPage";
@@ -306,7 +306,7 @@ namespace QuaviVel
 			this.change_button.Size = new System.Drawing.Size(64, 24);
 			this.change_button.TabIndex = 14;
 			this.change_button.Text = "Change...";
-			this.change_button.Click += new System.EventHandler(this.button3_Click);
+			this.change_button.Click += new System.EventHandler(this.change_button_Click);
 			// 
 			// save2_button
 			// 
@@ -344,14 +344,14 @@ namespace QuaviVel
 			this.ok2_button.TabIndex = 10;
 			this.ok2_button.Text = "Apply";
 			// 
-			// pictureBox1
+			// color_pictureBox
 			// 
-			this.pictureBox1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.pictureBox1.Location = new System.Drawing.Point(208, 24);
-			this.pictureBox1.Name = "pictureBox1";
-			this.pictureBox1.Size = new System.Drawing.Size(40, 32);
-			this.pictureBox1.TabIndex = 3;
-			this.pictureBox1.TabStop = false;
+			this.color_pictureBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.color_pictureBox.Location = new System.Drawing.Point(208, 24);
+			this.color_pictureBox.Name = "color_pictureBox";
+			this.color_pictureBox.Size = new System.Drawing.Size(40, 32);
+			this.color_pictureBox.TabIndex = 3;
+			this.color_pictureBox.TabStop = false;
 			// 
 			// color_label
 			// 
@@ -361,9 +361,9 @@ namespace QuaviVel
 			this.color_label.TabIndex = 2;
 			this.color_label.Text = "Color:";
 			// 
-			// listBox1
+			// displayItem_listBox
 			// 
-			this.listBox1.Items.AddRange(new object[] {
+			this.displayItem_listBox.Items.AddRange(new object[] {
 															  "X Position Vector Color",
 															  "Y Position Vector Color",
 															  "Z Position Vector Color",
@@ -377,11 +377,11 @@ namespace QuaviVel
 															  "Grid Color",
 															  "Tools Color 1",
 															  "Tools Color 2"});
-			this.listBox1.Location = new System.Drawing.Point(8, 24);
-			this.listBox1.Name = "listBox1";
-			this.listBox1.Size = new System.Drawing.Size(192, 186);
-			this.listBox1.TabIndex = 1;
-			this.listBox1.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
+			this.displayItem_listBox.Location = new System.Drawing.Point(8, 24);
+			this.displayItem_listBox.Name = "displayItem_listBox";
+			this.displayItem_listBox.Size = new System.Drawing.Size(192, 186);
+			this.displayItem_listBox.TabIndex = 1;
+			this.displayItem_listBox.SelectedIndexChanged += new System.EventHandler(this.displayItem_listBox_SelectedIndexChanged);
 			// 
 			// displayItem_label
 			// 
@@ -415,57 +415,53 @@ namespace QuaviVel
 
 		#region Functions handling different events of this form
 
-		private unsafe void listBox1_SelectedIndexChanged(object sender, System.EventArgs e)
+		private unsafe void displayItem_listBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// A cleared selection (index -1) has no swatch to paint.
-			if (listBox1.SelectedIndex < 0)
+			if (displayItem_listBox.SelectedIndex < 0)
 			{
 				return;
 			}
-			int color = this.colors[listBox1.SelectedIndex];
+			int color = this.colors[displayItem_listBox.SelectedIndex];
 			Color c;
 			int b, g, r;
 
-			// The local names are swapped against the packing: r gets blue's byte and b gets
-			// red's, so FromArgb(b, g, r) still yields (red, green, blue).
-			r = color & 0xFF;
+			b = color & 0xFF;
 			g = (color >> 8) & 0xFF;
-			b = (color >> 16) & 0xFF;
+			r = (color >> 16) & 0xFF;
 
-			Graphics gra = this.pictureBox1.CreateGraphics();
+			Graphics gra = this.color_pictureBox.CreateGraphics();
 			c = 
-				Color.FromArgb(b, g, r);
+				Color.FromArgb(r, g, b);
 			SolidBrush brush = new SolidBrush(c);
 			gra.FillRectangle
 				(brush, 
 				0, 
 				0, 
-				this.pictureBox1.ClientSize.Width, 
-				this.pictureBox1.ClientSize.Height );
+				this.color_pictureBox.ClientSize.Width, 
+				this.color_pictureBox.ClientSize.Height );
 			brush.Dispose();
 			gra.Dispose();
         }
 
-        private unsafe void button3_Click(object sender, System.EventArgs e)
+        private unsafe void change_button_Click(object sender, System.EventArgs e)
         {
             int Current;
             Color c;
             int blue, green, red, color;
 
-            Current = listBox1.SelectedIndex;
+            Current = displayItem_listBox.SelectedIndex;
             if (Current < 0)
             {
                 return;
             }
             color = this.colors[Current];
-            // As in listBox1_SelectedIndexChanged, red and blue swap names here, and
-            // FromArgb(blue, green, red) puts them back in order.
-            red = color & 0xFF;
+            blue = color & 0xFF;
             green = (color >> 8) & 0xFF;
-            blue = (color >> 16) & 0xFF;
+            red = (color >> 16) & 0xFF;
 
             ColorDialog colorDlg = new ColorDialog();
-            colorDlg.Color = Color.FromArgb(blue, green, red);
+            colorDlg.Color = Color.FromArgb(red, green, blue);
 
             if (colorDlg.ShowDialog() == DialogResult.OK) 
             {
@@ -477,7 +473,7 @@ namespace QuaviVel
 				this.colors[Current] = (((red << 8) | green) << 8) | blue;
                 
                 // Paints the swatch at once, so it matches the entry just stored.
-                Graphics gra = this.pictureBox1.CreateGraphics();
+                Graphics gra = this.color_pictureBox.CreateGraphics();
                 c = 
                     Color.FromArgb(red, green, blue);
                 SolidBrush brush = new SolidBrush(c);
@@ -485,8 +481,8 @@ namespace QuaviVel
                     (brush, 
                     0, 
                     0, 
-                    this.pictureBox1.ClientSize.Width, 
-                    this.pictureBox1.ClientSize.Height );
+                    this.color_pictureBox.ClientSize.Width, 
+                    this.color_pictureBox.ClientSize.Height );
                 brush.Dispose();
                 gra.Dispose();
             }
@@ -510,7 +506,7 @@ namespace QuaviVel
         /// </summary>
         private unsafe void save_button_Click(object sender, System.EventArgs e)
         {
-            StreamWriter Vp = null;
+            StreamWriter writer = null;
             SaveFileDialog SaveDlg = new SaveFileDialog();
             SaveDlg.Filter = "VSDPos Layout Files (*.3px)|*.3px";
 
@@ -520,57 +516,57 @@ namespace QuaviVel
                 try 
                 {
                     // FileMode.Create overwrites any existing file of that name.
-                    Vp = new StreamWriter(new FileStream(FileName, FileMode.Create));
+                    writer = new StreamWriter(new FileStream(FileName, FileMode.Create));
                     if(textureFiltering_checkBox.Checked == true)
                     {
-                        Vp.WriteLine("1");
+                        writer.WriteLine("1");
                     }
                     else
                     {
-                        Vp.WriteLine("0");
+                        writer.WriteLine("0");
                     }
                     if(wireframe_checkBox.Checked == true)
                     {
-                        Vp.WriteLine("1");
+                        writer.WriteLine("1");
                     }
                     else
                     {
-                        Vp.WriteLine("0");
+                        writer.WriteLine("0");
                     }
                     if(showGrid_checkBox.Checked == true)
                     {
-                        Vp.WriteLine("1");
+                        writer.WriteLine("1");
                     }
                     else
                     {
-                        Vp.WriteLine("0");
+                        writer.WriteLine("0");
                     }
                     if(flatShading_checkBox.Checked == true)
                     {
-                        Vp.WriteLine("1");
+                        writer.WriteLine("1");
                     }
                     else
                     {
-                        Vp.WriteLine("0");
+                        writer.WriteLine("0");
                     }
-                    Vp.WriteLine(Convert.ToString(mouseSensitivity_trackBar.Value));
+                    writer.WriteLine(Convert.ToString(mouseSensitivity_trackBar.Value));
                     // A constant 0 keeps the line count and the position of every later value
                     // fixed.
-                    Vp.WriteLine("0");
+                    writer.WriteLine("0");
                     // Written unparsed, so this line may hold any text the user typed.
-                    Vp.WriteLine(vectorLength_textBox.Text);
+                    writer.WriteLine(vectorLength_textBox.Text);
                     for(int a = 0; a < 256; a++)
                     {
-                        Vp.WriteLine(Convert.ToString(this.colors[a]));
+                        writer.WriteLine(Convert.ToString(this.colors[a]));
                     }
-                    Vp.Close();
+                    writer.Close();
                 }
                 catch (Exception ex) 
                 {
                     // The user is told the settings were not saved, and the file is closed.
                     VSDSupport.Messages.ShowMessageBox("Visual Show Director System Message", ex.Message);
-                    if (Vp != null)
-                        Vp.Close();
+                    if (writer != null)
+                        writer.Close();
                 }
             }
         }
