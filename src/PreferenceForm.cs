@@ -74,11 +74,11 @@ namespace QuaviVel
 
 		public Infragistics.Win.Misc.UltraButton ok2_button;
 
-		private System.Windows.Forms.PictureBox pictureBox1;
+		private System.Windows.Forms.PictureBox color_pictureBox;
 
 		public System.Windows.Forms.Label color_label;
 
-		public System.Windows.Forms.ListBox listBox1;
+		public System.Windows.Forms.ListBox displayItem_listBox;
 
 		public System.Windows.Forms.Label displayItem_label;
 
@@ -144,8 +144,7 @@ namespace QuaviVel
 			showTerrain_checkBox.Checked = options.showTerrain;
 			mouseSensitivity_trackBar.Value = options.mouseSensitivity;
 
-			int vectorLength = options.vectorLength;
-			vectorLength_textBox.Text = vectorLength.ToString();
+			vectorLength_textBox.Text = options.vectorLength.ToString();
 
 			// A do-while suits this loop because the count is a fixed 256, never zero.
 			int i = 0;
@@ -158,12 +157,12 @@ namespace QuaviVel
 
 			// With no item selected there is no swatch to paint, so the method ends after the
 			// palette is copied.
-			if (this.listBox1.SelectedIndex < 0)
+			if (this.displayItem_listBox.SelectedIndex < 0)
 			{
 				return;
 			}
 
-			int palette_color = this.colors[this.listBox1.SelectedIndex];
+			int palette_color = this.colors[this.displayItem_listBox.SelectedIndex];
 			
 			// Palette entries are packed as 0x00RRGGBB; for example 0x00FF8000 gives red 255,
 			// green 128, blue 0. The top byte is ignored.
@@ -173,12 +172,11 @@ namespace QuaviVel
 		
 			// The swatch is painted straight onto the control, so it is not redrawn when the
 			// window repaints later.
-			Graphics graphics = this.pictureBox1.CreateGraphics();
-			Size pict_size = this.pictureBox1.ClientSize;
-			Size pict_size2 = this.pictureBox1.ClientSize;
+			Graphics graphics = this.color_pictureBox.CreateGraphics();
+			Size pict_size = this.color_pictureBox.ClientSize;
 			Color color = Color.FromArgb(red, green, blue);
 			SolidBrush brush = new SolidBrush(color);
-			graphics.FillRectangle(brush, 0, 0, pict_size2.Width, pict_size.Height);
+			graphics.FillRectangle(brush, 0, 0, pict_size.Width, pict_size.Height);
 			brush.Dispose();
 			graphics.Dispose();
 		}
@@ -226,13 +224,13 @@ namespace QuaviVel
 		/// </summary>
 		private void InitializeComponent()
 		{
-			Infragistics.Win.UltraWinTabControl.UltraTab tab;
-			Infragistics.Win.UltraWinTabControl.UltraTab tab2 = new Infragistics.Win.UltraWinTabControl.UltraTab();
+			Infragistics.Win.UltraWinTabControl.UltraTab colors_ultraTab;
+			Infragistics.Win.UltraWinTabControl.UltraTab rendering_ultraTab = new Infragistics.Win.UltraWinTabControl.UltraTab();
 			Infragistics.Win.UltraWinTabControl.UltraTab[] ultraTabArray;
-			Infragistics.Win.Appearance appearance;
-			Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
-			tab = new Infragistics.Win.UltraWinTabControl.UltraTab();
-			appearance = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance colors_appearance;
+			Infragistics.Win.Appearance rendering_appearance = new Infragistics.Win.Appearance();
+			colors_ultraTab = new Infragistics.Win.UltraWinTabControl.UltraTab();
+			colors_appearance = new Infragistics.Win.Appearance();
 			System.Resources.ResourceManager manager = new System.Resources.ResourceManager(typeof(PreferenceForm));
 			this.rendering_ultraTabPageControl = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
 			this.positionVectors_groupBox = new System.Windows.Forms.GroupBox();
@@ -261,9 +259,9 @@ namespace QuaviVel
 			this.load2_button = new Infragistics.Win.Misc.UltraButton();
 			this.close2_button = new Infragistics.Win.Misc.UltraButton();
 			this.ok2_button = new Infragistics.Win.Misc.UltraButton();
-			this.pictureBox1 = new System.Windows.Forms.PictureBox();
+			this.color_pictureBox = new System.Windows.Forms.PictureBox();
 			this.color_label = new System.Windows.Forms.Label();
-			this.listBox1 = new System.Windows.Forms.ListBox();
+			this.displayItem_listBox = new System.Windows.Forms.ListBox();
 			this.displayItem_label = new System.Windows.Forms.Label();
 			this.ultraTabControl1 = new Infragistics.Win.UltraWinTabControl.UltraTabControl();
 			this.ultraTabSharedControlsPage1 = new Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage();
@@ -480,9 +478,9 @@ namespace QuaviVel
 																									  this.load2_button,
 																									  this.close2_button,
 																									  this.ok2_button,
-																									  this.pictureBox1,
+																									  this.color_pictureBox,
 																									  this.color_label,
-																									  this.listBox1,
+																									  this.displayItem_listBox,
 																									  this.displayItem_label});
 			this.colors_ultraTabPageControl.Location = new System.Drawing.Point(-10000, -10000);
 			this.colors_ultraTabPageControl.Name = "colors_ultraTabPageControl";
@@ -541,14 +539,14 @@ namespace QuaviVel
 			this.ok2_button.TabIndex = 3;
 			this.ok2_button.Text = "Apply";
 			// 
-			// pictureBox1
+			// color_pictureBox
 			// 
-			this.pictureBox1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.pictureBox1.Location = new System.Drawing.Point(207, 24);
-			this.pictureBox1.Name = "pictureBox1";
-			this.pictureBox1.Size = new System.Drawing.Size(40, 32);
-			this.pictureBox1.TabIndex = 18;
-			this.pictureBox1.TabStop = false;
+			this.color_pictureBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.color_pictureBox.Location = new System.Drawing.Point(207, 24);
+			this.color_pictureBox.Name = "color_pictureBox";
+			this.color_pictureBox.Size = new System.Drawing.Size(40, 32);
+			this.color_pictureBox.TabIndex = 18;
+			this.color_pictureBox.TabStop = false;
 			// 
 			// color_label
 			// 
@@ -558,10 +556,10 @@ namespace QuaviVel
 			this.color_label.TabIndex = 17;
 			this.color_label.Text = "Color:";
 			// 
-			// listBox1
+			// displayItem_listBox
 			// 
-			this.listBox1.ItemHeight = 15;
-			this.listBox1.Items.AddRange(new object[] {
+			this.displayItem_listBox.ItemHeight = 15;
+			this.displayItem_listBox.Items.AddRange(new object[] {
 														  "X Position Vector Color",
 														  "Y Position Vector Color",
 														  "Z Position Vector Color",
@@ -575,11 +573,11 @@ namespace QuaviVel
 														  "Grid Color",
 														  "Tools Color 1",
 														  "Tools Color 2"});
-			this.listBox1.Location = new System.Drawing.Point(7, 24);
-			this.listBox1.Name = "listBox1";
-			this.listBox1.Size = new System.Drawing.Size(192, 184);
-			this.listBox1.TabIndex = 1;
-			this.listBox1.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
+			this.displayItem_listBox.Location = new System.Drawing.Point(7, 24);
+			this.displayItem_listBox.Name = "displayItem_listBox";
+			this.displayItem_listBox.Size = new System.Drawing.Size(192, 184);
+			this.displayItem_listBox.TabIndex = 1;
+			this.displayItem_listBox.SelectedIndexChanged += new System.EventHandler(this.displayItem_listBox_SelectedIndexChanged);
 			// 
 			// displayItem_label
 			// 
@@ -604,17 +602,17 @@ namespace QuaviVel
 			this.ultraTabControl1.Style = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.OutlookTab3D;
 			this.ultraTabControl1.SupportThemes = false;
 			this.ultraTabControl1.TabIndex = 0;
-			appearance2.FontData.Name = "Arial Unicode ML";
-			tab2.Appearance = appearance2;
-			tab2.TabPage = this.rendering_ultraTabPageControl;
-			tab2.Text = "Rendering";
-			appearance.FontData.Name = "Arial Unicode ML";
-			tab.Appearance = appearance;
-			tab.TabPage = this.colors_ultraTabPageControl;
-			tab.Text = "Colors";
+			rendering_appearance.FontData.Name = "Arial Unicode ML";
+			rendering_ultraTab.Appearance = rendering_appearance;
+			rendering_ultraTab.TabPage = this.rendering_ultraTabPageControl;
+			rendering_ultraTab.Text = "Rendering";
+			colors_appearance.FontData.Name = "Arial Unicode ML";
+			colors_ultraTab.Appearance = colors_appearance;
+			colors_ultraTab.TabPage = this.colors_ultraTabPageControl;
+			colors_ultraTab.Text = "Colors";
 			ultraTabArray = new Infragistics.Win.UltraWinTabControl.UltraTab[] {
-																				   tab2,
-																				   tab};
+																				   rendering_ultraTab,
+																				   colors_ultraTab};
 			this.ultraTabControl1.Tabs.AddRange(ultraTabArray);
 			// 
 			// ultraTabSharedControlsPage1
@@ -654,7 +652,7 @@ namespace QuaviVel
 		/// </summary>
 		unsafe private void change_button_Click(object sender, System.EventArgs e)
 		{
-			int selected_item = this.listBox1.SelectedIndex;
+			int selected_item = this.displayItem_listBox.SelectedIndex;
 			if (selected_item < 0)
 			{
 				return;
@@ -677,12 +675,11 @@ namespace QuaviVel
 				// 0x00FF8000, the same layout the unpacking reads.
 				this.colors[selected_item] = ((red << 8) | green) << 8 | blue;
 
-				Graphics graphics = this.pictureBox1.CreateGraphics();
-				Size pict_size = this.pictureBox1.ClientSize;
-				Size pict_size2 = this.pictureBox1.ClientSize;
+				Graphics graphics = this.color_pictureBox.CreateGraphics();
+				Size pict_size = this.color_pictureBox.ClientSize;
 				Color color = Color.FromArgb(red, green, blue);
 				SolidBrush brush = new SolidBrush(color);
-				graphics.FillRectangle(brush, 0, 0, pict_size2.Width, pict_size.Height);
+				graphics.FillRectangle(brush, 0, 0, pict_size.Width, pict_size.Height);
 				brush.Dispose();
 				graphics.Dispose();
 			}
@@ -715,26 +712,25 @@ namespace QuaviVel
 			}
 		}
 
-		unsafe private void listBox1_SelectedIndexChanged(object sender, System.EventArgs e)
+		unsafe private void displayItem_listBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// A cleared selection (index -1) has no swatch to paint.
-			if (this.listBox1.SelectedIndex < 0)
+			if (this.displayItem_listBox.SelectedIndex < 0)
 			{
 				return;
 			}
 
-			int palette_color = this.colors[this.listBox1.SelectedIndex];
+			int palette_color = this.colors[this.displayItem_listBox.SelectedIndex];
 			
 			int blue = (palette_color & 0x000000FF);
 			int green = (palette_color & 0x0000FF00) >> 8;
 			int red = (palette_color & 0x00FF0000) >> 16;
 		
-			Graphics graphics = this.pictureBox1.CreateGraphics();
-			Size pict_size = this.pictureBox1.ClientSize;
-			Size pict_size2 = this.pictureBox1.ClientSize;
+			Graphics graphics = this.color_pictureBox.CreateGraphics();
+			Size pict_size = this.color_pictureBox.ClientSize;
 			Color color = Color.FromArgb(red, green, blue);
 			SolidBrush brush = new SolidBrush(color);
-			graphics.FillRectangle(brush, 0, 0, pict_size2.Width, pict_size.Height);
+			graphics.FillRectangle(brush, 0, 0, pict_size.Width, pict_size.Height);
 			brush.Dispose();
 			graphics.Dispose();
 		}
