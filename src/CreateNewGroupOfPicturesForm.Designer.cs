@@ -20,19 +20,19 @@ namespace QuaviVel {
 		VsdPosViewportControl viewport_vsdPosViewportControl;
 		UltraButton movePicture_ultraButton;
 		UltraButton rotatePicture_ultraButton;
-		UltraLabel ultraLabel1;
+		UltraLabel pictureFilename_ultraLabel;
 		UltraTextEditor pictureFilename_ultraTextEditor;
 		UltraButton browse_ultraButton;
-		UltraLabel ultraLabel3;
+		UltraLabel pictureHeight_ultraLabel;
 		UltraTextEditor pictureHeight_ultraTextEditor;
 		UltraButton update_ultraButton;
 		GroupBox selectedPictureProperties_groupBox;
 		GroupBox siteProperties_groupBox;
 		UltraTextEditor stageSize_ultraTextEditor;
-		UltraLabel ultraLabel2;
+		UltraLabel stageSize_ultraLabel;
 		UltraTextEditor squareSize_ultraTextEditor;
-		UltraLabel ultraLabel4;
+		UltraLabel squareSize_ultraLabel;
 		UltraTextEditor siteName_ultraTextEditor;
-		UltraLabel ultraLabel5;
+		UltraLabel siteName_ultraLabel;
 	}
 }

@@ -37,7 +37,7 @@ namespace QuaviVel
 
 		private ArrayList pictureCollection;
 
-		//- this is used to save the camera position before the site is created
+		//- the two clicked ends of a picture being placed
 		private unsafe float *regX;
 		private unsafe float *regY;
 		private unsafe float *regZ;
@@ -105,19 +105,19 @@ namespace QuaviVel
             this.viewport_vsdPosViewportControl = new VsdPosViewport.VsdPosViewportControl();
             this.movePicture_ultraButton = new Infragistics.Win.Misc.UltraButton();
             this.rotatePicture_ultraButton = new Infragistics.Win.Misc.UltraButton();
-            this.ultraLabel1 = new Infragistics.Win.Misc.UltraLabel();
+            this.pictureFilename_ultraLabel = new Infragistics.Win.Misc.UltraLabel();
             this.pictureFilename_ultraTextEditor = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             this.browse_ultraButton = new Infragistics.Win.Misc.UltraButton();
-            this.ultraLabel3 = new Infragistics.Win.Misc.UltraLabel();
+            this.pictureHeight_ultraLabel = new Infragistics.Win.Misc.UltraLabel();
             this.pictureHeight_ultraTextEditor = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             this.update_ultraButton = new Infragistics.Win.Misc.UltraButton();
             this.selectedPictureProperties_groupBox = new System.Windows.Forms.GroupBox();
             this.siteProperties_groupBox = new System.Windows.Forms.GroupBox();
             this.squareSize_ultraTextEditor = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
-            this.ultraLabel4 = new Infragistics.Win.Misc.UltraLabel();
+            this.squareSize_ultraLabel = new Infragistics.Win.Misc.UltraLabel();
             this.stageSize_ultraTextEditor = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
-            this.ultraLabel2 = new Infragistics.Win.Misc.UltraLabel();
-            this.ultraLabel5 = new Infragistics.Win.Misc.UltraLabel();
+            this.stageSize_ultraLabel = new Infragistics.Win.Misc.UltraLabel();
+            this.siteName_ultraLabel = new Infragistics.Win.Misc.UltraLabel();
             this.siteName_ultraTextEditor = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             ((System.ComponentModel.ISupportInitialize)(this.pictureFilename_ultraTextEditor)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureHeight_ultraTextEditor)).BeginInit();
@@ -310,13 +310,13 @@ namespace QuaviVel
             this.rotatePicture_ultraButton.TabIndex = 24;
             this.rotatePicture_ultraButton.Click += new System.EventHandler(this.rotatePicture_ultraButton_Click);
             // 
-            // ultraLabel1
+            // pictureFilename_ultraLabel
             // 
-            this.ultraLabel1.Location = new System.Drawing.Point(6, 27);
-            this.ultraLabel1.Name = "ultraLabel1";
-            this.ultraLabel1.Size = new System.Drawing.Size(172, 18);
-            this.ultraLabel1.TabIndex = 25;
-            this.ultraLabel1.Text = "Picture Filename:";
+            this.pictureFilename_ultraLabel.Location = new System.Drawing.Point(6, 27);
+            this.pictureFilename_ultraLabel.Name = "pictureFilename_ultraLabel";
+            this.pictureFilename_ultraLabel.Size = new System.Drawing.Size(172, 18);
+            this.pictureFilename_ultraLabel.TabIndex = 25;
+            this.pictureFilename_ultraLabel.Text = "Picture Filename:";
             // 
             // pictureFilename_ultraTextEditor
             // 
@@ -340,17 +340,17 @@ namespace QuaviVel
             this.browse_ultraButton.Text = "Browse...";
             this.browse_ultraButton.Click += new System.EventHandler(this.browse_ultraButton_Click);
             // 
-            // ultraLabel3
+            // pictureHeight_ultraLabel
             // 
-            this.ultraLabel3.Location = new System.Drawing.Point(6, 56);
-            this.ultraLabel3.Name = "ultraLabel3";
-            this.ultraLabel3.Size = new System.Drawing.Size(100, 19);
-            this.ultraLabel3.TabIndex = 28;
-            this.ultraLabel3.Text = "Picture Height:";
+            this.pictureHeight_ultraLabel.Location = new System.Drawing.Point(6, 56);
+            this.pictureHeight_ultraLabel.Name = "pictureHeight_ultraLabel";
+            this.pictureHeight_ultraLabel.Size = new System.Drawing.Size(100, 19);
+            this.pictureHeight_ultraLabel.TabIndex = 28;
+            this.pictureHeight_ultraLabel.Text = "Picture Height:";
             // 
             // pictureHeight_ultraTextEditor
             // 
-            this.pictureHeight_ultraTextEditor.AutoSize = (true);
+            this.pictureHeight_ultraTextEditor.AutoSize = true;
             this.pictureHeight_ultraTextEditor.Location = new System.Drawing.Point(184, 51);
             this.pictureHeight_ultraTextEditor.Name = "pictureHeight_ultraTextEditor";
             this.pictureHeight_ultraTextEditor.Size = new System.Drawing.Size(100, 24);
@@ -369,12 +369,12 @@ namespace QuaviVel
             // 
             this.selectedPictureProperties_groupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.selectedPictureProperties_groupBox.Controls.Add(this.ultraLabel1);
+            this.selectedPictureProperties_groupBox.Controls.Add(this.pictureFilename_ultraLabel);
             this.selectedPictureProperties_groupBox.Controls.Add(this.update_ultraButton);
             this.selectedPictureProperties_groupBox.Controls.Add(this.pictureFilename_ultraTextEditor);
             this.selectedPictureProperties_groupBox.Controls.Add(this.pictureHeight_ultraTextEditor);
             this.selectedPictureProperties_groupBox.Controls.Add(this.browse_ultraButton);
-            this.selectedPictureProperties_groupBox.Controls.Add(this.ultraLabel3);
+            this.selectedPictureProperties_groupBox.Controls.Add(this.pictureHeight_ultraLabel);
             this.selectedPictureProperties_groupBox.Location = new System.Drawing.Point(12, 353);
             this.selectedPictureProperties_groupBox.Name = "selectedPictureProperties_groupBox";
             this.selectedPictureProperties_groupBox.Size = new System.Drawing.Size(592, 111);
@@ -387,11 +387,11 @@ namespace QuaviVel
             this.siteProperties_groupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.siteProperties_groupBox.Controls.Add(this.siteName_ultraTextEditor);
-            this.siteProperties_groupBox.Controls.Add(this.ultraLabel5);
+            this.siteProperties_groupBox.Controls.Add(this.siteName_ultraLabel);
             this.siteProperties_groupBox.Controls.Add(this.squareSize_ultraTextEditor);
-            this.siteProperties_groupBox.Controls.Add(this.ultraLabel4);
+            this.siteProperties_groupBox.Controls.Add(this.squareSize_ultraLabel);
             this.siteProperties_groupBox.Controls.Add(this.stageSize_ultraTextEditor);
-            this.siteProperties_groupBox.Controls.Add(this.ultraLabel2);
+            this.siteProperties_groupBox.Controls.Add(this.stageSize_ultraLabel);
             this.siteProperties_groupBox.Location = new System.Drawing.Point(12, 271);
             this.siteProperties_groupBox.Name = "siteProperties_groupBox";
             this.siteProperties_groupBox.Size = new System.Drawing.Size(593, 80);
@@ -409,13 +409,13 @@ namespace QuaviVel
             this.squareSize_ultraTextEditor.KeyDown += new System.Windows.Forms.KeyEventHandler(this.squareSize_ultraTextEditor_KeyDown);
             this.squareSize_ultraTextEditor.Leave += new System.EventHandler(this.squareSize_ultraTextEditor_Leave);
             // 
-            // ultraLabel4
+            // squareSize_ultraLabel
             // 
-            this.ultraLabel4.Location = new System.Drawing.Point(172, 55);
-            this.ultraLabel4.Name = "ultraLabel4";
-            this.ultraLabel4.Size = new System.Drawing.Size(100, 17);
-            this.ultraLabel4.TabIndex = 2;
-            this.ultraLabel4.Text = "Square Size:";
+            this.squareSize_ultraLabel.Location = new System.Drawing.Point(172, 55);
+            this.squareSize_ultraLabel.Name = "squareSize_ultraLabel";
+            this.squareSize_ultraLabel.Size = new System.Drawing.Size(100, 17);
+            this.squareSize_ultraLabel.TabIndex = 2;
+            this.squareSize_ultraLabel.Text = "Square Size:";
             // 
             // stageSize_ultraTextEditor
             // 
@@ -427,21 +427,21 @@ namespace QuaviVel
             this.stageSize_ultraTextEditor.KeyDown +=  new System.Windows.Forms.KeyEventHandler(this.stageSize_ultraTextEditor_KeyDown);
             this.stageSize_ultraTextEditor.Leave += new System.EventHandler(this.stageSize_ultraTextEditor_Leave);
             // 
-            // ultraLabel2
+            // stageSize_ultraLabel
             // 
-            this.ultraLabel2.Location = new System.Drawing.Point(12, 53);
-            this.ultraLabel2.Name = "ultraLabel2";
-            this.ultraLabel2.Size = new System.Drawing.Size(109, 15);
-            this.ultraLabel2.TabIndex = 0;
-            this.ultraLabel2.Text = "Stage Size:";
+            this.stageSize_ultraLabel.Location = new System.Drawing.Point(12, 53);
+            this.stageSize_ultraLabel.Name = "stageSize_ultraLabel";
+            this.stageSize_ultraLabel.Size = new System.Drawing.Size(109, 15);
+            this.stageSize_ultraLabel.TabIndex = 0;
+            this.stageSize_ultraLabel.Text = "Stage Size:";
             // 
-            // ultraLabel5
+            // siteName_ultraLabel
             // 
-            this.ultraLabel5.Location = new System.Drawing.Point(12, 21);
-            this.ultraLabel5.Name = "ultraLabel5";
-            this.ultraLabel5.Size = new System.Drawing.Size(89, 23);
-            this.ultraLabel5.TabIndex = 4;
-            this.ultraLabel5.Text = "Site Name:";
+            this.siteName_ultraLabel.Location = new System.Drawing.Point(12, 21);
+            this.siteName_ultraLabel.Name = "siteName_ultraLabel";
+            this.siteName_ultraLabel.Size = new System.Drawing.Size(89, 23);
+            this.siteName_ultraLabel.TabIndex = 4;
+            this.siteName_ultraLabel.Text = "Site Name:";
             // 
             // siteName_ultraTextEditor
             // 
@@ -523,21 +523,20 @@ namespace QuaviVel
 
 			if(this.selectedPictureCount == 1)
 			{
-				PictureDescriptor ft;
+				PictureDescriptor picture;
 
-				// Reads the site's stage size as a float at byte offset 48; the stage size editor
-				// writes the same field.
-				float scale = (float)(site->stageSize);
+				// The stage size editor writes the same field.
+				float scale = site->stageSize;
 
 				// find the NET object of the selected picture
-				ft = pictureCollection[*selectedPictures] as PictureDescriptor;
+				picture = pictureCollection[*selectedPictures] as PictureDescriptor;
 
-				pictureFilename_ultraTextEditor.Text = ft.filename;
+				pictureFilename_ultraTextEditor.Text = picture.filename;
 
 				// The stored height is scaled by stage size / 1000 and truncated to an int, e.g.
 				// height 2.5 with stage size 2000 shows 5.
-				int height = ((int)((double)ft.height * (double)((float)(scale / 1000.0))));
-				pictureHeight_ultraTextEditor.Text = (height).ToString();
+				int height = (int)((double)picture.height * (float)(scale / 1000.0));
+				pictureHeight_ultraTextEditor.Text = height.ToString();
 			}
 			else
 			{
@@ -736,7 +735,7 @@ namespace QuaviVel
 		{
 			// Enter applies the value at once through the same path as leaving the editor, which
 			// passes null event arguments.
-			if ((e.KeyData == Keys.Return) || (e.KeyData == Keys.Return)){
+			if (e.KeyData == Keys.Return){
 				stageSize_ultraTextEditor_Leave(sender,null);
 			}
 		}
@@ -746,14 +745,14 @@ namespace QuaviVel
 			int newSize = Module1.ToInt32OrZero(stageSize_ultraTextEditor.Text);
 			if(newSize > 0)
 			{
-				site->stageSize = (float)newSize;
+				site->stageSize = newSize;
 				RedrawAll(this.viewport_vsdPosViewportControl,0,0);
 			}
 		}
 
 		private void squareSize_ultraTextEditor_KeyDown(object sender, KeyEventArgs e)
 		{
-			if ((e.KeyData == Keys.Return) || (e.KeyData == Keys.Return)){
+			if (e.KeyData == Keys.Return){
 				squareSize_ultraTextEditor_Leave(sender,null);
 			}
 		}
@@ -763,7 +762,7 @@ namespace QuaviVel
 			int newSize = Module1.ToInt32OrZero(squareSize_ultraTextEditor.Text);
 			if(newSize > 0)
 			{
-				site->squareSize = (float)newSize;
+				site->squareSize = newSize;
 				RedrawAll(this.viewport_vsdPosViewportControl,0,0);
 			}
 		}
@@ -798,8 +797,8 @@ namespace QuaviVel
 		{
 			MiveBex_Framework.Collections.String *pgName;
 			pgName = (MiveBex_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString(siteName_ultraTextEditor.Text);
-			// The site name is a native string at byte offset 8 of the site; it is updated on
-			// every change of the text, not only when the editor loses focus.
+			// The site's name is updated on every change of the text, not only when the editor
+			// loses focus.
 			site->name.Assign(pgName);
 			MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(pgName);
 
