@@ -366,15 +366,14 @@ namespace QuaviVel
 							int dy = y2-y1;
 
 							// The cast applies to the square root alone, so the pixel length of
-							// the line is truncated before it is scaled. The result is the line
-							// length in meters, not pixels: a 216 px line, a 100 m picture and a
-							// 432 px preview give 216*100/432 = 50.
-							int meterInScreenPixels = (int)Math.Sqrt(dy*dy + dx*dx)*pictureSize/preview_pictureBox.Width;
+							// the line is truncated before it is scaled to meters: a 216 px line,
+							// a 100 m picture and a 432 px preview give 216*100/432 = 50.
+							int lineLengthInMeters = (int)Math.Sqrt(dy*dy + dx*dx)*pictureSize/preview_pictureBox.Width;
 							// This is a ceiling division of the line length by the spacing. With
 							// 50 m and a 10 m spacing, (10+49)/10 = 5 positions, placed at 0, 10,
 							// 20, 30 and 40 m. When the length is 0, the count is (d-1)/d = 0, so
 							// nothing is drawn.
-							int numberOfPositions = (positionsAtDistance+meterInScreenPixels-1)/positionsAtDistance;
+							int numberOfPositions = (positionsAtDistance+lineLengthInMeters-1)/positionsAtDistance;
 
 							if ( numberOfPositions > 0 )
 							{
@@ -385,8 +384,8 @@ namespace QuaviVel
 										// Multiplying before dividing keeps integer precision. The
 										// divisor is never zero here, because a zero length gives
 										// a count of 0 and skips this loop.
-										int x = x1 + (x2-x1)*j*positionsAtDistance/meterInScreenPixels;
-										int y = y1 + (y2-y1)*j*positionsAtDistance/meterInScreenPixels;
+										int x = x1 + (x2-x1)*j*positionsAtDistance/lineLengthInMeters;
+										int y = y1 + (y2-y1)*j*positionsAtDistance/lineLengthInMeters;
 										gr.FillEllipse(Brushes.Green, x-4, y-4, 8, 8);
 									}
 								}
