@@ -171,15 +171,15 @@ namespace QuaviVel
 
 		public void UpdateList()
 		{
-			string[] sitePath = new string[1];
+			string[] itemText = new string[1];
 			site_listView.Items.Clear();
 			for(int i = 0; i < siteList.Count; i++){
-				SiteDescriptor sd = (SiteDescriptor)(siteList[i]);
-				sitePath[0] = sd.siteName;
-				if(sd.oldProject) sitePath[0] += " [old project]";
-				else if(sd.externalSite) sitePath[0] += " [extern site]";
-				ListViewItem s = new ListViewItem(sitePath);
-				site_listView.Items.Add(s);
+				SiteDescriptor site = (SiteDescriptor)(siteList[i]);
+				itemText[0] = site.siteName;
+				if(site.oldProject) itemText[0] += " [old project]";
+				else if(site.externalSite) itemText[0] += " [extern site]";
+				ListViewItem item = new ListViewItem(itemText);
+				site_listView.Items.Add(item);
 			}
 		}
 
@@ -190,31 +190,31 @@ namespace QuaviVel
 			openFileDialog1.Filter = "Visual Show Director 3D Position Files (*.POS)|*.pos";
 			if(openFileDialog1.ShowDialog() ==	DialogResult.OK )
 			{
-				SelectSiteForm newForm = new SelectSiteForm();
-				newForm.messages = this.messages;
+				SelectSiteForm selectSiteForm = new SelectSiteForm();
+				selectSiteForm.messages = this.messages;
 				
-				newForm.site_listView.BackColor = this.site_listView.BackColor;
-				newForm.site_listView.ForeColor = this.site_listView.ForeColor;
-				newForm.BackColor = this.BackColor;
+				selectSiteForm.site_listView.BackColor = this.site_listView.BackColor;
+				selectSiteForm.site_listView.ForeColor = this.site_listView.ForeColor;
+				selectSiteForm.BackColor = this.BackColor;
 				
-				newForm.Text = messages.getMessage("Frm3DPSelectSiteForm_Title");
-				newForm.selectSites_ultraLabel.Text = messages.getMessage("Frm3DPSelectSiteForm_SelectTheSitesToImport");
+				selectSiteForm.Text = messages.getMessage("Frm3DPSelectSiteForm_Title");
+				selectSiteForm.selectSites_ultraLabel.Text = messages.getMessage("Frm3DPSelectSiteForm_SelectTheSitesToImport");
 				
-				newForm.LoadProject(openFileDialog1.FileName);
+				selectSiteForm.LoadProject(openFileDialog1.FileName);
 				
-				if( (newForm.ShowDialog()==DialogResult.OK) && (newForm.site_listView.SelectedIndices.Count > 0) ){
-					int selCount = newForm.site_listView.SelectedIndices.Count;
+				if( (selectSiteForm.ShowDialog()==DialogResult.OK) && (selectSiteForm.site_listView.SelectedIndices.Count > 0) ){
+					int selCount = selectSiteForm.site_listView.SelectedIndices.Count;
 					for(int i = 0; i < selCount; i++){
 						SiteDescriptor site = new SiteDescriptor();
 						site.siteFilename = openFileDialog1.FileName;
-						site.siteName = newForm.site_listView.Items[newForm.site_listView.SelectedIndices[i]].SubItems[0].Text;
+						site.siteName = selectSiteForm.site_listView.Items[selectSiteForm.site_listView.SelectedIndices[i]].SubItems[0].Text;
 						site.oldProject = false;
 						site.externalSite = false;
 						siteList.Add(site);
 					}
 					UpdateList();
 				}
-				newForm.Dispose();
+				selectSiteForm.Dispose();
 			}
 		}
 
@@ -253,15 +253,15 @@ namespace QuaviVel
 			if((site_listView.SelectedIndices.Count > 0)&&(VSDSupport.Messages.AskMessageBox("","")))
 			{
 				int n = site_listView.SelectedIndices.Count;
-				int[] iArray = new int[n];
+				int[] selectedIndices = new int[n];
 				int max = -1;
 				for(int i = 0; i < n; i++){
-					iArray[i] = site_listView.SelectedIndices[i];
-					if(iArray[i] > max)max = iArray[i];
+					selectedIndices[i] = site_listView.SelectedIndices[i];
+					if(selectedIndices[i] > max)max = selectedIndices[i];
 				}
 				for(int i = max; i >= 0; i--){
-					for(int keys = 0; keys < n; keys++){
-						if(iArray[keys] == i){
+					for(int k = 0; k < n; k++){
+						if(selectedIndices[k] == i){
 							siteList.RemoveAt(i);
 							break;
 						}
