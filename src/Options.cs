@@ -37,32 +37,32 @@ namespace QuaviVel
             // saved.
             colors = new int[256];
 
-            colors[0] = 0x000000FF; //Colors::Blue;
-            colors[1] = 0x00FF0000;//Colors::Red;
-            colors[2] = 0x0000FF00;//Colors::Green;
-            colors[3] = 0x000000FF;//Colors::Blue;
-            colors[4] = 0x00FF0000;//Colors::Red;
-            colors[5] = 0x0000FF00;//Colors::Green;
-            colors[6] = 0x00000000;//Colors::Black;
-            colors[7] = 0x00FFFFFF;//Colors::White;
-            colors[8] = 0x00FFFF00;//Colors::Yellow;
-            colors[9] = 0x00FF0000;//Colors::Red;
+            colors[(int)COLOR_TYPE.COLOR_X_POSITION_VECTOR] = 0x000000FF; //Colors::Blue;
+            colors[(int)COLOR_TYPE.COLOR_Y_POSITION_VECTOR] = 0x00FF0000;//Colors::Red;
+            colors[(int)COLOR_TYPE.COLOR_Z_POSITION_VECTOR] = 0x0000FF00;//Colors::Green;
+            colors[(int)COLOR_TYPE.COLOR_X_WORLD_VECTOR] = 0x000000FF;//Colors::Blue;
+            colors[(int)COLOR_TYPE.COLOR_Y_WORLD_VECTOR] = 0x00FF0000;//Colors::Red;
+            colors[(int)COLOR_TYPE.COLOR_Z_WORLD_VECTOR] = 0x0000FF00;//Colors::Green;
+            colors[(int)COLOR_TYPE.COLOR_VIEWPORT_BACKGROUND] = 0x00000000;//Colors::Black;
+            colors[(int)COLOR_TYPE.COLOR_WIREFRAME] = 0x00FFFFFF;//Colors::White;
+            colors[(int)COLOR_TYPE.COLOR_POSITION_TEXT] = 0x00FFFF00;//Colors::Yellow;
+            colors[(int)COLOR_TYPE.COLOR_POSITION_TAG] = 0x00FF0000;//Colors::Red;
 
-            colors[10] = 0x00FFFFFF;//Colors::White;
-            colors[11] = 0x00FFFFFF;//Colors::White;
-            colors[12] = 0x00FFFFFF;//Colors::White;
+            colors[(int)COLOR_TYPE.COLOR_HIGHLIGHT_POSITION_TEXT] = 0x00FFFFFF;//Colors::White;
+            colors[(int)COLOR_TYPE.COLOR_GRID] = 0x00FFFFFF;//Colors::White;
+            colors[(int)COLOR_TYPE.COLOR_TOOLS_1] = 0x00FFFFFF;//Colors::White;
 
-            colors[13] = 0x00808080;//Colors::Gray;
-            colors[14] = 0x00B5BCD1;
-            colors[15] = 0x00000000;//Colors::Black;
-            colors[16] = 0x00B5BCD1;
-            colors[17] = 0x00000000;//Colors::Black;
-            colors[18] = 0x00B5BCD1;
-            colors[19] = 0x00000000;//Colors::Black;
-            colors[20] = 0x00B5BCD1;
-            colors[21] = 0x00000000;//Colors::Black;
-            colors[22] = 0x008EB2DD;
-            colors[23] = 0x00072368;
+            colors[(int)COLOR_TYPE.COLOR_TOOLS_2] = 0x00808080;//Colors::Gray;
+            colors[(int)COLOR_TYPE.COLOR_TOOL_OPTIONS_BACK_COLOR] = 0x00B5BCD1;
+            colors[(int)COLOR_TYPE.COLOR_TOOL_OPTIONS_TEXT_COLOR] = 0x00000000;//Colors::Black;
+            colors[(int)COLOR_TYPE.COLOR_GROUPS_AND_POSITIONS_BACK_COLOR] = 0x00B5BCD1;
+            colors[(int)COLOR_TYPE.COLOR_GROUPS_AND_POSITIONS_TEXT_COLOR] = 0x00000000;//Colors::Black;
+            colors[(int)COLOR_TYPE.COLOR_POSITION_GRIDS_BACK_COLOR] = 0x00B5BCD1;
+            colors[(int)COLOR_TYPE.COLOR_POSITION_GRIDS_TEXT_COLOR] = 0x00000000;//Colors::Black;
+            colors[(int)COLOR_TYPE.COLOR_LIBRARY_BACK_COLOR] = 0x00B5BCD1;
+            colors[(int)COLOR_TYPE.COLOR_LIBRARY_TEXT_COLOR] = 0x00000000;//Colors::Black;
+            colors[(int)COLOR_TYPE.COLOR_EDITOR_CONTROL_BACK_COLOR] = 0x008EB2DD;
+            colors[(int)COLOR_TYPE.COLOR_EDITOR_CONTROL_TEXT_COLOR] = 0x00072368;
         }
 
         /// <summary>
