@@ -24,7 +24,7 @@ namespace QuaviVel
 		public CreateNodeForm()
 		{
 			//
-			// Required forWindows Form Designer support
+			// Required for Windows Form Designer support
 			//
 			try
 			{

@@ -18,7 +18,7 @@ namespace QuaviVel
         /// <summary> The wizard options </summary>
         public Infragistics.Win.UltraWinEditors.UltraOptionSet options_ultraOptionSet;
         
-        /// <summary> Flag that denoates if the wizard should be shown at startup </summary>
+        /// <summary> Flag that denotes if the wizard should be shown at startup </summary>
         public Infragistics.Win.UltraWinEditors.UltraCheckEditor showWizard_ultraCheckEditor;
         private Infragistics.Win.Misc.UltraButton cancel_ultraButton;
         private Infragistics.Win.Misc.UltraButton ok_ultraButton;
