@@ -1023,21 +1023,21 @@ internal partial class Module1
   [SpecialName]
   internal static unsafe _bstr_t* CopyBstr(_bstr_t* c, _bstr_t* s)
   {
-    // The first int of a _bstr_t is a pointer to shared data whose reference count sits 8 bytes
-    // in; a null pointer (0) is copied without counting.
-    int num = *(int*) s;
-    *(int*) c = num;
-    if (num != 0)
-      InterlockedIncrement((int*) (num + 8));
+    // The first word of a _bstr_t is a pointer to shared data whose reference count sits 8 bytes
+    // in; a null pointer is copied without counting.
+    void* data = *(void**) s;
+    *(void**) c = data;
+    if (data != null)
+      InterlockedIncrement((int*) ((IntPtr) data + 8));
     return c;
   }
 
   internal static unsafe void AddRefBstr(_bstr_t* c)
   {
-    int num = *(int*) c;
-    if (num == 0)
+    void* data = *(void**) c;
+    if (data == null)
       return;
-    InterlockedIncrement((int*) (num + 8));
+    InterlockedIncrement((int*) ((IntPtr) data + 8));
   }
 
   internal static unsafe uint AddRefBstrData(_bstr_t.Data_t* c)
@@ -1077,71 +1077,67 @@ internal partial class Module1
 
   internal static unsafe long UnknownGetSize(Unknown* c) => 0;
 
-  internal static float atan2f(float _Y, float _X) => (float) System.Math.Atan2((double) _Y, (double) _X);
+  internal static float atan2f(float _Y, float _X) => (float) System.Math.Atan2(_Y, _X);
 
-  internal static float cosf(float _X) => (float) System.Math.Cos((double) _X);
+  internal static float cosf(float _X) => (float) System.Math.Cos(_X);
 
-  internal static float sinf(float _X) => (float) System.Math.Sin((double) _X);
+  internal static float sinf(float _X) => (float) System.Math.Sin(_X);
 
-  internal static float sqrtf(float _X) => (float) System.Math.Sqrt((double) _X);
+  internal static float sqrtf(float _X) => (float) System.Math.Sqrt(_X);
 
-  internal static float atan2(float _Y, float _X) => (float) System.Math.Atan2((double) _Y, (double) _X);
+  internal static float atan2(float _Y, float _X) => (float) System.Math.Atan2(_Y, _X);
 
-  internal static float cos(float _X) => (float) System.Math.Cos((double) _X);
+  internal static float cos(float _X) => (float) System.Math.Cos(_X);
 
-  internal static float sin(float _X) => (float) System.Math.Sin((double) _X);
+  internal static float sin(float _X) => (float) System.Math.Sin(_X);
 
-  internal static float sqrt(float _X) => (float) System.Math.Sqrt((double) _X);
+  internal static float sqrt(float _X) => (float) System.Math.Sqrt(_X);
 
-  /// <summary>
-  /// Vector3 is three consecutive floats at offsets 0, 4 and 8.
-  /// </summary>
   internal static unsafe void SetVector3(Vector3* c, float _x, float _y, float _z)
   {
-    *(float*) c = _x;
-    ((float*) ((IntPtr) c + 4))[0] = _y;
-    ((float*) ((IntPtr) c + 8))[0] = _z;
+    c->x = _x;
+    c->y = _y;
+    c->z = _z;
   }
 
   internal static unsafe BitmapDescriptor* GetBitmapDescriptor(BitmapContainer* c) => (BitmapDescriptor*) ((IntPtr) c + 8);
 
   internal static unsafe EID SiteSetName(Site* c, String* str)
   {
-    // The name is a native string at offset 8 of the site; assignment copies through the native
-    // string routine.
-    AssignString((String*) ((IntPtr) c + 8), str);
+    // Assignment copies the text through the native string routine.
+    c->name.Assign(str);
     return 0;
   }
 
-  internal static unsafe EID SiteSetLatitude(Site* c, float v)
+  internal static unsafe EID SiteSetStageSize(Site* c, float v)
   {
-    ((float*) ((IntPtr) c + 48))[0] = v;
+    c->stageSize = v;
     return 0;
   }
 
-  internal static unsafe float SiteGetLatitude(Site* c) => *(float*) ((IntPtr) c + 48);
+  internal static unsafe float SiteGetStageSize(Site* c) => c->stageSize;
 
-  internal static unsafe EID SiteSetLongitude(Site* c, float v)
+  internal static unsafe EID SiteSetSquareSize(Site* c, float v)
   {
-    ((float*) ((IntPtr) c + 52))[0] = v;
+    c->squareSize = v;
     return 0;
   }
 
-  internal static unsafe float SiteGetLongitude(Site* c) => *(float*) ((IntPtr) c + 52);
+  internal static unsafe float SiteGetSquareSize(Site* c) => c->squareSize;
 
   internal static unsafe int MessageBox(HWND__* hWnd, sbyte* lpText, sbyte* lpCaption, uint uType) => MessageBoxA(hWnd, lpText, lpCaption, uType);
 
-  internal static float fabsf(float _X) => (float) System.Math.Abs((double) _X);
+  internal static float fabsf(float _X) => System.Math.Abs(_X);
 
-  internal static float asinf(float _X) => (float) System.Math.Asin((double) _X);
+  internal static float asinf(float _X) => (float) System.Math.Asin(_X);
 
-  internal static float atanf(float _X) => (float) System.Math.Atan((double) _X);
+  internal static float atanf(float _X) => (float) System.Math.Atan(_X);
 
-  internal static float asin(float _X) => (float) System.Math.Asin((double) _X);
+  internal static float asin(float _X) => (float) System.Math.Asin(_X);
 
-  internal static float atan(float _X) => (float) System.Math.Atan((double) _X);
+  internal static float atan(float _X) => (float) System.Math.Atan(_X);
 
-  internal static float fabs(float _X) => (float) System.Math.Abs((double) _X);
+  internal static float fabs(float _X) => System.Math.Abs(_X);
 
   internal static unsafe void* @new(uint size, void* _Where) => _Where;
 
@@ -1152,13 +1148,13 @@ internal partial class Module1
   internal static unsafe uint StringLength(sbyte* _First)
   {
     // Counts bytes up to the first zero byte; an empty string gives 0, "abc" gives 3.
-    if (*_First == (sbyte) 0)
+    if (*_First == 0)
       return 0;
     sbyte* sbytePtr1 = _First;
     do
       ;
-    while (*++sbytePtr1 != (sbyte) 0);
-    return (uint) (int) (sbytePtr1 - _First);
+    while (*++sbytePtr1 != 0);
+    return (uint) (sbytePtr1 - _First);
   }
 
   /// <summary>
@@ -1174,8 +1170,8 @@ internal partial class Module1
   [SpecialName]
   internal static unsafe _Iterator_base12* CopyIteratorBase(_Iterator_base12* c, _Iterator_base12* _Right)
   {
-    *(int*) c = 0;
-    ((int*) ((IntPtr) c + 4))[0] = 0;
+    ((void**) c)[0] = null;
+    ((void**) c)[1] = null;
     AssignIteratorBase(c, _Right);
     return c;
   }
@@ -1194,35 +1190,35 @@ internal partial class Module1
 
   internal static unsafe int ErrorCodeValue(error_code* c) => ((int*) c)[0];
 
-  internal static unsafe error_category* ErrorCodeCategory(error_code* c) => (error_category*) ((int*) ((IntPtr) c + 4))[0];
+  internal static unsafe error_category* ErrorCodeCategory(error_code* c) => *(error_category**) ((IntPtr) c + 4);
 
   internal static unsafe error_condition* ConstructErrorCondition(error_condition* c, int _Val, error_category* _Cat)
   {
     ((int*) c)[0] = _Val;
-    ((int*) ((IntPtr) c + 4))[0] = (int) _Cat;
+    *(error_category**) ((IntPtr) c + 4) = _Cat;
     return c;
   }
 
   internal static unsafe int ErrorConditionValue(error_condition* c) => ((int*) c)[0];
 
-  internal static unsafe error_category* ErrorConditionCategory(error_condition* c) => (error_category*) ((int*) ((IntPtr) c + 4))[0];
+  internal static unsafe error_category* ErrorConditionCategory(error_condition* c) => *(error_category**) ((IntPtr) c + 4);
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool ErrorConditionEquals(error_condition* c, error_condition* _Right)
   {
     // Equal only when both the category pointer and the value match.
-    return ((int*) ((IntPtr) c + 4))[0] == ((int*) ((IntPtr) _Right + 4))[0] && ((int*) c)[0] == ((int*) _Right)[0];
+    return *(error_category**) ((IntPtr) c + 4) == *(error_category**) ((IntPtr) _Right + 4) && ((int*) c)[0] == ((int*) _Right)[0];
   }
 
   internal static unsafe error_condition* CategoryDefaultErrorCondition(error_category* c, error_condition* e, int _Errval)
   {
     ((int*) e)[0] = _Errval;
-    ((int*) ((IntPtr) e + 4))[0] = (int) c;
+    *(error_category**) ((IntPtr) e + 4) = c;
     return e;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool CategoryEquivalent(error_category* c, error_code* _Code, int _Errval) => c == (error_category*) ((int*) ((IntPtr) _Code + 4))[0] && ((int*) _Code)[0] == _Errval;
+  internal static unsafe bool CategoryEquivalent(error_category* c, error_code* _Code, int _Errval) => c == *(error_category**) ((IntPtr) _Code + 4) && ((int*) _Code)[0] == _Errval;
 
   internal static unsafe void DestroySystemError(system_error* c) => DestroyException((exception*) c);
 
@@ -1244,77 +1240,76 @@ internal partial class Module1
 
   internal static unsafe Vector3* RenderObjectGetScale(RenderObject* c) => (Vector3*) ((IntPtr) c + 40);
 
-  internal static unsafe String* SiteGetName(Site* c) => (String*) ((IntPtr) c + 8);
+  internal static unsafe String* SiteGetName(Site* c) => &c->name;
 
   internal static unsafe Vector3* SiteGetOrigin(Site* c) => (Vector3*) ((IntPtr) c + 24);
 
   internal static unsafe Vector3* SiteGetDirection(Site* c) => (Vector3*) ((IntPtr) c + 36);
 
-  internal static unsafe EID SiteSetDescription(Site* c, String* str)
+  internal static unsafe EID SiteSetStageFilename(Site* c, String* str)
   {
-    AssignString((String*) ((IntPtr) c + 16), str);
+    c->stageFilename.Assign(str);
     return 0;
   }
 
-  internal static unsafe String* SiteGetDescription(Site* c) => (String*) ((IntPtr) c + 16);
+  internal static unsafe String* SiteGetStageFilename(Site* c) => &c->stageFilename;
 
-  internal static unsafe EID SiteSetMapFile(Site* c, String* str)
+  internal static unsafe EID SiteSetSkyFilename(Site* c, String* str)
   {
-    AssignString((String*) ((IntPtr) c + 64), str);
+    c->skyFilename.Assign(str);
     return 0;
   }
 
-  internal static unsafe String* SiteGetMapFile(Site* c) => (String*) ((IntPtr) c + 64);
+  internal static unsafe String* SiteGetSkyFilename(Site* c) => &c->skyFilename;
 
-  internal static unsafe EID SiteSetModelFile(Site* c, String* str)
+  internal static unsafe EID SiteSetTerrainFilename(Site* c, String* str)
   {
-    AssignString((String*) ((IntPtr) c + 72), str);
+    c->terrainFilename.Assign(str);
     return 0;
   }
 
-  internal static unsafe String* SiteGetModelFile(Site* c) => (String*) ((IntPtr) c + 72);
+  internal static unsafe String* SiteGetTerrainFilename(Site* c) => &c->terrainFilename;
 
-  internal static unsafe EID SiteSetMapCoordinates(Site* c, int u, int v)
+  internal static unsafe EID SiteSetTileUV(Site* c, int u, int v)
   {
-    ((int*) ((IntPtr) c + 80))[0] = u;
-    ((int*) ((IntPtr) c + 84))[0] = v;
+    c->tileUV.Set(u, v);
     return 0;
   }
 
   /// <summary>
   /// Either output pointer may be null, and that coordinate is then not written.
   /// </summary>
-  internal static unsafe EID SiteGetMapCoordinates(Site* c, int* u, int* v)
+  internal static unsafe EID SiteGetTileUV(Site* c, int* u, int* v)
   {
     if (u != null)
-      *u = ((int*) ((IntPtr) c + 80))[0];
+      *u = c->tileUV.u;
     if (v != null)
-      *v = ((int*) ((IntPtr) c + 84))[0];
+      *v = c->tileUV.v;
     return 0;
   }
 
-  internal static unsafe EID SiteSetHorizontalAngle(Site* c, int angle)
+  internal static unsafe EID SiteSetStagePan(Site* c, int angle)
   {
-    ((int*) ((IntPtr) c + 56))[0] = angle;
+    c->stagePan = angle;
     return 0;
   }
 
-  internal static unsafe int SiteGetHorizontalAngle(Site* c) => ((int*) ((IntPtr) c + 56))[0];
+  internal static unsafe int SiteGetStagePan(Site* c) => c->stagePan;
 
-  internal static unsafe EID SiteSetVerticalAngle(Site* c, int angle)
+  internal static unsafe EID SiteSetStageTilt(Site* c, int angle)
   {
-    ((int*) ((IntPtr) c + 60))[0] = angle;
+    c->stageTilt = angle;
     return 0;
   }
 
-  internal static unsafe int SiteGetVerticalAngle(Site* c) => ((int*) ((IntPtr) c + 60))[0];
+  internal static unsafe int SiteGetStageTilt(Site* c) => c->stageTilt;
 
   /// <summary>
   /// Offset 88 holds a pointer to the array, not the array itself.
   /// </summary>
-  internal static unsafe ObjectArray* SiteGetPositionArray(Site* c) => (ObjectArray*) ((int*) ((IntPtr) c + 88))[0];
+  internal static unsafe ObjectArray* SiteGetPositionArray(Site* c) => *(ObjectArray**) ((IntPtr) c + 88);
 
-  internal static unsafe ObjectArray* SiteGetGroupArray(Site* c) => (ObjectArray*) ((int*) ((IntPtr) c + 92))[0];
+  internal static unsafe ObjectArray* SiteGetGroupArray(Site* c) => *(ObjectArray**) ((IntPtr) c + 92);
 
   internal static unsafe EID LibrarySetName(SiteLibrary* c, String* str)
   {
@@ -1348,9 +1343,9 @@ internal partial class Module1
 
   internal static unsafe String* LibraryGetFileName(SiteLibrary* c) => (String*) ((IntPtr) c + 32);
 
-  internal static unsafe ObjectArray* LibraryGetSiteArray(SiteLibrary* c) => (ObjectArray*) ((int*) ((IntPtr) c + 40))[0];
+  internal static unsafe ObjectArray* LibraryGetSiteArray(SiteLibrary* c) => *(ObjectArray**) ((IntPtr) c + 40);
 
-  internal static unsafe ModelData* EnvironmentGetModelData(Environment* c) => (ModelData*) ((int*) ((IntPtr) c + 8))[0];
+  internal static unsafe ModelData* EnvironmentGetModelData(Environment* c) => *(ModelData**) ((IntPtr) c + 8);
 
   internal static unsafe void* DeleteString(String* c, uint flags)
   {
@@ -1359,7 +1354,7 @@ internal partial class Module1
     // contents are destroyed.
     if ((flags & 1U) != 0)
       delete(c);
-    return (void*) c;
+    return c;
   }
 
   internal static unsafe void* ToNativeString(string source) => General.NETString_To_PGString(source);
@@ -1381,8 +1376,8 @@ internal partial class Module1
       }
       while (num < l);
     }
-    cPtr[l] = (sbyte) 0;
-    return (void*) cPtr;
+    cPtr[l] = 0;
+    return cPtr;
   }
 
   internal static unsafe void* DeleteSiteLibrary(SiteLibrary* c, uint flags)
@@ -1390,7 +1385,7 @@ internal partial class Module1
     LibraryDestruct(c);
     if ((flags & 1U) != 0)
       delete(c);
-    return (void*) c;
+    return c;
   }
 
   internal static unsafe basic_string* ConstructBasicString(basic_string* c, sbyte* _Ptr)
@@ -1398,46 +1393,15 @@ internal partial class Module1
     ((int*) ((IntPtr) c + 16))[0] = 0;
     ((int*) ((IntPtr) c + 20))[0] = 0;
     TidyBasicString(c, false, 0U);
-    sbyte* sbytePtr;
-    uint n;
-    if (*_Ptr == (sbyte) 0)
-    {
-      n = 0;
-    }
-    else
-    {
-      sbytePtr = _Ptr;
-      do
-        ;
-      while (*++sbytePtr != (sbyte) 0);
-      n = (uint) (int) (sbytePtr - _Ptr);
-    }
-    AssignBasicString(c, _Ptr, n);
+    AssignBasicString(c, _Ptr, StringLength(_Ptr));
     return c;
   }
 
   internal static unsafe void DestroyBasicString(basic_string* c) => TidyBasicString(c, true, 0U);
 
-  internal static unsafe basic_string* AssignBasicString(basic_string* c, sbyte* _Ptr)
-  {
-    sbyte* sbytePtr;
-    uint n;
-    if (*_Ptr == (sbyte) 0)
-    {
-      n = 0;
-    }
-    else
-    {
-      sbytePtr = _Ptr;
-      do
-        ;
-      while (*++sbytePtr != (sbyte) 0);
-      n = (uint) (int) (sbytePtr - _Ptr);
-    }
-    return AssignBasicString(c, _Ptr, n);
-  }
+  internal static unsafe basic_string* AssignBasicString(basic_string* c, sbyte* _Ptr) => AssignBasicString(c, _Ptr, StringLength(_Ptr));
 
-  internal static unsafe uint BasicStringSize(basic_string* c) => (uint) ((int*) ((IntPtr) c + 16))[0];
+  internal static unsafe uint BasicStringSize(basic_string* c) => *(uint*) ((IntPtr) c + 16);
 
   internal static unsafe allocator* ConstructAllocator(allocator* c) => c;
 
@@ -1466,13 +1430,13 @@ internal partial class Module1
   {
     if (_Ptr != null)
     {
-      uint num = (uint) ((int*) ((IntPtr) c + 20))[0];
+      uint num = *(uint*) ((IntPtr) c + 20);
       // Capacity 16 or more means the text lives in a heap buffer pointed to by the first word;
       // otherwise it is stored inline in the object.
-      sbyte* voidPtr1 = 16U <= num ? (sbyte*) ((int*) c)[0] : (sbyte*) c;
+      sbyte* voidPtr1 = 16U <= num ? *(sbyte**) c : (sbyte*) c;
       if (_Ptr >= voidPtr1)
       {
-        sbyte* voidPtr2 = 16U <= num ? (sbyte*) ((int*) c)[0] : (sbyte*) c;
+        sbyte* voidPtr2 = 16U <= num ? *(sbyte**) c : (sbyte*) c;
         // True only when _Ptr falls in [start, start + size), the bytes currently in use.
         if (voidPtr2 + ((int*) ((IntPtr) c + 16))[0] > _Ptr)
           return true;
@@ -1489,10 +1453,7 @@ internal partial class Module1
   [SpecialName]
   internal static unsafe rebound_allocator* CopyReboundAllocator(rebound_allocator* c, rebound_allocator* source) => c;
 
-  /// <summary>
-  /// Maximum length is one less than uint.MaxValue.
-  /// </summary>
-  internal static unsafe uint BasicStringMaxSize(basic_string* c) => 4294967294U;
+  internal static unsafe uint BasicStringMaxSize(basic_string* c) => uint.MaxValue - 1U;
 
   internal static unsafe sbyte* WrapAllocAllocate(_Wrap_alloc* c, uint _Count)
   {
@@ -1587,11 +1548,11 @@ internal partial class Module1
     return MyResourceManager.GetResourceObject(resMan, name);
   }
 
-  internal static float tanf(float _X) => (float) System.Math.Tan((double) _X);
+  internal static float tanf(float _X) => (float) System.Math.Tan(_X);
 
-  internal static float abs(float _X) => (float) System.Math.Abs((double) _X);
+  internal static float abs(float _X) => System.Math.Abs(_X);
 
-  internal static float tan(float _X) => (float) System.Math.Tan((double) _X);
+  internal static float tan(float _X) => (float) System.Math.Tan(_X);
 
   internal static unsafe void SetVector2(Vector2* c, float _x, float _y)
   {
@@ -1639,23 +1600,23 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool RenderGetFlag(GraphicRender* c) => *(byte*) ((IntPtr) c + 9) != (byte) 0;
+  internal static unsafe bool RenderGetFlag(GraphicRender* c) => *(byte*) ((IntPtr) c + 9) != 0;
 
   internal static unsafe EID RenderSetBackgroundColor(GraphicRender* c, uint color)
   {
-    *(int*) ((IntPtr) c + 12) = (int) color;
+    *(uint*) ((IntPtr) c + 12) = color;
     return 0;
   }
 
-  internal static unsafe uint RenderGetBackgroundColor(GraphicRender* c) => (uint) ((int*) ((IntPtr) c + 12))[0];
+  internal static unsafe uint RenderGetBackgroundColor(GraphicRender* c) => *(uint*) ((IntPtr) c + 12);
 
   internal static unsafe EID RenderSetShadingMode(GraphicRender* c, SHADINGMODE mode)
   {
-    *(int*) ((IntPtr) c + 16) = (int) mode;
+    *(SHADINGMODE*) ((IntPtr) c + 16) = mode;
     return 0;
   }
 
-  internal static unsafe SHADINGMODE RenderGetShadingMode(GraphicRender* c) => (SHADINGMODE) ((int*) ((IntPtr) c + 16))[0];
+  internal static unsafe SHADINGMODE RenderGetShadingMode(GraphicRender* c) => *(SHADINGMODE*) ((IntPtr) c + 16);
 
   internal static unsafe EID RenderSetFieldOfView(GraphicRender* c, float _fov)
   {
@@ -1667,11 +1628,11 @@ internal partial class Module1
 
   internal static unsafe float RenderGetAspectRatio(GraphicRender* c) => 0.0f;
 
-  internal static unsafe Bitmap* SoftwareRenderGetBitmap(SoftwareRender* c) => (Bitmap*) ((int*) ((IntPtr) c + 88))[0];
+  internal static unsafe Bitmap* SoftwareRenderGetBitmap(SoftwareRender* c) => *(Bitmap**) ((IntPtr) c + 88);
 
-  internal static unsafe ObjectHierarchyNode* TreeGetRoot(ObjectHierarchyTree* c) => (ObjectHierarchyNode*) ((int*) ((IntPtr) c + 8))[0];
+  internal static unsafe ObjectHierarchyNode* TreeGetRoot(ObjectHierarchyTree* c) => *(ObjectHierarchyNode**) ((IntPtr) c + 8);
 
-  internal static unsafe ModelManager* EnvironmentGetModelManager(Environment* c) => (ModelManager*) ((int*) ((IntPtr) c + 12))[0];
+  internal static unsafe ModelManager* EnvironmentGetModelManager(Environment* c) => *(ModelManager**) ((IntPtr) c + 12);
 
   internal static unsafe void* DeleteDownloadDescriptor(EnvironmentDownloadDescriptor* c, uint flags)
   {
@@ -1680,7 +1641,7 @@ internal partial class Module1
     DestroyString((String*) ((IntPtr) c + 20));
     if ((flags & 1U) != 0)
       delete(c);
-    return (void*) c;
+    return c;
   }
 
   internal static unsafe void DestroyDownloadDescriptor(EnvironmentDownloadDescriptor* c) => DestroyString((String*) ((IntPtr) c + 20));
@@ -1785,7 +1746,7 @@ internal partial class Module1
   internal static unsafe int KeepAliveCallback(void* cookie)
   {
     // Returns 0 regardless of the cookie.
-    GC.KeepAlive(2147483647);
+    GC.KeepAlive(int.MaxValue);
     return 0;
   }
 
@@ -1956,10 +1917,9 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe StringRoot* AllocateStringRoot(StringRoot* c)
   {
-    // The string root holds a GC handle stored as a 32-bit int; the handle starts empty and gets
-    // its text from SetStringRoot.
-    void* voidPtr = (void*) (IntPtr) GCHandle.Alloc(null);
-    *(int*) c = (int) voidPtr;
+    // The string root holds a GC handle; the handle starts empty and gets its text from
+    // SetStringRoot.
+    *(IntPtr*) c = (IntPtr) GCHandle.Alloc(null);
     return c;
   }
 
@@ -1967,17 +1927,15 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe void FreeStringRoot(StringRoot* c)
   {
-    IntPtr ptr = new IntPtr(((int*) c)[0]);
-    ((GCHandle) ptr).Free();
-    ((int*) c)[0] = 0;
+    ((GCHandle) (*(IntPtr*) c)).Free();
+    *(IntPtr*) c = IntPtr.Zero;
   }
 
   [DebuggerStepThrough]
   [SecurityCritical]
   internal static unsafe StringRoot* SetStringRoot(StringRoot* c, string t)
   {
-    IntPtr ptr = new IntPtr(((int*) c)[0]);
-    GCHandle handle = (GCHandle) ptr;
+    GCHandle handle = (GCHandle) (*(IntPtr*) c);
     handle.Target = t;
     return c;
   }
@@ -1985,8 +1943,7 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe string GetStringRoot(StringRoot* c)
   {
-    IntPtr ptr = new IntPtr(((int*) c)[0]);
-    return (string) ((GCHandle) ptr).Target;
+    return (string) ((GCHandle) (*(IntPtr*) c)).Target;
   }
 
   [DebuggerStepThrough]
