@@ -17,13 +17,11 @@ using Infragistics.Win.UltraWinTabControl;
 using MiveBex_Fireworks.Positions;
 
 namespace QuaviVel {
-	#region Class_MainForm
 	public partial class MainForm : Form{
 
-		#region Method_UpdateObjectHierarchy
 		unsafe public void UpdateObjectHierarchy(Form siteForm) {
 
-			SiteForm sForm = ((object)siteForm as SiteForm);
+			SiteForm sForm = siteForm as SiteForm;
 
 			Infragistics.Win.UltraWinTree.UltraTreeNode root;
 			ObjectHierarchyNode* node;
@@ -38,12 +36,10 @@ namespace QuaviVel {
 			UpdateObjectHierarchy_P(
 				root, node, sForm);
 		}
-		#endregion
 
-		#region Method_UpdateObjectDatabase
 		unsafe public void UpdateObjectDatabase(Form siteForm) {
 
-			SiteForm sForm = ((object)siteForm as SiteForm);
+			SiteForm sForm = siteForm as SiteForm;
 
 			Site* site;
 			ObjectHierarchyNode* node;
@@ -54,54 +50,44 @@ namespace QuaviVel {
 			// selection is synced afterward because it depends on the rebuilt rows.
 			objectDatabase_ultraDataSource.Rows.Clear();
 			node = site->GetRootNode();
-			UpdateObjectDatabase_P((ObjectHierarchyNode*)node);
+			UpdateObjectDatabase_P(node);
 			UpdateSelectionOnObjectDatabase(sForm);
 		}
-		#endregion
 
-		#region Method_AddPositionsToUR
 		unsafe public void AddPositionsToUR(string siteName) {
 
-			UndoRedoOperation_Positions UROP;
+			UndoRedoOperation_Positions operation;
 
-			UROP = new UndoRedoOperation_Positions(
+			operation = new UndoRedoOperation_Positions(
 				(Site*)GetSitePointer(siteName));
 			URManager.AddOperation(
-				(UndoRedoOperation)UROP);
+				operation);
 		}
-		#endregion
 
-		#region Method_AddObjectsToUR
 		unsafe public void AddObjectsToUR(string siteName) {
 
-			UndoRedoOperation_Objects UROP;
+			UndoRedoOperation_Objects operation;
 
-			UROP = new UndoRedoOperation_Objects(
+			operation = new UndoRedoOperation_Objects(
 				(Site*)GetSitePointer(siteName));
 			URManager.AddOperation(
-				(UndoRedoOperation)UROP);
+				operation);
 		}
-		#endregion
 
-		#region Method_AddPositionsAndObjectsToUR
 		unsafe public void AddPositionsAndObjectsToUR(string siteName) {
 
-			UndoRedoOperation_PositionsObjects UROP;
+			UndoRedoOperation_PositionsObjects operation;
 
-			UROP = new UndoRedoOperation_PositionsObjects(
+			operation = new UndoRedoOperation_PositionsObjects(
 				(Site*)GetSitePointer(siteName));
 			URManager.AddOperation(
-				(UndoRedoOperation)UROP);
+				operation);
 		}
-		#endregion
 
-		#region Method_RemoveLastOperationFromUR
 		public void RemoveLastOperationFromUR() {
 			URManager.RemoveLastOperation();
 		}
-		#endregion
 
-		#region Method_Undo
 		unsafe public void Undo(string siteName) {
 
 			Site* site;
@@ -138,9 +124,7 @@ namespace QuaviVel {
 					100u);
 			}
 		}
-		#endregion
 
-		#region Method_Redo
 		unsafe public void Redo(string siteName) {
 
 			Site* site;
@@ -174,7 +158,6 @@ namespace QuaviVel {
 					100u);
 			}
 		}
-		#endregion
 
 		/// <summary>
 		/// Converts a direction vector to pan/tilt in degrees. Pan is the angle in the x/z plane
@@ -236,7 +219,6 @@ namespace QuaviVel {
 			return ((float)Math.Round(val, decimals));
 		}
 
-		#region Method_ReferencesAreAllVisible
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool ReferencesAreAllVisible(ArrayList strings) {
 
@@ -252,24 +234,22 @@ namespace QuaviVel {
 			}
 			return true;
 		}
-		#endregion
 
-		#region Method_CreateNewGroupOfPictures
 		[return: MarshalAs(UnmanagedType.U1)]
 		unsafe public bool CreateNewGroupOfPictures() {
 
-			CreateNewGroupOfPicturesForm CNOPForm;
-			CNOPForm = new CreateNewGroupOfPicturesForm();
-			if (CNOPForm.ShowDialog() == DialogResult.OK) {
+			CreateNewGroupOfPicturesForm groupOfPicturesForm;
+			groupOfPicturesForm = new CreateNewGroupOfPicturesForm();
+			if (groupOfPicturesForm.ShowDialog() == DialogResult.OK) {
 
 				// The new site is added to the library first (under a free name), then the tree
 				// and grids are refreshed so they show it and its window opens. Only OK returns
 				// true; cancel adds nothing.
-				Site* site = CNOPForm.GetSite();
+				Site* site = groupOfPicturesForm.GetSite();
 				string siteName = VSDSupport.General.PGString_To_NETString(&site->name).Trim();
 				AssignText(&site->name, GetFreeSiteName((siteName.Length > 0) ? siteName : "Site"));
 				((SiteLibrary*)library)->InsertSite(
-					CNOPForm.GetSite());
+					groupOfPicturesForm.GetSite());
 				RefreshLibraryTree();
 				LoadGrids();
 				CreateFormForSite(site);
@@ -278,53 +258,35 @@ namespace QuaviVel {
 			}
 			return false;
 		}
-		#endregion
 
-		#region Method_RearrangePathsIfRequired
 		public void RearrangePathsIfRequired() {
 
-			RearrangePathForm RPForm;
+			RearrangePathForm rearrangePathForm;
 			ArrayList referenceList = GetReferenceList();
 			// The path dialog is shown only when at least one referenced file is missing.
 			if (!ReferencesAreAllVisible(referenceList)) {
-				RPForm = new RearrangePathForm();
-				RPForm.SetPaths(referenceList);
-				if (RPForm.ShowDialog() == DialogResult.OK) {
+				rearrangePathForm = new RearrangePathForm();
+				rearrangePathForm.SetPaths(referenceList);
+				if (rearrangePathForm.ShowDialog() == DialogResult.OK) {
 					RearrangePaths(libraryFilename);
 				}
 			}
 		}
-		#endregion
 
-		#region Method_CheckForCorrectVersion
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool CheckForCorrectVersion() {
 			return true;
 		}
-		#endregion
 
-		#region Method_AddNewOpenedFile
-		#region Code
 		public void AddNewOpenedFile(string str) {
 		}
-		#endregion
-		#endregion
 
-		#region Method_CheckForOpenedFile
-		#region Code
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool CheckForOpenedFile(string str) {
 			return false;
 		}
-		#endregion
-		#endregion
 
-		#region Method_RemoveOpenedFile
-		#region Code
 		public void RemoveOpenedFile(string str) {
 		}
-		#endregion
-		#endregion
 	}
-	#endregion
 }
