@@ -32,7 +32,7 @@ namespace QuaviVel
 			Infragistics.Win.UltraWinTree.Override override1 = new Infragistics.Win.UltraWinTree.Override();
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(MainForm));
 			this.beams_ultraTabPageControl = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
-			this.panel1 = new System.Windows.Forms.Panel();
+			this.beams_panel = new System.Windows.Forms.Panel();
 			this.beamsContextMenu = new System.Windows.Forms.ContextMenu();
 			this.addAngles_menuItem = new System.Windows.Forms.MenuItem();
 			this.addColor_menuItem = new System.Windows.Forms.MenuItem();
@@ -59,7 +59,7 @@ namespace QuaviVel
 			this.importKeyframingString_menuItem = new System.Windows.Forms.MenuItem();
 			this.exportKeyframingString_menuItem = new System.Windows.Forms.MenuItem();
 			this.objects_ultraTabPageControl = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
-			this.panel2 = new System.Windows.Forms.Panel();
+			this.objects_panel = new System.Windows.Forms.Panel();
 			this.objectsContextMenu = new System.Windows.Forms.ContextMenu();
 			this.addTranslation_menuItem = new System.Windows.Forms.MenuItem();
 			this.addInternalRotation_menuItem = new System.Windows.Forms.MenuItem();
@@ -173,10 +173,10 @@ namespace QuaviVel
 			this.imageFadeIn_ultraTextEditor = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
 			this.imageFadeOut_ultraTextEditor = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
 			this.beams_ultraTabPageControl.SuspendLayout();
-			this.panel1.SuspendLayout();
+			this.beams_panel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.beamRepeatCount_ultraTextEditor)).BeginInit();
 			this.objects_ultraTabPageControl.SuspendLayout();
-			this.panel2.SuspendLayout();
+			this.objects_panel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.objectsRepeatCount_ultraTextEditor)).BeginInit();
 			this.toolOptions_panel.SuspendLayout();
 			this.groupsAndPositions_panel.SuspendLayout();
@@ -212,43 +212,43 @@ namespace QuaviVel
 			// 
 			// beams_ultraTabPageControl
 			// 
-			this.beams_ultraTabPageControl.Controls.Add(this.panel1);
+			this.beams_ultraTabPageControl.Controls.Add(this.beams_panel);
 			this.beams_ultraTabPageControl.Controls.Add(this.beams_timeline);
 			this.beams_ultraTabPageControl.Location = new System.Drawing.Point(1, 27);
 			this.beams_ultraTabPageControl.Name = "beams_ultraTabPageControl";
 			this.beams_ultraTabPageControl.Size = new System.Drawing.Size(802, 247);
 			// 
-			// panel1
+			// beams_panel
 			// 
-			this.panel1.ContextMenu = this.beamsContextMenu;
-			this.panel1.Controls.Add(this.beams_propertyGrid);
-			this.panel1.Controls.Add(this.beamRepeatCount_ultraLabel);
-			this.panel1.Controls.Add(this.beamRepeatCount_ultraTextEditor);
-			this.panel1.Controls.Add(this.showBeamTransitions_ultraCheckEditor);
-			this.panel1.Controls.Add(this.startingPosition_comboBox);
-			this.panel1.Controls.Add(this.startingPosition_ultraLabel);
-			this.panel1.Controls.Add(this.beamType_ultraLabel);
-			this.panel1.Controls.Add(this.beamType_comboBox);
-			this.panel1.Controls.Add(this.imageFilename_ultraLabel);
-			this.panel1.Controls.Add(this.imageSize_ultraLabel);
-			this.panel1.Controls.Add(this.imageOpacity_ultraLabel);
-			this.panel1.Controls.Add(this.imageRepetition_ultraLabel);
-			this.panel1.Controls.Add(this.imageFadeIn_ultraLabel);
-			this.panel1.Controls.Add(this.imageFadeOut_ultraLabel);
-			this.panel1.Controls.Add(this.imageFilename_ultraTextEditor);
-			this.panel1.Controls.Add(this.imageWidth_ultraTextEditor);
-			this.panel1.Controls.Add(this.imageHeight_ultraTextEditor);
-			this.panel1.Controls.Add(this.imageOpacity_ultraTextEditor);
-			this.panel1.Controls.Add(this.imageXRepetition_ultraTextEditor);
-			this.panel1.Controls.Add(this.imageYRepetition_ultraTextEditor);
-			this.panel1.Controls.Add(this.imageFadeIn_ultraTextEditor);
-			this.panel1.Controls.Add(this.imageFadeOut_ultraTextEditor);
-			this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.panel1.Location = new System.Drawing.Point(0, 56);
-			this.panel1.Name = "panel1";
-			this.panel1.Size = new System.Drawing.Size(802, 151);
-			this.panel1.TabIndex = 2;
-			this.panel1.Resize += new System.EventHandler(this.panel1_Resize);
+			this.beams_panel.ContextMenu = this.beamsContextMenu;
+			this.beams_panel.Controls.Add(this.beams_propertyGrid);
+			this.beams_panel.Controls.Add(this.beamRepeatCount_ultraLabel);
+			this.beams_panel.Controls.Add(this.beamRepeatCount_ultraTextEditor);
+			this.beams_panel.Controls.Add(this.showBeamTransitions_ultraCheckEditor);
+			this.beams_panel.Controls.Add(this.startingPosition_comboBox);
+			this.beams_panel.Controls.Add(this.startingPosition_ultraLabel);
+			this.beams_panel.Controls.Add(this.beamType_ultraLabel);
+			this.beams_panel.Controls.Add(this.beamType_comboBox);
+			this.beams_panel.Controls.Add(this.imageFilename_ultraLabel);
+			this.beams_panel.Controls.Add(this.imageSize_ultraLabel);
+			this.beams_panel.Controls.Add(this.imageOpacity_ultraLabel);
+			this.beams_panel.Controls.Add(this.imageRepetition_ultraLabel);
+			this.beams_panel.Controls.Add(this.imageFadeIn_ultraLabel);
+			this.beams_panel.Controls.Add(this.imageFadeOut_ultraLabel);
+			this.beams_panel.Controls.Add(this.imageFilename_ultraTextEditor);
+			this.beams_panel.Controls.Add(this.imageWidth_ultraTextEditor);
+			this.beams_panel.Controls.Add(this.imageHeight_ultraTextEditor);
+			this.beams_panel.Controls.Add(this.imageOpacity_ultraTextEditor);
+			this.beams_panel.Controls.Add(this.imageXRepetition_ultraTextEditor);
+			this.beams_panel.Controls.Add(this.imageYRepetition_ultraTextEditor);
+			this.beams_panel.Controls.Add(this.imageFadeIn_ultraTextEditor);
+			this.beams_panel.Controls.Add(this.imageFadeOut_ultraTextEditor);
+			this.beams_panel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.beams_panel.Location = new System.Drawing.Point(0, 56);
+			this.beams_panel.Name = "beams_panel";
+			this.beams_panel.Size = new System.Drawing.Size(802, 151);
+			this.beams_panel.TabIndex = 2;
+			this.beams_panel.Resize += new System.EventHandler(this.panel1_Resize);
 			// 
 			// beamsContextMenu
 			// 
@@ -449,27 +449,27 @@ namespace QuaviVel
 			// 
 			// objects_ultraTabPageControl
 			// 
-			this.objects_ultraTabPageControl.Controls.Add(this.panel2);
+			this.objects_ultraTabPageControl.Controls.Add(this.objects_panel);
 			this.objects_ultraTabPageControl.Controls.Add(this.objects_timeline);
 			this.objects_ultraTabPageControl.Location = new System.Drawing.Point(-10000, -10000);
 			this.objects_ultraTabPageControl.Name = "objects_ultraTabPageControl";
 			this.objects_ultraTabPageControl.Size = new System.Drawing.Size(802, 207);
 			// 
-			// panel2
+			// objects_panel
 			// 
-			this.panel2.ContextMenu = this.objectsContextMenu;
-			this.panel2.Controls.Add(this.objects_propertyGrid);
-			this.panel2.Controls.Add(this.objectsRepeatCount_ultraLabel);
-			this.panel2.Controls.Add(this.objectsRepeatCount_ultraTextEditor);
-			this.panel2.Controls.Add(this.showObjectTransitions_ultraCheckEditor);
-			this.panel2.Controls.Add(this.objectToModify_ultraLabel);
-			this.panel2.Controls.Add(this.objectToModify_comboBox);
-			this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.panel2.Location = new System.Drawing.Point(0, 56);
-			this.panel2.Name = "panel2";
-			this.panel2.Size = new System.Drawing.Size(802, 151);
-			this.panel2.TabIndex = 8;
-			this.panel2.Resize += new System.EventHandler(this.panel2_Resize_1);
+			this.objects_panel.ContextMenu = this.objectsContextMenu;
+			this.objects_panel.Controls.Add(this.objects_propertyGrid);
+			this.objects_panel.Controls.Add(this.objectsRepeatCount_ultraLabel);
+			this.objects_panel.Controls.Add(this.objectsRepeatCount_ultraTextEditor);
+			this.objects_panel.Controls.Add(this.showObjectTransitions_ultraCheckEditor);
+			this.objects_panel.Controls.Add(this.objectToModify_ultraLabel);
+			this.objects_panel.Controls.Add(this.objectToModify_comboBox);
+			this.objects_panel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.objects_panel.Location = new System.Drawing.Point(0, 56);
+			this.objects_panel.Name = "objects_panel";
+			this.objects_panel.Size = new System.Drawing.Size(802, 151);
+			this.objects_panel.TabIndex = 8;
+			this.objects_panel.Resize += new System.EventHandler(this.panel2_Resize_1);
 			// 
 			// objectsContextMenu
 			// 
@@ -661,7 +661,7 @@ namespace QuaviVel
 			this.groupsAndPositions_panel.Name = "groupsAndPositions_panel";
 			this.groupsAndPositions_panel.Size = new System.Drawing.Size(205, 291);
 			this.groupsAndPositions_panel.TabIndex = 23;
-			this.groupsAndPositions_panel.Paint += new System.Windows.Forms.PaintEventHandler(this.panel1_Paint);
+			this.groupsAndPositions_panel.Paint += new System.Windows.Forms.PaintEventHandler(this.groupsAndPositions_panel_Paint);
 			// 
 			// groups_groupBox
 			// 
@@ -805,8 +805,8 @@ namespace QuaviVel
 			this.library_panel.Name = "library_panel";
 			this.library_panel.Size = new System.Drawing.Size(806, 209);
 			this.library_panel.TabIndex = 35;
-			this.library_panel.Resize += new System.EventHandler(this.panel2_Resize);
-			this.library_panel.Paint += new System.Windows.Forms.PaintEventHandler(this.panel2_Paint);
+			this.library_panel.Resize += new System.EventHandler(this.library_panel_Resize);
+			this.library_panel.Paint += new System.Windows.Forms.PaintEventHandler(this.library_panel_Paint);
 			// 
 			// libraryPanel_propertyGrid
 			// 
@@ -1060,7 +1060,7 @@ namespace QuaviVel
 			// 
 			this.importObject_menuItem.Index = 0;
 			this.importObject_menuItem.Text = "Import Object...";
-			this.importObject_menuItem.Click += new System.EventHandler(this.menuItem1_Click);
+			this.importObject_menuItem.Click += new System.EventHandler(this.importObject_menuItem_Click);
 			// 
 			// deleteObject_menuItem
 			// 
@@ -1484,7 +1484,7 @@ namespace QuaviVel
 			this.objectDatabase_ultraGrid.Size = new System.Drawing.Size(806, 227);
 			this.objectDatabase_ultraGrid.TabIndex = 0;
 			this.objectDatabase_ultraGrid.Text = "ultraGrid1";
-			this.objectDatabase_ultraGrid.AfterSelectChange += new Infragistics.Win.UltraWinGrid.AfterSelectChangeEventHandler(this.siteObjectGrid_AfterSelectChange);
+			this.objectDatabase_ultraGrid.AfterSelectChange += new Infragistics.Win.UltraWinGrid.AfterSelectChangeEventHandler(this.objectDatabase_ultraGrid_AfterSelectChange);
 			// 
 			// objectDatabase_ultraDataSource
 			// 
@@ -1652,10 +1652,10 @@ namespace QuaviVel
 			this.Load += new System.EventHandler(this.MainForm_Load);
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.MainForm_Paint);
 			this.beams_ultraTabPageControl.ResumeLayout(false);
-			this.panel1.ResumeLayout(false);
+			this.beams_panel.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.beamRepeatCount_ultraTextEditor)).EndInit();
 			this.objects_ultraTabPageControl.ResumeLayout(false);
-			this.panel2.ResumeLayout(false);
+			this.objects_panel.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.objectsRepeatCount_ultraTextEditor)).EndInit();
 			this.toolOptions_panel.ResumeLayout(false);
 			this.groupsAndPositions_panel.ResumeLayout(false);

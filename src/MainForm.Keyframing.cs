@@ -187,7 +187,7 @@ namespace QuaviVel
 		/// Only row selections are acted on, group-by rows included; cell or column selections are
 		/// ignored.
 		/// </summary>
-		private void siteObjectGrid_AfterSelectChange(object sender, AfterSelectChangeEventArgs e) {
+		private void objectDatabase_ultraGrid_AfterSelectChange(object sender, AfterSelectChangeEventArgs e) {
 			if (string.Compare(e.Type.Name, "UltraGridGroupByRow") == 0 ||
                 string.Compare(e.Type.Name, "UltraGridRow") == 0) {
 				// The grid's text is matched against the site window captions without regard to

@@ -201,7 +201,7 @@ namespace QuaviVel
         }
 
         // Import Object: a model file becomes an object under the selected node.
-        private void menuItem1_Click(object sender, EventArgs e)
+        private void importObject_menuItem_Click(object sender, EventArgs e)
         {
             SiteForm form = ActiveMdiChild as SiteForm;
             if (form == null)

@@ -553,18 +553,18 @@ namespace QuaviVel
         {
         }
 
-        private void panel1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+        private void groupsAndPositions_panel_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
         }
 
-        private void panel2_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+        private void library_panel_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
         }
 
         /// <summary>
         /// The library tree is kept at half the library panel's height.
         /// </summary>
-        private void panel2_Resize(object sender, System.EventArgs e)
+        private void library_panel_Resize(object sender, System.EventArgs e)
         {
             this.library_tree.Height = (this.library_panel.Height/2);
         }

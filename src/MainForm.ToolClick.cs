@@ -342,7 +342,7 @@ namespace QuaviVel
 
                 // Object hierarchy: the tree's popup twins of the hierarchy menu items
                 case "importObject2":
-                    menuItem1_Click(sender, e);
+                    importObject_menuItem_Click(sender, e);
                     break;
                 case "deleteObject2":
                     deleteObject_menuItem_Click(sender, e);

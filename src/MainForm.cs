@@ -144,9 +144,9 @@ namespace QuaviVel
 		private System.Windows.Forms.ComboBox startingPosition_comboBox;
 		private Infragistics.Win.Misc.UltraLabel objectToModify_ultraLabel;
 		private System.Windows.Forms.ComboBox objectToModify_comboBox;
-		private System.Windows.Forms.Panel panel1;
+		private System.Windows.Forms.Panel beams_panel;
 		private Infragistics.Win.UltraWinDock.WindowDockingArea windowDockingArea4;
-		private System.Windows.Forms.Panel panel2;
+		private System.Windows.Forms.Panel objects_panel;
 		private Infragistics.Win.UltraWinEditors.UltraCheckEditor showObjectTransitions_ultraCheckEditor;
 		private Infragistics.Win.UltraWinEditors.UltraCheckEditor showBeamTransitions_ultraCheckEditor;
 		private Infragistics.Win.UltraWinEditors.UltraTextEditor beamRepeatCount_ultraTextEditor;

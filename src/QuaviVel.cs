@@ -154,8 +154,8 @@ namespace QuaviVel
         /// </summary>
         private void panel2_Resize_1(object sender, EventArgs e)
         {
-            this.objects_propertyGrid.Height = this.panel2.Height - 38;
-            this.objects_propertyGrid.Width = this.panel2.Width;
+            this.objects_propertyGrid.Height = this.objects_panel.Height - 38;
+            this.objects_propertyGrid.Width = this.objects_panel.Width;
         }
 
         /// <summary>
@@ -164,8 +164,8 @@ namespace QuaviVel
         /// </summary>
         private void panel1_Resize(object sender, EventArgs e)
         {
-            this.beams_propertyGrid.Height = this.panel1.Height - 96;
-            this.beams_propertyGrid.Width = this.panel1.Width;
+            this.beams_propertyGrid.Height = this.beams_panel.Height - 96;
+            this.beams_propertyGrid.Width = this.beams_panel.Width;
         }
 
         /// <summary>
