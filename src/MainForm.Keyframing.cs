@@ -332,30 +332,30 @@ namespace QuaviVel
         #region Functions for Key Framing
 
         /// <summary>
-        /// Tool 1 arms the timeline on the current tab so that its next left click inserts a new
-        /// cue. Tool 2 means paste copied cues.
+        /// TL_INSERT arms the timeline on the current tab so that its next left click inserts a
+        /// new cue. TL_PASTE means paste copied cues.
         /// </summary>
         private void insertNewCue_menuItem_Click(object sender, EventArgs e) {
             if (keyframing_ultraTabControl.SelectedTab.TabPage == beams_ultraTabPageControl) {
-                beams_timeline_tool = 1;
+                beams_timeline_tool = (int)ToolIndex.TL_INSERT;
                 beams_timeline.CursorType = CursorViewType.CopyCursor;
             }
             if (keyframing_ultraTabControl.SelectedTab.TabPage == objects_ultraTabPageControl) {
-                objects_timeline_tool = 1;
+                objects_timeline_tool = (int)ToolIndex.TL_INSERT;
                 objects_timeline.CursorType = CursorViewType.CopyCursor;
             }
         }
 
         /// <summary>
-        /// Tool 1 inserts an empty cue at the clicked time. Tool 2 pastes the copied cues, and both
-        /// drop back to tool 0 with the arrow cursor, so each action happens only once. Tool 0
-        /// shows the single selected cue in the property grid, clears the grid for any other count,
-        /// and redraws the active site.
+        /// TL_INSERT inserts an empty cue at the clicked time. TL_PASTE pastes the copied cues, and
+        /// both drop back to TL_NONE with the arrow cursor, so each action happens only once.
+        /// TL_NONE shows the single selected cue in the property grid, clears the grid for any
+        /// other count, and redraws the active site.
         /// </summary>
         private void beams_timeline_MouseDown(object sender, MouseEventArgs e) {
             if (e.Button == MouseButtons.Left) {
                 switch (beams_timeline_tool) {
-                case 1:
+                case (int)ToolIndex.TL_INSERT:
                     int t;
                     t = beams_timeline.GetTimeAtPosition(e.X);
 
@@ -364,10 +364,10 @@ namespace QuaviVel
 
                     beams_timeline.Refresh();
                     
-                    beams_timeline_tool = 0;
+                    beams_timeline_tool = (int)ToolIndex.TL_NONE;
                     beams_timeline.CursorType = CursorViewType.ArrowCursor;
                     break;
-                case 2:
+                case (int)ToolIndex.TL_PASTE:
                     int ct = beams_timeline.GetTimeAtPosition(e.X);
                     for (int i = 0; i < beamsCopiedCues.Count; i++) {
                         TimelineCue tc = beamsCopiedCues[i] as TimelineCue;
@@ -382,7 +382,7 @@ namespace QuaviVel
 
                     beams_timeline.Refresh();
                     
-                    beams_timeline_tool = 0;
+                    beams_timeline_tool = (int)ToolIndex.TL_NONE;
                     beams_timeline.CursorType = CursorViewType.ArrowCursor;
                     break;
                 default:
@@ -405,7 +405,7 @@ namespace QuaviVel
         private void objects_timeline_MouseDown(object sender, MouseEventArgs e) {
             if (e.Button == MouseButtons.Left) {
                 switch (objects_timeline_tool) {
-                case 1:
+                case (int)ToolIndex.TL_INSERT:
                     int t;
                     t = objects_timeline.GetTimeAtPosition(e.X);
 
@@ -414,10 +414,10 @@ namespace QuaviVel
 
                     objects_timeline.Refresh();
                     
-                    objects_timeline_tool = 0;
+                    objects_timeline_tool = (int)ToolIndex.TL_NONE;
                     objects_timeline.CursorType = CursorViewType.ArrowCursor;
                     break;
-                case 2:
+                case (int)ToolIndex.TL_PASTE:
                     int ct = objects_timeline.GetTimeAtPosition(e.X);
                     for (int i = 0; i < objectsCopiedCues.Count; i++) {
                         TimelineCue tc = objectsCopiedCues[i] as TimelineCue;
@@ -429,7 +429,7 @@ namespace QuaviVel
 
                     objects_timeline.Refresh();
                     
-                    objects_timeline_tool = 0;
+                    objects_timeline_tool = (int)ToolIndex.TL_NONE;
                     objects_timeline.CursorType = CursorViewType.ArrowCursor;
                     break;
                 default:

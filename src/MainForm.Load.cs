@@ -445,8 +445,8 @@ namespace QuaviVel
             libraryPanel_propertyGrid.HelpVisible = false;
             objectHierarchy_propertyGrid.HelpVisible = false;
 
-            beams_timeline_tool = 0;
-            objects_timeline_tool = 0;
+            beams_timeline_tool = (int)ToolIndex.TL_NONE;
+            objects_timeline_tool = (int)ToolIndex.TL_NONE;
 
             beforeCellUpdate_positionName = null;
             beforeCellUpdate_occurred = false;

@@ -44,10 +44,8 @@ namespace QuaviVel
 
             // Themes are off because an explicit background colour is set on the next line.
             objectDatabase_ultraGrid.SupportThemes = false;
-            // The stored colour has no alpha, so OR-ing in 0xff000000 makes it fully opaque. For
-            // example, 0x00336699 becomes 0xFF336699. The unchecked cast is needed because
-            // 0xff000000 is larger than Int32.MaxValue.
-            objectDatabase_ultraGrid.DisplayLayout.Appearance.BackColor = Color.FromArgb(((Int32)(options.colors[18])) | unchecked((Int32)(0xff000000)));
+            // The objects grid takes the position grids' background colour, made opaque.
+            objectDatabase_ultraGrid.DisplayLayout.Appearance.BackColor = GetOptionColor(COLOR_TYPE.COLOR_POSITION_GRIDS_BACK_COLOR);
             // This placeholder caption stays on the grid until a site is selected.
             objectDatabase_ultraGrid.Text = "(no site selected)";
 

@@ -66,29 +66,26 @@ namespace QuaviVel
                 editSiteForm.vTile_label.Text = this.messages.getMessage("Frm3DPEditSite_TerrainVTile");
 
 
-                // Stored colours have their alpha byte forced to 0xFF by ORing with -16777216
-                // (0xFF000000), which makes them fully opaque. For example, 0x00336699 becomes
-                // 0xFF336699.
-                editSiteForm.siteName_text.Appearance.BackColor = System.Drawing.Color.FromArgb((int) this.options.colors[22] | -16777216);
-                editSiteForm.stageFilename_text.Appearance.BackColor = System.Drawing.Color.FromArgb((int) this.options.colors[22] | -16777216);
-                editSiteForm.stageSize_text.Appearance.BackColor = System.Drawing.Color.FromArgb((int) this.options.colors[22] | -16777216);
-                editSiteForm.squareSize_text.Appearance.BackColor = System.Drawing.Color.FromArgb((int) this.options.colors[22] | -16777216);
-                editSiteForm.siteName_text.Appearance.ForeColor = System.Drawing.Color.FromArgb((int) this.options.colors[23] | -16777216);
-                editSiteForm.stageFilename_text.Appearance.ForeColor = System.Drawing.Color.FromArgb((int) this.options.colors[23] | -16777216);
-                editSiteForm.stageSize_text.Appearance.ForeColor = System.Drawing.Color.FromArgb((int) this.options.colors[23] | -16777216);
-                editSiteForm.squareSize_text.Appearance.ForeColor = System.Drawing.Color.FromArgb((int) this.options.colors[23] | -16777216);
-                // colors[14] is the dialog background. colors[22] and colors[23] are the editor
-                // background and text colours used for every input box.
-                editSiteForm.BackColor = System.Drawing.Color.FromArgb((int) this.options.colors[14] | -16777216);
+                // The input boxes take the editor control colours, and the dialog the tool
+                // options background.
+                editSiteForm.siteName_text.Appearance.BackColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_BACK_COLOR);
+                editSiteForm.stageFilename_text.Appearance.BackColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_BACK_COLOR);
+                editSiteForm.stageSize_text.Appearance.BackColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_BACK_COLOR);
+                editSiteForm.squareSize_text.Appearance.BackColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_BACK_COLOR);
+                editSiteForm.siteName_text.Appearance.ForeColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_TEXT_COLOR);
+                editSiteForm.stageFilename_text.Appearance.ForeColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_TEXT_COLOR);
+                editSiteForm.stageSize_text.Appearance.ForeColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_TEXT_COLOR);
+                editSiteForm.squareSize_text.Appearance.ForeColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_TEXT_COLOR);
+                editSiteForm.BackColor = GetOptionColor(COLOR_TYPE.COLOR_TOOL_OPTIONS_BACK_COLOR);
 
-                editSiteForm.uTile_ultraTextEditor.Appearance.BackColor = System.Drawing.Color.FromArgb((int) this.options.colors[22] | -16777216);
-                editSiteForm.vTile_ultraTextEditor.Appearance.BackColor = System.Drawing.Color.FromArgb((int) this.options.colors[22] | -16777216);
-                editSiteForm.skyFilename_ultraTextEditor.Appearance.BackColor = System.Drawing.Color.FromArgb((int) this.options.colors[22] | -16777216);
-                editSiteForm.terrainFilename_ultraTextEditor.Appearance.BackColor = System.Drawing.Color.FromArgb((int) this.options.colors[22] | -16777216);
-                editSiteForm.uTile_ultraTextEditor.Appearance.ForeColor = System.Drawing.Color.FromArgb((int) this.options.colors[23] | -16777216);
-                editSiteForm.vTile_ultraTextEditor.Appearance.ForeColor = System.Drawing.Color.FromArgb((int) this.options.colors[23] | -16777216);
-                editSiteForm.skyFilename_ultraTextEditor.Appearance.ForeColor = System.Drawing.Color.FromArgb((int) this.options.colors[23] | -16777216);
-                editSiteForm.terrainFilename_ultraTextEditor.Appearance.ForeColor = System.Drawing.Color.FromArgb((int) this.options.colors[23] | -16777216);
+                editSiteForm.uTile_ultraTextEditor.Appearance.BackColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_BACK_COLOR);
+                editSiteForm.vTile_ultraTextEditor.Appearance.BackColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_BACK_COLOR);
+                editSiteForm.skyFilename_ultraTextEditor.Appearance.BackColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_BACK_COLOR);
+                editSiteForm.terrainFilename_ultraTextEditor.Appearance.BackColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_BACK_COLOR);
+                editSiteForm.uTile_ultraTextEditor.Appearance.ForeColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_TEXT_COLOR);
+                editSiteForm.vTile_ultraTextEditor.Appearance.ForeColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_TEXT_COLOR);
+                editSiteForm.skyFilename_ultraTextEditor.Appearance.ForeColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_TEXT_COLOR);
+                editSiteForm.terrainFilename_ultraTextEditor.Appearance.ForeColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_TEXT_COLOR);
 
                 // The stage-as-ground option is shown but cannot be changed when editing an
                 // existing site.

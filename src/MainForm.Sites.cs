@@ -68,14 +68,14 @@ namespace QuaviVel
             editSiteForm.createApply_ultraButton.Text = messages.getMessage("Txt3DPOKButton");
             editSiteForm.cancel_ultraButton.Text = messages.getMessage("Txt3DPCancelButton");
 
-            // Same colours as the Edit Site dialog: colors[14] background, colors[22]/[23] editors.
-            editSiteForm.BackColor = System.Drawing.Color.FromArgb((int)options.colors[14] | -16777216);
+            // Same colours as the Edit Site dialog: the tool options background, the editor colours.
+            editSiteForm.BackColor = GetOptionColor(COLOR_TYPE.COLOR_TOOL_OPTIONS_BACK_COLOR);
             foreach (Control control in editSiteForm.Controls)
             {
                 if (control is UltraTextEditor)
                 {
-                    (control as UltraTextEditor).Appearance.BackColor = System.Drawing.Color.FromArgb((int)options.colors[22] | -16777216);
-                    (control as UltraTextEditor).Appearance.ForeColor = System.Drawing.Color.FromArgb((int)options.colors[23] | -16777216);
+                    (control as UltraTextEditor).Appearance.BackColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_BACK_COLOR);
+                    (control as UltraTextEditor).Appearance.ForeColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_TEXT_COLOR);
                 }
             }
 
@@ -132,9 +132,9 @@ namespace QuaviVel
             importSiteForm.messages = messages;
             importSiteForm.apply_ultraButton.Text = messages.getMessage("Txt3DPApplyButton");
             importSiteForm.cancel_ultraButton.Text = messages.getMessage("Txt3DPCancelButton");
-            importSiteForm.BackColor = System.Drawing.Color.FromArgb((int)options.colors[14] | -16777216);
-            importSiteForm.site_listView.BackColor = System.Drawing.Color.FromArgb((int)options.colors[22] | -16777216);
-            importSiteForm.site_listView.ForeColor = System.Drawing.Color.FromArgb((int)options.colors[23] | -16777216);
+            importSiteForm.BackColor = GetOptionColor(COLOR_TYPE.COLOR_TOOL_OPTIONS_BACK_COLOR);
+            importSiteForm.site_listView.BackColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_BACK_COLOR);
+            importSiteForm.site_listView.ForeColor = GetOptionColor(COLOR_TYPE.COLOR_EDITOR_CONTROL_TEXT_COLOR);
 
             if (importSiteForm.ShowDialog() != DialogResult.OK)
                 return false;
