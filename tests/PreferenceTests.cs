@@ -7,7 +7,7 @@ using Xunit;
 namespace QuaviVel.Tests
 {
     /// <summary>
-    /// Issue 17: the options reach the window (ApplyOptions), the Preferences toolbar sets them and
+    /// The options reach the window (ApplyOptions), the Preferences toolbar sets them and
     /// PreferenceForm's Save as Default is read at the next start.
     /// </summary>
     public class PreferenceTests

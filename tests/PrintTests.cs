@@ -9,7 +9,7 @@ using Xunit;
 namespace QuaviVel.Tests
 {
     /// <summary>
-    /// Issue 18: a site view printed on the CUPS-PDF printer that .ci/run sets up.
+    /// A site view printed on the CUPS-PDF printer that .ci/run sets up.
     /// </summary>
     public class PrintTests
     {
