@@ -140,9 +140,9 @@ namespace QuaviVel {
         /// Only the U tile count changes; the current V value is read first so Set keeps it.
         /// </summary>
         private unsafe void UpdateEditedUTile(string str) {
-            int hTileValue = ((Site*)editedSite)->tileUV.v;
+            int vTileValue = ((Site*)editedSite)->tileUV.v;
             int uTileValue = Module1.ToInt32OrZero(str);
-            ((Site*)editedSite)->tileUV.Set(uTileValue, hTileValue);
+            ((Site*)editedSite)->tileUV.Set(uTileValue, vTileValue);
             this.RefreshSite(this.editedSite);
 
             this.projectModified = true;
@@ -212,10 +212,8 @@ namespace QuaviVel {
         /// gives red 128 at k=128.
         /// </summary>
         private void GradientPanel(Panel panel, int r1, int g1, int b1, int r2, int g2, int b2) {
-            Size size = panel.ClientSize;
-            int width = size.Width;
-            size = panel.ClientSize;
-            int height = size.Height;
+            int width = panel.ClientSize.Width;
+            int height = panel.ClientSize.Height;
 
             SolidBrush brush = new SolidBrush(Color.Black);
             Graphics graphics = panel.CreateGraphics();
@@ -263,13 +261,13 @@ namespace QuaviVel {
                 string user = System.Environment.GetEnvironmentVariable("APPDATA") + "\\ShowDirector";
                 Stream configFile = new FileStream(user + "\\QuaviVel.cfg", FileMode.Open);
                 StreamReader streamReader = new StreamReader(configFile);
-                string str1 = streamReader.ReadLine();
-                int numOfRecents = Module1.ToInt32OrZero(str1);
+                string line = streamReader.ReadLine();
+                int numOfRecents = Module1.ToInt32OrZero(line);
                 for (int i = 0; i < numOfRecents; i++) {
-                    str1 = streamReader.ReadLine();
+                    line = streamReader.ReadLine();
                     // A path line is added only when General.atob accepts it.
-                    if (General.atob(str1)) {
-                        recentProjectsList.Add(str1);
+                    if (General.atob(line)) {
+                        recentProjectsList.Add(line);
                     }
                 }
                 streamReader.Close();
@@ -279,21 +277,19 @@ namespace QuaviVel {
             // Old entries are removed from the toolbar manager first, keyed by the menu's current
             // first tool, and only then is the menu cleared; otherwise the manager would keep
             // stale tools whose keys clash with the new "recentProject" + i keys.
-            ToolBase item = this.ultraToolbarsManager1.Tools["recentProjects"];
-            PopupMenuTool menuVoice = item as PopupMenuTool;
-            ToolsCollection recentFiles = menuVoice.Tools;
-            int projectNum = recentFiles.Count;
+            PopupMenuTool recentProjectsMenu = this.ultraToolbarsManager1.Tools["recentProjects"] as PopupMenuTool;
+            int projectNum = recentProjectsMenu.Tools.Count;
             for (int i = projectNum; i > 0; i--) {
-                this.ultraToolbarsManager1.Tools.Remove(this.ultraToolbarsManager1.Tools[menuVoice.Tools[i - 1].Key]);
+                this.ultraToolbarsManager1.Tools.Remove(this.ultraToolbarsManager1.Tools[recentProjectsMenu.Tools[i - 1].Key]);
             }
-            menuVoice.Tools.Clear();
+            recentProjectsMenu.Tools.Clear();
 
             for (int i = 0; i < recentProjectsList.Count; i++) {
                 ButtonTool tool = new ButtonTool("recentProject_MenuVoice");
                 tool.SharedProps.Caption = recentProjectsList[i] as string;
                 tool.Key = "recentProject" + i;
                 this.ultraToolbarsManager1.Tools.Add(tool);
-                menuVoice.Tools.Add(tool);
+                recentProjectsMenu.Tools.Add(tool);
             }
         }
 
@@ -323,8 +319,8 @@ namespace QuaviVel {
         /// </summary>
         private void UpdateRecentProjectsList(string str) {
             for (int i = 0; i < recentProjectsList.Count; i++) {
-                string tmpStr = recentProjectsList[i] as string;
-                if (string.Compare(str, tmpStr, true) == 0) {
+                string recentProject = recentProjectsList[i] as string;
+                if (string.Compare(str, recentProject, true) == 0) {
                     return;
                 }
             }
@@ -442,7 +438,6 @@ namespace QuaviVel {
         }
 
         private void FillBeamsPropertyGrid(BeamCue cue) {
-            string emptyCode;
             beams_propertyGrid.ClearCategories();
 
             // Each modifier flag adds its own category, so a cue with no flags set leaves the grid
@@ -450,19 +445,15 @@ namespace QuaviVel {
             if (cue.angleModifier == true) {
                 VSDPropertyGridItemCategory anglesModifiersCategory;
                 VSDPropertyGridItemFloat item;
-                string code = "";
-                anglesModifiersCategory = this.beams_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_AngleModifiers"), code, code);
+                anglesModifiersCategory = this.beams_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_AngleModifiers"), "", "");
 
-                emptyCode = "";
-                item = anglesModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_PanAngle"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = anglesModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_PanAngle"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.pan;
 
-                emptyCode = "";
-                item = anglesModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_TiltAngle"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = anglesModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_TiltAngle"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.tilt;
 
-                emptyCode = "";
-                item = anglesModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_SideAngle"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = anglesModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_SideAngle"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.side;
             }
 
@@ -479,12 +470,9 @@ namespace QuaviVel {
                 blue = (intValue & 0xff);
                 red = red + (blue << 16) + green;
 
-                emptyCode = "";
-                VSDPropertyGridItemCategory colorModifiersCategory = this.beams_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_ColorModifiers"), emptyCode, emptyCode);
+                VSDPropertyGridItemCategory colorModifiersCategory = this.beams_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_ColorModifiers"), "", "");
 
-                emptyCode = "";
-
-                VSDPropertyGridItemColor item = colorModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_Color"), emptyCode, emptyCode, VSDPropertyGridItemType.Color) as VSDPropertyGridItemColor;
+                VSDPropertyGridItemColor item = colorModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_Color"), "", "", VSDPropertyGridItemType.Color) as VSDPropertyGridItemColor;
                 // The packed value only fills the low 24 bits, so the top byte passed to FromArgb
                 // is 0.
                 value = Color.FromArgb(red);
@@ -494,34 +482,27 @@ namespace QuaviVel {
             if (cue.diameterModifier == true) {
                 VSDPropertyGridItemCategory diameterModifiersCategory;
                 VSDPropertyGridItemFloat item;
-                string code = "";
-                diameterModifiersCategory = this.beams_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_DiameterModifiers"), code, code);
+                diameterModifiersCategory = this.beams_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_DiameterModifiers"), "", "");
 
-                emptyCode = "";
-                item = diameterModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_StartDiameter"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = diameterModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_StartDiameter"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.startDiameter;
 
-                emptyCode = "";
-                item = diameterModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_EndDiameter"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = diameterModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_EndDiameter"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.endDiameter;
             }
 
             if (cue.lengthModifier == true) {
-                emptyCode = "";
-                VSDPropertyGridItemCategory lengthModifiersCategory = this.beams_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_LengthModifiers"), emptyCode, emptyCode);
+                VSDPropertyGridItemCategory lengthModifiersCategory = this.beams_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_LengthModifiers"), "", "");
 
-                emptyCode = "";
-                VSDPropertyGridItemFloat item = lengthModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_Length"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                VSDPropertyGridItemFloat item = lengthModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_Length"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.length;
             }
 
             if (cue.brightnessModifier == true) {
-                emptyCode = "";
-                VSDPropertyGridItemCategory brightnessModifiersCategory = this.beams_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_BrightnessModifiers"), emptyCode, emptyCode);
+                VSDPropertyGridItemCategory brightnessModifiersCategory = this.beams_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_BrightnessModifiers"), "", "");
 
-                emptyCode = "";
                 // Brightness is the only beam value shown as an integer item.
-                VSDPropertyGridItemInteger item = brightnessModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_Brightness"), emptyCode, emptyCode, VSDPropertyGridItemType.Integer) as VSDPropertyGridItemInteger;
+                VSDPropertyGridItemInteger item = brightnessModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_Brightness"), "", "", VSDPropertyGridItemType.Integer) as VSDPropertyGridItemInteger;
                 item.Value = cue.brightness;
             }
 
@@ -529,79 +510,62 @@ namespace QuaviVel {
         }
 
         internal void FillObjectsPropertyGrid(ObjectCue cue) {
-            string emptyCode;
             objects_propertyGrid.ClearCategories();
 
             if (cue.translationModifier == true) {
                 VSDPropertyGridItemCategory translationModifiersCategory;
                 VSDPropertyGridItemFloat item;
-                string code = "";
-                translationModifiersCategory = this.objects_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_TranslationModifiers"), code, code);
+                translationModifiersCategory = this.objects_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_TranslationModifiers"), "", "");
 
-                emptyCode = "";
-                item = translationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_XMovement"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = translationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_XMovement"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.xMovement;
 
-                emptyCode = "";
-                item = translationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_YMovement"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = translationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_YMovement"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.yMovement;
 
-                emptyCode = "";
-                item = translationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ZMovement"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = translationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ZMovement"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.zMovement;
             }
 
             if (cue.internalRotationModifier == true) {
                 VSDPropertyGridItemCategory internalRotationModifiersCategory;
                 VSDPropertyGridItemFloat item;
-                string code = "";
-                internalRotationModifiersCategory = this.objects_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_InternalRotationModifiers"), code, code);
+                internalRotationModifiersCategory = this.objects_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_InternalRotationModifiers"), "", "");
 
-                emptyCode = "";
-                item = internalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_IntPanAngle"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = internalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_IntPanAngle"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.intPan;
 
-                emptyCode = "";
-                item = internalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_IntTiltAngle"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = internalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_IntTiltAngle"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.intTilt;
 
-                emptyCode = "";
-                item = internalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_IntSideAngle"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = internalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_IntSideAngle"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.intSide;
             }
 
             if (cue.externalRotationModifier == true) {
                 VSDPropertyGridItemCategory externalRotationModifiersCategory;
                 VSDPropertyGridItemFloat item;
-                string code = "";
-                externalRotationModifiersCategory = this.objects_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_ExternalRotationModifiers"), code, code);
+                externalRotationModifiersCategory = this.objects_propertyGrid.AddCategory(this.messages.getMessage("Frm3DPMainForm_ExternalRotationModifiers"), "", "");
 
-                emptyCode = "";
-                item = externalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ExtAngle"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = externalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ExtAngle"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.extAngle;
 
-                emptyCode = "";
-                item = externalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ExtAxisX"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = externalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ExtAxisX"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.extAxisX;
 
-                emptyCode = "";
-                item = externalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ExtAxisY"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = externalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ExtAxisY"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.extAxisY;
 
-                emptyCode = "";
-                item = externalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ExtAxisZ"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = externalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ExtAxisZ"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.extAxisZ;
 
-                emptyCode = "";
-                item = externalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ExtCenterX"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = externalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ExtCenterX"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.extCenterX;
 
-                emptyCode = "";
-                item = externalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ExtCenterY"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = externalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ExtCenterY"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.extCenterY;
 
-                emptyCode = "";
-                item = externalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ExtCenterZ"), emptyCode, emptyCode, VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
+                item = externalRotationModifiersCategory.AddItem(this.messages.getMessage("Frm3DPMainForm_ExtCenterZ"), "", "", VSDPropertyGridItemType.Float) as VSDPropertyGridItemFloat;
                 item.Value = cue.extCenterZ;
             }
 
@@ -625,12 +589,6 @@ namespace QuaviVel {
         /// </summary>
         private unsafe void BrowseSkyFilename(VSDPropertyInPlaceButtonDownEventArgs e) {
             if (this.editedSite != null) {
-                String* editedSiteName = Pointer<String>.AllocateAndConstruct();
-                editedSiteName->Assign(&((Site*)editedSite)->name);
-                string name = General.PGString_To_NETString(editedSiteName);
-                editedSiteName->Destroy();
-                Pointer<String>.DestructorOperatorDelete(editedSiteName);
-
                 System.Windows.Forms.OpenFileDialog openFileDialog = new OpenFileDialog();
                 openFileDialog.Filter = "Bitmap files (*.bmp)|*.bmp|JPEG files (*.jpg)|*.jpg";
                 if (openFileDialog.ShowDialog() == DialogResult.OK) {
@@ -648,12 +606,6 @@ namespace QuaviVel {
         /// </summary>
         private unsafe void BrowseTerrainFilename(VSDPropertyInPlaceButtonDownEventArgs e) {
             if (this.editedSite != null) {
-                String* editedSiteName = Pointer<String>.AllocateAndConstruct();
-                editedSiteName->Assign(&((Site*)editedSite)->name);
-                string name = General.PGString_To_NETString(editedSiteName);
-                editedSiteName->Destroy();
-                Pointer<String>.DestructorOperatorDelete(editedSiteName);
-
                 System.Windows.Forms.OpenFileDialog openFileDialog = new OpenFileDialog();
                 openFileDialog.Filter = "Bitmap files (*.bmp)|*.bmp|JPEG files (*.jpg)|*.jpg";
                 if (openFileDialog.ShowDialog() == DialogResult.OK) {

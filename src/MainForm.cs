@@ -256,12 +256,12 @@ namespace QuaviVel
 						return container.Controls[i];
 				}
 
- Control      nuevo_control;
+ Control      found;
 				for(i=0; i<container.Controls.Count; i++)
 				{
-					nuevo_control = GetPanelComponent_R(container.Controls[i], name);
-					if(nuevo_control != null)
-						return nuevo_control;
+					found = GetPanelComponent_R(container.Controls[i], name);
+					if(found != null)
+						return found;
 				}
 			}
 			
@@ -380,10 +380,10 @@ namespace QuaviVel
  SiteLibrary    *a_Library = (SiteLibrary *)library;
  // The .NET name is converted to a framework string for the lookup and released right after,
  // whether or not a site was found; the returned pointer can be null.
- MiveBex_Framework.Collections.String    *nombre = (MiveBex_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString(siteName);
- Site			*a_Site = a_Library->GetSite(nombre);
+ MiveBex_Framework.Collections.String    *name = (MiveBex_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString(siteName);
+ Site			*a_Site = a_Library->GetSite(name);
 			
-			if (nombre != null) { nombre->Destroy(); MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(nombre); }
+			if (name != null) { name->Destroy(); MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(name); }
 			return a_Site;
 		}
 
@@ -501,17 +501,17 @@ namespace QuaviVel
  int					 how_many_rows;
  UltraGrid			 grid;
  MiveBex_Framework.Collections.String			*key_position;
- Site				*old_site;
+ Site				*site;
  string				 siteName = grid_ultraTabControl.SelectedTab.Text;
 
-			old_site = (Site *)GetSitePointer(siteName);
+			site = (Site *)GetSitePointer(siteName);
 			
 			grid = (grid_ultraTabControl.SelectedTab.TabPage.Controls[0]) as UltraGrid;
 			how_many_rows = grid.Selected.Rows.Count;
 			for(i=0; i<how_many_rows; i++)
 			{
 				key_position = (MiveBex_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString(grid.Selected.Rows[i].Cells["Position Name"].Text);
-				position = old_site->GetPosition(key_position);
+				position = site->GetPosition(key_position);
 
 				if(position != null)
 				{
@@ -527,7 +527,7 @@ namespace QuaviVel
  int				 i;
  string			 positionName;
  string			 strInt;
- MiveBex_Framework.Collections.String		*position;
+ MiveBex_Framework.Collections.String		*candidate;
  bool			 taken;
  Site			*a_Site = (Site *)GetSitePointer(siteName);
 
@@ -541,9 +541,9 @@ namespace QuaviVel
 				strInt = Convert.ToString(i);
 				positionName = basePosName + "_" + strInt;
 
-				position = (MiveBex_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString(positionName);
-				taken = a_Site->GetPosition(position) != null;
-				if (position != null) { position->Destroy(); MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(position); }
+				candidate = (MiveBex_Framework.Collections.String *)VSDSupport.General.NETString_To_PGString(positionName);
+				taken = a_Site->GetPosition(candidate) != null;
+				if (candidate != null) { candidate->Destroy(); MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(candidate); }
 			}
 			while(taken);
 
@@ -575,12 +575,12 @@ namespace QuaviVel
 		public void
 			ShowProjectWizard()
 		{
- MainWizardForm		 fm = new MainWizardForm();
+ MainWizardForm		 wizard = new MainWizardForm();
 			
 			// The startup checkbox is read back and saved even when the wizard is cancelled.
-			fm.showWizard_ultraCheckEditor.Checked = options.showWizardAtStartup;
- DialogResult		 answer = fm.ShowDialog();
-			options.showWizardAtStartup = fm.showWizard_ultraCheckEditor.Checked;
+			wizard.showWizard_ultraCheckEditor.Checked = options.showWizardAtStartup;
+ DialogResult		 answer = wizard.ShowDialog();
+			options.showWizardAtStartup = wizard.showWizard_ultraCheckEditor.Checked;
 			// Saving here stores the checkbox state right away, whatever the later steps of the
 			// wizard do.
 			options.Save("");
@@ -591,7 +591,7 @@ namespace QuaviVel
 				{
 					// Option 1 imports sites first; if that import fails the site wizard is not
 					// shown.
-					if(fm.options_ultraOptionSet.CheckedIndex == 1)
+					if(wizard.options_ultraOptionSet.CheckedIndex == 1)
 					{
 						if(!ImportSites())
 							return;
@@ -605,26 +605,26 @@ namespace QuaviVel
 		public void
 			ShowSiteWizard()
 		{
- SiteWizardForm		 fm = new SiteWizardForm();
+ SiteWizardForm		 wizard = new SiteWizardForm();
 			
-			fm.showWizard_ultraCheckEditor.Checked = options.showWizardAtStartup;
- DialogResult		 answer = fm.ShowDialog();
+			wizard.showWizard_ultraCheckEditor.Checked = options.showWizardAtStartup;
+ DialogResult		 answer = wizard.ShowDialog();
 			// The site wizard updates the option in memory but does not save it.
-			options.showWizardAtStartup = fm.showWizard_ultraCheckEditor.Checked;
+			options.showWizardAtStartup = wizard.showWizard_ultraCheckEditor.Checked;
 			
 			if(answer == DialogResult.OK)
 			{
 				// Exactly one of the three option indexes acts; any other index leaves the wizard
 				// with no effect.
-				if(fm.options_ultraOptionSet.CheckedIndex == 0)
+				if(wizard.options_ultraOptionSet.CheckedIndex == 0)
 				{
 					CreateNewSite();
 				}
-				if(fm.options_ultraOptionSet.CheckedIndex == 1)
+				if(wizard.options_ultraOptionSet.CheckedIndex == 1)
 				{
 					CreateNewGroundPicture();
 				}
-				if(fm.options_ultraOptionSet.CheckedIndex == 2)
+				if(wizard.options_ultraOptionSet.CheckedIndex == 2)
 				{
 					CreateNewGroupOfPictures();
 				}
@@ -663,21 +663,21 @@ namespace QuaviVel
 		public unsafe void
 			UpdateEditedSite(Form form)
 		{
- SiteForm					 theForm = form as SiteForm;
+ SiteForm					 siteForm = form as SiteForm;
  VSDPropertyGridItem			 item;
- VSDPropertyGridItem			 tileItemV, tileItem;
+ VSDPropertyGridItem			 uTileItem, vTileItem;
  // Each temporary string is made by Pointer<String>.AllocateAndConstruct, filled by Assign and
  // then destroyed and deleted before the next field is read.
  MiveBex_Framework.Collections.String					*nameString = MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.AllocateAndConstruct();
  MiveBex_Framework.Collections.String					*filenameString;
  MiveBex_Framework.Collections.String					*skyFilenameString;
  MiveBex_Framework.Collections.String					*terrainFilenameString;
- int						 xTiles, yTiles;
+ int						 uTiles, vTiles;
  Site						*a_Site;
 
 			// The site is looked up by the form's caption, so the form Text must match a site name
 			// in the library; the pointer is dereferenced without a null check.
-			a_Site = (Site *)GetSitePointer(theForm.Text);
+			a_Site = (Site *)GetSitePointer(siteForm.Text);
 			// The entered window's site becomes the edited site, and the grid shows its rows.
 			editedSite = a_Site;
 			FillLibraryPanelPropertyGrid();
@@ -688,7 +688,7 @@ namespace QuaviVel
 			if (nameString != null) { nameString->Destroy(); MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(nameString); }
 
 			filenameString = MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.AllocateAndConstruct();
-			a_Site = (Site *)GetSitePointer(theForm.Text);
+			a_Site = (Site *)GetSitePointer(siteForm.Text);
 			filenameString->Assign(&a_Site->stageFilename);
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_StageFilename"));
 			if(item != null)
@@ -697,21 +697,21 @@ namespace QuaviVel
 
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_StageSize"));
 			if(item != null)
-				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(theForm.Text))->stageSize;
+				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(siteForm.Text))->stageSize;
 
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_SquareSize"));
 			if(item != null)
-				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(theForm.Text))->squareSize;
+				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(siteForm.Text))->squareSize;
 
 			skyFilenameString = MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.AllocateAndConstruct();
-			skyFilenameString->Assign(&((Site *)GetSitePointer(theForm.Text))->skyFilename);
+			skyFilenameString->Assign(&((Site *)GetSitePointer(siteForm.Text))->skyFilename);
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_SkyFilename"));
 			if(item != null)
 				((VSDPropertyGridItemString)item).Value = VSDSupport.General.PGString_To_NETString(skyFilenameString);
 			if (skyFilenameString != null) { skyFilenameString->Destroy(); MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(skyFilenameString); }
 
 			terrainFilenameString = MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.AllocateAndConstruct();
-			terrainFilenameString->Assign(&((Site *)GetSitePointer(theForm.Text))->terrainFilename);
+			terrainFilenameString->Assign(&((Site *)GetSitePointer(siteForm.Text))->terrainFilename);
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_TerrainFilename"));
 			if(item != null)
 				((VSDPropertyGridItemString)item).Value = VSDSupport.General.PGString_To_NETString(terrainFilenameString);
@@ -719,25 +719,25 @@ namespace QuaviVel
 
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_Pan"));
 			if(item != null)
-				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(theForm.Text))->stagePan;
+				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(siteForm.Text))->stagePan;
 
 			item = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_Tilt"));
 			if(item != null)
-				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(theForm.Text))->stageTilt;
+				((VSDPropertyGridItemFloat)item).Value = ((Site *)GetSitePointer(siteForm.Text))->stageTilt;
 
-			a_Site = (Site *)GetSitePointer(theForm.Text);
+			a_Site = (Site *)GetSitePointer(siteForm.Text);
 			// Tile counts are integers on the site but the grid items hold floats, so 4 tiles
 			// shows as 4.0 and any fraction typed in the grid does not come from here.
-			xTiles = a_Site->tileUV.u;
-			yTiles = a_Site->tileUV.v;
+			uTiles = a_Site->tileUV.u;
+			vTiles = a_Site->tileUV.v;
 
-			tileItem = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_TerrainUTile"));
-			if(tileItem != null)
-				((VSDPropertyGridItemFloat)tileItem).Value = xTiles;
+			uTileItem = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_TerrainUTile"));
+			if(uTileItem != null)
+				((VSDPropertyGridItemFloat)uTileItem).Value = uTiles;
 
-			tileItemV = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_TerrainVTile"));
-			if(tileItemV != null)
-				((VSDPropertyGridItemFloat)tileItemV).Value = yTiles;
+			vTileItem = libraryPanel_propertyGrid.SearchItemByCaption(messages.getMessage("Frm3DPMainForm_TerrainVTile"));
+			if(vTileItem != null)
+				((VSDPropertyGridItemFloat)vTileItem).Value = vTiles;
 		}
 	}
 }
