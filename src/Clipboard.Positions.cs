@@ -12,7 +12,7 @@ namespace QuaviVel
         /// </summary>
         public unsafe void ClearClipboard()
         {
-            axb();
+            FreePositions();
             positions = MiveBex_Framework.Collections.Pointer<Site>.AllocateAndConstruct();
         }
 
@@ -22,9 +22,8 @@ namespace QuaviVel
         /// </summary>
         public unsafe void AddPosition(Position* position)
         {
-            Site* holder = (Site*)positions;
-            if (holder->AddPosition(&position->position_name) == MiveBex_Framework.EID.OK)
-                CopyPosition(holder->GetPosition(&position->position_name), position);
+            if (positions->AddPosition(&position->position_name) == MiveBex_Framework.EID.OK)
+                CopyPosition(positions->GetPosition(&position->position_name), position);
         }
 
         /// <summary>
@@ -32,7 +31,7 @@ namespace QuaviVel
         /// </summary>
         public unsafe Site* GetPositions()
         {
-            return (Site*)positions;
+            return positions;
         }
 
         /// <summary>
@@ -58,10 +57,10 @@ namespace QuaviVel
         /// <summary>
         /// Frees the held copies (the dispose path and ClearClipboard).
         /// </summary>
-        private unsafe void axb()
+        private unsafe void FreePositions()
         {
             if (positions != null)
-                MiveBex_Framework.Collections.Pointer<Site>.DestructorOperatorDelete((Site*)positions);
+                MiveBex_Framework.Collections.Pointer<Site>.DestructorOperatorDelete(positions);
             positions = null;
         }
     }

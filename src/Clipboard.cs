@@ -1,22 +1,21 @@
 using System;
-using System.Runtime.InteropServices;
+using MiveBex_Fireworks.Positions;
 
 namespace QuaviVel
 {
     public partial class Clipboard : System.IDisposable
     {
-        private unsafe void* positions;
+        private unsafe Site* positions;
 
         /// <summary>
-        /// Only the explicit dispose path calls axb; a finalizer-driven call with false releases
-        /// nothing.
+        /// Only the explicit dispose path calls FreePositions; a finalizer-driven call with false
+        /// releases nothing.
         /// </summary>
-        virtual protected void Dispose( [MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        virtual protected void Dispose(bool disposing)
         {
-            if ((disposing))
+            if (disposing)
             {
- 
-                axb();
+                FreePositions();
             }
         }
 
@@ -25,7 +24,7 @@ namespace QuaviVel
             // Suppressing finalization after cleanup stops the resources from being released
             // twice.
             this.Dispose(true);
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
     }
 }
