@@ -16,11 +16,9 @@ namespace QuaviVel
     {
       TextBox dest = new TextBox();
 
-      Point ptloc = source.Location;
-      dest.Location = ptloc;
+      dest.Location = source.Location;
       dest.Name = source.Name;
-      Size szloc = source.Size;
-      dest.Size = szloc;
+      dest.Size = source.Size;
       dest.Text = source.Text;
       dest.TabIndex = source.TabIndex;
 
@@ -35,14 +33,11 @@ namespace QuaviVel
     {
       Label dest = new Label();
 
-      Point ptloc = source.Location;
-      dest.Location = ptloc;
+      dest.Location = source.Location;
       dest.Name = source.Name;
-      Size szloc = source.Size;
-      dest.Size = szloc;
+      dest.Size = source.Size;
       dest.Text = source.Text;
-      Color coloc = Color.Transparent;
-      dest.BackColor = coloc;
+      dest.BackColor = Color.Transparent;
       dest.TabIndex = source.TabIndex;
 
       return dest;
@@ -56,14 +51,11 @@ namespace QuaviVel
     {
       RadioButton dest = new RadioButton();
 
-      Point ptloc = source.Location;
-      dest.Location = ptloc;
+      dest.Location = source.Location;
       dest.Name = source.Name;
       dest.Text = source.Text;
-      Size szloc = source.Size;
-      dest.Size = szloc;
-      Color coloc = Color.Transparent;
-      dest.BackColor = coloc;
+      dest.Size = source.Size;
+      dest.BackColor = Color.Transparent;
       dest.TabIndex = source.TabIndex;
 
       return dest;
@@ -78,16 +70,13 @@ namespace QuaviVel
     {
       GroupBox dest = new GroupBox();
 
-      Point ptloc = source.Location;
-      dest.Location = ptloc;
+      dest.Location = source.Location;
       dest.Name = source.Name;
       dest.Text = source.Text;
-      Size szloc = source.Size;
-      dest.Size = szloc;
+      dest.Size = source.Size;
       // The group box itself is never a tab stop, so focus passes straight to its children.
       dest.TabStop = false;
-      Color coloc = Color.Transparent;
-      dest.BackColor = coloc;
+      dest.BackColor = Color.Transparent;
       dest.TabIndex = source.TabIndex;
       // Walks the children in the source's Controls order, so the clones keep the same z-order and
       // layering inside the new group box.
@@ -107,12 +96,10 @@ namespace QuaviVel
     {
       ComboBox dest = new ComboBox();
 
-      Point ptloc = source.Location;
-      dest.Location = ptloc;
+      dest.Location = source.Location;
       dest.Name = source.Name;
       dest.Text = source.Text;
-      Size szloc = source.Size;
-      dest.Size = szloc;
+      dest.Size = source.Size;
       dest.TabIndex = source.TabIndex;
       // Each item object is added as is, so the source and the clone list the very same item
       // instances.
@@ -128,14 +115,11 @@ namespace QuaviVel
     {
       CheckBox dest = new CheckBox();
 
-      Point ptloc = source.Location;
-      dest.Location = ptloc;
+      dest.Location = source.Location;
       dest.Name = source.Name;
       dest.Text = source.Text;
-      Size szloc = source.Size;
-      dest.Size = szloc;
-      Color coloc = Color.Transparent;
-      dest.BackColor = coloc;
+      dest.Size = source.Size;
+      dest.BackColor = Color.Transparent;
       dest.TabIndex = source.TabIndex;
 
       return dest;
@@ -145,14 +129,11 @@ namespace QuaviVel
     {
       Button dest = new Button();
 
-      Point ptloc = source.Location;
-      dest.Location = ptloc;
+      dest.Location = source.Location;
       dest.Name = source.Name;
       dest.Text = source.Text;
-      Size szloc = source.Size;
-      dest.Size = szloc;
-      Color coloc = Color.Transparent;
-      dest.BackColor = coloc;
+      dest.Size = source.Size;
+      dest.BackColor = Color.Transparent;
       dest.TabIndex = source.TabIndex;
 
       return dest;
@@ -167,12 +148,10 @@ namespace QuaviVel
     {
       UltraLabel dest = new UltraLabel();
 
-      Point ptloc = source.Location;
-      dest.Location = ptloc;
+      dest.Location = source.Location;
       dest.Name = source.Name;
       dest.Text = source.Text;
-      Size szloc = source.Size;
-      dest.Size = szloc;
+      dest.Size = source.Size;
       dest.TabIndex = source.TabIndex;
 
       return dest;
@@ -182,12 +161,10 @@ namespace QuaviVel
     {
       UltraButton dest = new UltraButton();
 
-      Point ptloc = source.Location;
-      dest.Location = ptloc;
+      dest.Location = source.Location;
       dest.Name = source.Name;
       dest.Text = source.Text;
-      Size szloc = source.Size;
-      dest.Size = szloc;
+      dest.Size = source.Size;
       dest.TabIndex = source.TabIndex;
 
       return dest;
@@ -200,12 +177,10 @@ namespace QuaviVel
     {
       UltraCheckEditor dest = new UltraCheckEditor();
 
-      Point ptloc = source.Location;
-      dest.Location = ptloc;
+      dest.Location = source.Location;
       dest.Name = source.Name;
       dest.Text = source.Text;
-      Size szloc = source.Size;
-      dest.Size = szloc;
+      dest.Size = source.Size;
       dest.TabIndex = source.TabIndex;
 
       return dest;
@@ -215,12 +190,10 @@ namespace QuaviVel
     {
       UltraTextEditor dest = new UltraTextEditor();
 
-      Point ptloc = source.Location;
-      dest.Location = ptloc;
+      dest.Location = source.Location;
       dest.Name = source.Name;
       dest.Text = source.Text;
-      Size szloc = source.Size;
-      dest.Size = szloc;
+      dest.Size = source.Size;
       dest.TabIndex = source.TabIndex;
 
       return dest;
@@ -277,22 +250,19 @@ namespace QuaviVel
     /// panel untouched. Controls already in destPanel are kept, so calling this twice for the same
     /// destination adds a second, overlapping set with the same names.
     /// </summary>
-    private void CopyPanel(Control destPanel, Panel sorgPanel)
+    private void CopyPanel(Control destPanel, Panel sourcePanel)
     {
       Control ctl;
 
-      // Because the loop reads sorgPanel.Controls while adding only to destPanel, the count it
+      // Because the loop reads sourcePanel.Controls while adding only to destPanel, the count it
       // walks does not change during the copy.
-      for (int i = 0; i < sorgPanel.Controls.Count; i++)
+      for (int i = 0; i < sourcePanel.Controls.Count; i++)
       {
-        ctl = CloneControl(sorgPanel.Controls[i]);
-        Point ptloc = ctl.Location;
-        Point ptloc1 = ctl.Location;
+        ctl = CloneControl(sourcePanel.Controls[i]);
         // Every copied control is moved 32 pixels down and keeps its X. For example, a label at
         // (10, 5) in the source lands at (10, 37) in destPanel. This leaves a 32-pixel strip free
         // at the top of the destination.
-        Point ptlocFinal = new Point(ptloc1.X, ptloc.Y + 32);
-        ctl.Location = ptlocFinal;
+        ctl.Location = new Point(ctl.Location.X, ctl.Location.Y + 32);
         // The clones keep the source controls' Name values. Looking up a control by name therefore
         // has to be scoped to destPanel, because the source form holds controls with the same
         // names.
