@@ -1,5 +1,5 @@
-// Stand-in for the C++/CLI runtime's start-up types (<CrtImplementationDetails>) that the
-// decompiled Module1 names: the load exceptions, the module uninitializer and the state markers.
+// Stand-in for the C++/CLI runtime's start-up types (<CrtImplementationDetails>) that Module1
+// names: the load exceptions, the module uninitializer and the state markers.
 using System;
 using System.Collections.Generic;
 

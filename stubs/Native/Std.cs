@@ -1,4 +1,4 @@
-// Stand-in for the C++ standard library types (namespace std) that the decompiled Module1 names.
+// Stand-in for the C++ standard library types (namespace std) that Module1 names.
 // Module1 reaches them only through pointers and byte offsets, so they are plain declarations.
 namespace std
 {

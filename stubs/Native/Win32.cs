@@ -1,5 +1,5 @@
-// Stand-in for the Win32, COM and Direct3D helper types that the decompiled Module1 names in its
-// imports. Module1 reaches them only through pointers and byte offsets, so they are plain declarations.
+// Stand-in for the Win32, COM and Direct3D helper types that Module1 names in its imports.
+// Module1 reaches them only through pointers and byte offsets, so they are plain declarations.
 public struct _GUID { }
 
 public struct _EXCEPTION_POINTERS { }
