@@ -93,53 +93,53 @@ namespace QuaviVel
 
                     // The tab caption is the site name. The temporary native string is freed once
                     // the lookup is done; the returned site pointer is used after that.
-                    PGString* library_pos_name = (PGString*)General.NETString_To_PGString(grid_ultraTabControl.SelectedTab.Text);
-                    Site* site = ((SiteLibrary*)library)->GetSite(library_pos_name);
+                    PGString* site_name = (PGString*)General.NETString_To_PGString(grid_ultraTabControl.SelectedTab.Text);
+                    Site* site = ((SiteLibrary*)library)->GetSite(site_name);
 
-                    if (library_pos_name != null) {
-                        library_pos_name->Destroy();
-                        MiveBex_Framework.Collections.Pointer<PGString>.DestructorOperatorDelete(library_pos_name);
+                    if (site_name != null) {
+                        site_name->Destroy();
+                        MiveBex_Framework.Collections.Pointer<PGString>.DestructorOperatorDelete(site_name);
                     }
 
 
                     // The position is looked up by its name from before the edit. That way a
                     // change to "Position Name" still finds the record being renamed, since the
                     // grid already holds the new text.
-                    PGString* site_pos_name_String = (PGString*)General.NETString_To_PGString(beforeCellUpdate_positionName);
-                    Position* position = site->GetPosition(site_pos_name_String);
+                    PGString* position_name = (PGString*)General.NETString_To_PGString(beforeCellUpdate_positionName);
+                    Position* position = site->GetPosition(position_name);
 
                     // Grid coordinates in metres are multiplied by 1000 divided by the site's stage
                     // size before being stored, as UpdateLibraryPosition does. With a stage size of
                     // 500 the factor is 2, so typing 3 stores 6. A size of 0 gives an infinite factor.
-                    float multiplier = site->stageSize;
-                    float meters_to_feet_conversion = (float)(1000.0 / multiplier);
+                    float stage_size = site->stageSize;
+                    float meters_to_units = (float)(1000.0 / stage_size);
 
 
                     // Each column name is tested separately. An edit to any other column only
                     // redraws the site and sets the modified flag.
                     if (string.Compare(columnName, "Position Name") == 0) {
-                        PGString* pg_str = (PGString*)General.NETString_To_PGString(e.Cell.Text);
-                        position->position_name.Assign(pg_str);
-                        if (pg_str != null) {
-                            pg_str->Destroy();
-                            MiveBex_Framework.Collections.Pointer<PGString>.DestructorOperatorDelete(pg_str);
+                        PGString* new_name = (PGString*)General.NETString_To_PGString(e.Cell.Text);
+                        position->position_name.Assign(new_name);
+                        if (new_name != null) {
+                            new_name->Destroy();
+                            MiveBex_Framework.Collections.Pointer<PGString>.DestructorOperatorDelete(new_name);
                         }
                     }
                     if (string.Compare(columnName, "X Coord.") == 0) {
-                        position->coordinates_x = (float)((double)Module1.ToSingleOrZero(e.Cell.Text) * (double)meters_to_feet_conversion);
+                        position->coordinates_x = (float)((double)Module1.ToSingleOrZero(e.Cell.Text) * (double)meters_to_units);
                     }
                     if (string.Compare(columnName, "Y Coord.") == 0) {
-						position->coordinates_y = (float)((double)Module1.ToSingleOrZero(e.Cell.Text) * (double)meters_to_feet_conversion);
+						position->coordinates_y = (float)((double)Module1.ToSingleOrZero(e.Cell.Text) * (double)meters_to_units);
                     }
                     if (string.Compare(columnName, "Z Coord.") == 0) {
-						position->coordinates_z = (float)((double)Module1.ToSingleOrZero(e.Cell.Text) * (double)meters_to_feet_conversion);
+						position->coordinates_z = (float)((double)Module1.ToSingleOrZero(e.Cell.Text) * (double)meters_to_units);
                     }
                     if (string.Compare(columnName, "Vector Y Pan") == 0) {
-                        Infragistics.Win.UltraWinDataSource.UltraDataRow dr = table.Rows[rowIndex];
+                        Infragistics.Win.UltraWinDataSource.UltraDataRow row = table.Rows[rowIndex];
                         // Pan comes from the edited cell and tilt from column 5 of the same row.
                         // The Vector Y Tilt branch reads column 4 for pan, so those two column
                         // positions must stay pan and tilt.
-                        FromPolarToCoord(Module1.ToSingleOrZero(e.Cell.Text), Module1.ToSingleOrZero(dr[5]), &position->direction_vector_x, &position->direction_vector_y, &position->direction_vector_z);
+                        FromPolarToCoord(Module1.ToSingleOrZero(e.Cell.Text), Module1.ToSingleOrZero(row[5]), &position->direction_vector_x, &position->direction_vector_y, &position->direction_vector_z);
 
 						// Once the direction vector changes, the zero and side vectors are
 						// recomputed from it so the three stay consistent. The pointers passed are
@@ -148,8 +148,8 @@ namespace QuaviVel
 						AdjustVectors(&position->direction_vector_x, &position->zero_vector_x, &position->side_vector_x);
                     }
                     if (string.Compare(columnName, "Vector Y Tilt") == 0) {
-						Infragistics.Win.UltraWinDataSource.UltraDataRow dr = table.Rows[rowIndex];
-						FromPolarToCoord(Module1.ToSingleOrZero(dr[4]), Module1.ToSingleOrZero(e.Cell.Text), &position->direction_vector_x, &position->direction_vector_y, &position->direction_vector_z);
+						Infragistics.Win.UltraWinDataSource.UltraDataRow row = table.Rows[rowIndex];
+						FromPolarToCoord(Module1.ToSingleOrZero(row[4]), Module1.ToSingleOrZero(e.Cell.Text), &position->direction_vector_x, &position->direction_vector_y, &position->direction_vector_z);
 
 						AdjustVectors(&position->direction_vector_x, &position->zero_vector_x, &position->side_vector_x);
                     }
@@ -168,9 +168,9 @@ namespace QuaviVel
 
                     // Freed only after the last use of the name, so every branch above still has
                     // it.
-                    if (site_pos_name_String != null) {
-                        site_pos_name_String->Destroy();
-                        MiveBex_Framework.Collections.Pointer<PGString>.DestructorOperatorDelete(site_pos_name_String);
+                    if (position_name != null) {
+                        position_name->Destroy();
+                        MiveBex_Framework.Collections.Pointer<PGString>.DestructorOperatorDelete(position_name);
                     }
 
                     // Any applied edit marks the project as modified so closing asks whether to
@@ -192,35 +192,35 @@ namespace QuaviVel
                 string.Compare(e.Type.Name, "UltraGridRow") == 0) {
 				// The grid's text is matched against the site window captions without regard to
 				// case.
-				string filename = objectDatabase_ultraGrid.Text;
+				string siteName = objectDatabase_ultraGrid.Text;
 				int i = 0;
 				for (; i < this.MdiChildren.Length; i++) {
-					SiteForm ns = this.MdiChildren[i] as SiteForm;
-					if (String.Compare(ns.Text, filename, true) == 0) break;
+					SiteForm siteForm = this.MdiChildren[i] as SiteForm;
+					if (String.Compare(siteForm.Text, siteName, true) == 0) break;
 				}
 				if (i < this.MdiChildren.Length) {
-					SiteForm ns = this.MdiChildren[i] as SiteForm;
+					SiteForm siteForm = this.MdiChildren[i] as SiteForm;
 					// This flag is set while the site window itself is changing the grid
 					// selection. Honouring it stops that change from being copied back into the
 					// site and redrawn again.
-					if (!ns.preventFromAfterSelectChange) {
-                        int SelectedRowCount = objectDatabase_ultraGrid.Selected.Rows.Count;
+					if (!siteForm.preventFromAfterSelectChange) {
+                        int selectedRowCount = objectDatabase_ultraGrid.Selected.Rows.Count;
                         // The selection is replaced, not merged. With no rows selected the site
                         // ends up with nothing selected.
-                        ns.selectedObjects.Clear();
-                        for (i = 0; i < SelectedRowCount; i++) {
+                        siteForm.selectedObjects.Clear();
+                        for (i = 0; i < selectedRowCount; i++) {
                             String selected_object_name = objectDatabase_ultraGrid.Selected.Rows[i].Cells["Object Name"].Text;
-                            ns.selectedObjects.Add(selected_object_name);
+                            siteForm.selectedObjects.Add(selected_object_name);
                         }
 
-                        ns.RedrawAllViewports();
+                        siteForm.RedrawAllViewports();
 					}
 				}
 			}
 		}
 		#endregion
 
-        #region Automatic file save funcstions/events
+        #region Automatic file save functions/events
         /// <summary>
         /// Saves the library only when it was modified and the user agrees. Closing is never
         /// cancelled, and every site window is closed in the finally block even if the write
@@ -265,7 +265,7 @@ namespace QuaviVel
             }
         }
         #endregion
-        #region Export sky and terrain
+        #region Sky and terrain buttons
         private void skyFilenameBrowse_ultraButton_Click(object sender, EventArgs e) {
         }
 
@@ -356,11 +356,11 @@ namespace QuaviVel
             if (e.Button == MouseButtons.Left) {
                 switch (beams_timeline_tool) {
                 case (int)ToolIndex.TL_INSERT:
-                    int t;
-                    t = beams_timeline.GetTimeAtPosition(e.X);
+                    int time;
+                    time = beams_timeline.GetTimeAtPosition(e.X);
 
                     BeamCue cue = new BeamCue();
-                    beams_timeline.AddCue(new TimelineCue(t, cue));
+                    beams_timeline.AddCue(new TimelineCue(time, cue));
 
                     beams_timeline.Refresh();
                     
@@ -368,16 +368,16 @@ namespace QuaviVel
                     beams_timeline.CursorType = CursorViewType.ArrowCursor;
                     break;
                 case (int)ToolIndex.TL_PASTE:
-                    int ct = beams_timeline.GetTimeAtPosition(e.X);
+                    int clickTime = beams_timeline.GetTimeAtPosition(e.X);
                     for (int i = 0; i < beamsCopiedCues.Count; i++) {
-                        TimelineCue tc = beamsCopiedCues[i] as TimelineCue;
+                        TimelineCue copiedCue = beamsCopiedCues[i] as TimelineCue;
                         // Each paste clones the cue, so pasting twice never makes two timeline
                         // entries share one cue object.
-                        BeamCue c1 = (tc.Tag as BeamCue).CloneCue();
+                        BeamCue pastedCue = (copiedCue.Tag as BeamCue).CloneCue();
 
                         // Copied times are offsets from the click. Cues copied at 0 and 500 and
                         // pasted with a click at 2000 land at 2000 and 2500.
-                        beams_timeline.AddCue(new TimelineCue(tc.Time + ct, c1));
+                        beams_timeline.AddCue(new TimelineCue(copiedCue.Time + clickTime, pastedCue));
                     }
 
                     beams_timeline.Refresh();
@@ -387,8 +387,8 @@ namespace QuaviVel
                     break;
                 default:
                     if (beams_timeline.SelectedCues.Count == 1) {
-                        TimelineCue tc = beams_timeline.SelectedCues[0] as TimelineCue;
-                        FillBeamsPropertyGrid(tc.Tag as BeamCue);
+                        TimelineCue selectedCue = beams_timeline.SelectedCues[0] as TimelineCue;
+                        FillBeamsPropertyGrid(selectedCue.Tag as BeamCue);
                     } else {
                         beams_propertyGrid.ClearCategories();
                         beams_propertyGrid.Refresh();
@@ -406,11 +406,11 @@ namespace QuaviVel
             if (e.Button == MouseButtons.Left) {
                 switch (objects_timeline_tool) {
                 case (int)ToolIndex.TL_INSERT:
-                    int t;
-                    t = objects_timeline.GetTimeAtPosition(e.X);
+                    int time;
+                    time = objects_timeline.GetTimeAtPosition(e.X);
 
                     ObjectCue cue = new ObjectCue();
-                    objects_timeline.AddCue(new TimelineCue(t, cue));
+                    objects_timeline.AddCue(new TimelineCue(time, cue));
 
                     objects_timeline.Refresh();
                     
@@ -418,13 +418,13 @@ namespace QuaviVel
                     objects_timeline.CursorType = CursorViewType.ArrowCursor;
                     break;
                 case (int)ToolIndex.TL_PASTE:
-                    int ct = objects_timeline.GetTimeAtPosition(e.X);
+                    int clickTime = objects_timeline.GetTimeAtPosition(e.X);
                     for (int i = 0; i < objectsCopiedCues.Count; i++) {
-                        TimelineCue tc = objectsCopiedCues[i] as TimelineCue;
-                        ObjectCue c1 = (tc.Tag as ObjectCue).CloneCue();
+                        TimelineCue copiedCue = objectsCopiedCues[i] as TimelineCue;
+                        ObjectCue pastedCue = (copiedCue.Tag as ObjectCue).CloneCue();
 
                         // Copied times are offsets from the clicked time, as on the beam timeline.
-                        objects_timeline.AddCue(new TimelineCue(tc.Time + ct, c1));
+                        objects_timeline.AddCue(new TimelineCue(copiedCue.Time + clickTime, pastedCue));
                     }
 
                     objects_timeline.Refresh();
@@ -434,8 +434,8 @@ namespace QuaviVel
                     break;
                 default:
                     if (objects_timeline.SelectedCues.Count == 1) {
-                        TimelineCue tc = objects_timeline.SelectedCues[0] as TimelineCue;
-                        FillObjectsPropertyGrid(tc.Tag as ObjectCue);
+                        TimelineCue selectedCue = objects_timeline.SelectedCues[0] as TimelineCue;
+                        FillObjectsPropertyGrid(selectedCue.Tag as ObjectCue);
                     } else {
                         objects_propertyGrid.ClearCategories();
                         objects_propertyGrid.Refresh();
@@ -452,24 +452,24 @@ namespace QuaviVel
         /// nothing.
         /// </summary>
         private void deleteSelectedCues_menuItem_Click(object sender, EventArgs e) {
-            Timeline tl = null;
+            Timeline timeline = null;
 
             if (keyframing_ultraTabControl.SelectedTab.TabPage == beams_ultraTabPageControl) {
-                tl = beams_timeline;
+                timeline = beams_timeline;
             }
             if (keyframing_ultraTabControl.SelectedTab.TabPage == objects_ultraTabPageControl) {
-                tl = objects_timeline;
+                timeline = objects_timeline;
             }
 
-            if (tl != null) {
+            if (timeline != null) {
                 // Always deletes the first selected cue until none remain. This only ends if
                 // deleting a cue also removes it from the selection.
-                while (tl.SelectedCues.Count > 0) {
-                    TimelineCue cue = tl.SelectedCues[0] as TimelineCue;
-                    tl.DeleteCue(cue);
+                while (timeline.SelectedCues.Count > 0) {
+                    TimelineCue cue = timeline.SelectedCues[0] as TimelineCue;
+                    timeline.DeleteCue(cue);
                 }
 
-                tl.Refresh();
+                timeline.Refresh();
             }
         }
 

@@ -32,18 +32,14 @@ namespace QuaviVel
 
                 if (editedSite != null)
                 {
-                    Site* tempEditedSite = (Site*)(editedSite);
-
-                    (item as VSDComponents.VSDPropertyGridItemString).Value = VSDSupport.General.PGString_To_NETString(&tempEditedSite->name);
+                    (item as VSDComponents.VSDPropertyGridItemString).Value = VSDSupport.General.PGString_To_NETString(&((Site*)editedSite)->name);
                 }
 
                 item = category.AddItem(messages.getMessage("Frm3DPMainForm_StageSize"), "", "", VSDComponents.VSDPropertyGridItemType.Float);
 
                 if (editedSite != null)
                 {
-                    float data = ((Site*)editedSite)->stageSize;
-
-                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = data;
+                    (item as VSDComponents.VSDPropertyGridItemFloat).Value = ((Site*)editedSite)->stageSize;
                 }
 
                 item = category.AddItem(messages.getMessage("Frm3DPMainForm_SquareSize"), "", "", VSDComponents.VSDPropertyGridItemType.Float);
@@ -61,27 +57,21 @@ namespace QuaviVel
 
                 if (editedSite != null)
                 {
-                    Site* tempEditedSite = (Site*)(editedSite);
-
-                    (item as VSDComponents.VSDPropertyGridItemString).Value = VSDSupport.General.PGString_To_NETString(&tempEditedSite->stageFilename);
+                    (item as VSDComponents.VSDPropertyGridItemString).Value = VSDSupport.General.PGString_To_NETString(&((Site*)editedSite)->stageFilename);
                 }
 
                 item = category.AddItem(messages.getMessage("Frm3DPMainForm_SkyFilename"), "", "", VSDComponents.VSDPropertyGridItemType.String, true);
 
                 if (editedSite != null)
                 {
-                    Site* tempEditedSite = (Site*)(editedSite);
-
-                    (item as VSDComponents.VSDPropertyGridItemString).Value = VSDSupport.General.PGString_To_NETString(&tempEditedSite->skyFilename);
+                    (item as VSDComponents.VSDPropertyGridItemString).Value = VSDSupport.General.PGString_To_NETString(&((Site*)editedSite)->skyFilename);
                 }
 
                 item = category.AddItem(messages.getMessage("Frm3DPMainForm_TerrainFilename"), "", "", VSDComponents.VSDPropertyGridItemType.String, true);
 
                 if (editedSite != null)
                 {
-                    Site* tempEditedSite = (Site*)(editedSite);
-
-                    (item as VSDComponents.VSDPropertyGridItemString).Value = VSDSupport.General.PGString_To_NETString(&tempEditedSite->terrainFilename);
+                    (item as VSDComponents.VSDPropertyGridItemString).Value = VSDSupport.General.PGString_To_NETString(&((Site*)editedSite)->terrainFilename);
                 }
 
                 category = libraryPanel_propertyGrid.AddCategory(messages.getMessage("Frm3DPMainForm_MappingAndOrientation"), "", "");
@@ -238,11 +228,11 @@ namespace QuaviVel
 
                 if (GetSitePointer(selectedNodeName) != null)
                 {
-                    FolderBrowserDialog save_folderBrowserDialog = new FolderBrowserDialog();
+                    FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
 
-                    if (save_folderBrowserDialog.ShowDialog() == DialogResult.OK)
+                    if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                     {
-                        String folder = save_folderBrowserDialog.SelectedPath;
+                        String folder = folderBrowserDialog.SelectedPath;
 
                         // ExportSite receives a folder that always ends with a backslash, so it
                         // can append file names directly; a path such as C:\ already ending in one
@@ -255,7 +245,7 @@ namespace QuaviVel
                         ExportSite(selectedNodeName, folder, true);
                     }
 
-                    save_folderBrowserDialog.Dispose();
+                    folderBrowserDialog.Dispose();
                 }
             }
         }
@@ -597,11 +587,11 @@ namespace QuaviVel
 
                 for (int j = 0; j < MdiChildren.Length; j++)
                 {
-                    System.Windows.Forms.Form s = MdiChildren[j];
+                    System.Windows.Forms.Form child = MdiChildren[j];
 
-                    if (s.Tag != null && (String.Compare((s.Tag as string), nodeKey) == 0))
+                    if (child.Tag != null && (String.Compare((child.Tag as string), nodeKey) == 0))
                     {
-                        s.BringToFront();
+                        child.BringToFront();
 
                         siteFormFound = true;
 
@@ -611,15 +601,15 @@ namespace QuaviVel
 
                 if (siteFormFound == false)
                 {
-                    MiveBex_Framework.Collections.String* selectedNode = (MiveBex_Framework.Collections.String*)VSDSupport.General.NETString_To_PGString(nodeKey);
+                    MiveBex_Framework.Collections.String* siteName = (MiveBex_Framework.Collections.String*)VSDSupport.General.NETString_To_PGString(nodeKey);
 
-                    CreateFormForSite(((SiteLibrary*)library)->GetSite(selectedNode));
+                    CreateFormForSite(((SiteLibrary*)library)->GetSite(siteName));
 
-                    if (selectedNode != null)
+                    if (siteName != null)
                     {
-                        selectedNode->Destroy();
+                        siteName->Destroy();
 
-                        MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(selectedNode);
+                        MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(siteName);
                     }
                 }
             }
@@ -637,13 +627,13 @@ namespace QuaviVel
 
                         for (int j = 0; j < MdiChildren.Length; j++)
                         {
-                            System.Windows.Forms.Form s = MdiChildren[j];
+                            System.Windows.Forms.Form child = MdiChildren[j];
 
-                            if (s.Tag != null && (String.Compare((s.Tag as string), nodeKey) == 0))
+                            if (child.Tag != null && (String.Compare((child.Tag as string), nodeKey) == 0))
                             {
                                 // The site's window is closed before the site is removed, so it
                                 // never draws a site that no longer exists.
-                                s.Close();
+                                child.Close();
 
                                 break;
                             }
@@ -678,18 +668,18 @@ namespace QuaviVel
                 // window and uses its title as the site name.
                 for (int i = 0; i < MdiChildren.Length; i++)
                 {
-                    SiteForm s = MdiChildren[i] as SiteForm;
+                    SiteForm siteForm = MdiChildren[i] as SiteForm;
 
-                    if (s.Focused == true)
+                    if (siteForm.Focused == true)
                     {
                         if (VSDSupport.Messages.AskMessageBox(messages.getMessage("Msg3DPMessageBox_Title"), messages.getMessage("Msg3DPMessageBox_DeleteSiteConfirm")) == true)
                         {
-                            String nodeKey = s.Text;
+                            String nodeKey = siteForm.Text;
 
                             // refreshActive is turned off before Close so the form stops
                             // refreshing while it closes.
-                            s.refreshActive = false;
-                            s.Close();
+                            siteForm.refreshActive = false;
+                            siteForm.Close();
 
                             MiveBex_Framework.Collections.String* siteName = (MiveBex_Framework.Collections.String*)VSDSupport.General.NETString_To_PGString(nodeKey);
 

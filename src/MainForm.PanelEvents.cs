@@ -140,8 +140,8 @@ namespace QuaviVel
                         MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(stage_filename_pgs);
                     }
 
-                    // Stage size and square size are parsed from text by aqd. The tile counts
-                    // below are parsed by aqe.
+                    // Stage size and square size are parsed by Module1.ToSingleOrZero, the tile
+                    // counts below by Module1.ToInt32OrZero.
                     selected_site->stageSize = Module1.ToSingleOrZero(editSiteForm.stageSize_text.Text);
                     selected_site->squareSize = Module1.ToSingleOrZero(editSiteForm.squareSize_text.Text);
 
@@ -309,8 +309,7 @@ namespace QuaviVel
                 {
                     MiveBex_Framework.Collections.String * position_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(this.selectedPositions_listView.Items[i].SubItems[0].Text);
 
-                    // Each listed position name is added to the collection whose handle is read as
-                    // an int from the group's u16 field.
+                    // Each listed position name is added to the group's position names.
                     group_pointer->positionNames.Add(position_pgs);
 
                     if (position_pgs != null)
@@ -349,26 +348,26 @@ namespace QuaviVel
                     {
                         if (e.Label != null)
                         {
-                            MiveBex_Framework.Collections.String * selected_position_label_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(this.groupLabel);
+                            MiveBex_Framework.Collections.String * old_group_label_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(this.groupLabel);
 
                             // The group is found by the label captured in BeforeLabelEdit. The
                             // result is used without a null check.
-                            MiveBex_Fireworks.Positions.Group * selected_group = ((MiveBex_Fireworks.Positions.Site *) GetSitePointer(siteForm.Text))->GetGroup(selected_position_label_pgs);
+                            MiveBex_Fireworks.Positions.Group * selected_group = ((MiveBex_Fireworks.Positions.Site *) GetSitePointer(siteForm.Text))->GetGroup(old_group_label_pgs);
 
-                            if (selected_position_label_pgs != null)
+                            if (old_group_label_pgs != null)
                             {
-                                selected_position_label_pgs->Destroy();
-                                MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(selected_position_label_pgs);
+                                old_group_label_pgs->Destroy();
+                                MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(old_group_label_pgs);
                             }
 
-                            MiveBex_Framework.Collections.String * group_label_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(e.Label);
+                            MiveBex_Framework.Collections.String * new_group_label_pgs = (MiveBex_Framework.Collections.String *) VSDSupport.General.NETString_To_PGString(e.Label);
 
-                            selected_group->name.Assign(group_label_pgs);
+                            selected_group->name.Assign(new_group_label_pgs);
 
-                            if (group_label_pgs != null)
+                            if (new_group_label_pgs != null)
                             {
-                                group_label_pgs->Destroy();
-                                MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(group_label_pgs);
+                                new_group_label_pgs->Destroy();
+                                MiveBex_Framework.Collections.Pointer<MiveBex_Framework.Collections.String>.DestructorOperatorDelete(new_group_label_pgs);
                             }
 
                             siteForm.RedrawAll(siteForm.leftView);
@@ -609,14 +608,7 @@ namespace QuaviVel
                 // before the change, and the site window, if one is open, is redrawn afterwards.
                 if (e.KeyCode == System.Windows.Forms.Keys.F9)
                 {
-                    SiteForm activeForm = null;
-
-                    Form activeSite = this.SearchSiteForm(this.grid_ultraTabControl.SelectedTab.Text);
-
-                    if (activeSite != null)
-                    {
-                        activeForm = (activeSite as SiteForm);
-                    }
+                    SiteForm activeForm = this.SearchSiteForm(this.grid_ultraTabControl.SelectedTab.Text) as SiteForm;
 
                     AddPositionsToUR(this.grid_ultraTabControl.SelectedTab.Text);
                     FillDown(ultraGrid, ultraDataSource);
@@ -638,7 +630,6 @@ namespace QuaviVel
                     }
                     else
                     {
-                        Form activeSite = this.SearchSiteForm(this.grid_ultraTabControl.SelectedTab.Text);
                         AddPositionsToUR(this.grid_ultraTabControl.SelectedTab.Text);
                         ultraGrid.PerformAction(Infragistics.Win.UltraWinGrid.UltraGridAction.ExitEditMode);
                         this.projectModified = true;

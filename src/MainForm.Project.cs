@@ -40,13 +40,13 @@ namespace QuaviVel
         /// </summary>
         public bool CreateNewProject()
         {
-            EditProjectForm EPForm = new EditProjectForm();
-            if (EPForm.ShowDialog() == DialogResult.OK)
+            EditProjectForm editProjectForm = new EditProjectForm();
+            if (editProjectForm.ShowDialog() == DialogResult.OK)
             {
                 string filename = AskProjectFilename(new SaveFileDialog());
                 if (filename != null)
                 {
-                    StartNewProject(EPForm, filename);
+                    StartNewProject(editProjectForm, filename);
                     return true;
                 }
             }
@@ -56,10 +56,10 @@ namespace QuaviVel
         /// <summary>
         /// Replaces the project by a new empty one holding the form's values, saved to filename.
         /// </summary>
-        private void StartNewProject(EditProjectForm EPForm, string filename)
+        private void StartNewProject(EditProjectForm editProjectForm, string filename)
         {
             CloseProject();
-            ApplyProjectProperties(EPForm);
+            ApplyProjectProperties(editProjectForm);
             WriteProject(filename);
         }
 
@@ -209,26 +209,26 @@ namespace QuaviVel
         private unsafe void ShowProjectProperties()
         {
             SiteLibrary* lib = (SiteLibrary*)library;
-            EditProjectForm EPForm = new EditProjectForm();
-            EPForm.createApply_ultraButton.Text = messages.getMessage("Txt3DPApplyButton");
-            EPForm.projectName_text.Text = General.PGString_To_NETString(&lib->name);
-            EPForm.author_text.Text = General.PGString_To_NETString(&lib->author);
-            EPForm.description_text.Text = General.PGString_To_NETString(&lib->description);
-            EPForm.password_text.Text = General.PGString_To_NETString(&lib->password);
-            if (EPForm.ShowDialog() == DialogResult.OK)
-                ApplyProjectProperties(EPForm);
+            EditProjectForm editProjectForm = new EditProjectForm();
+            editProjectForm.createApply_ultraButton.Text = messages.getMessage("Txt3DPApplyButton");
+            editProjectForm.projectName_text.Text = General.PGString_To_NETString(&lib->name);
+            editProjectForm.author_text.Text = General.PGString_To_NETString(&lib->author);
+            editProjectForm.description_text.Text = General.PGString_To_NETString(&lib->description);
+            editProjectForm.password_text.Text = General.PGString_To_NETString(&lib->password);
+            if (editProjectForm.ShowDialog() == DialogResult.OK)
+                ApplyProjectProperties(editProjectForm);
         }
 
         /// <summary>
         /// Stores the form's name, author, description and password in the library.
         /// </summary>
-        private unsafe void ApplyProjectProperties(EditProjectForm EPForm)
+        private unsafe void ApplyProjectProperties(EditProjectForm editProjectForm)
         {
             SiteLibrary* lib = (SiteLibrary*)library;
-            AssignText(&lib->name, EPForm.projectName_text.Text);
-            AssignText(&lib->author, EPForm.author_text.Text);
-            AssignText(&lib->description, EPForm.description_text.Text);
-            AssignText(&lib->password, EPForm.password_text.Text);
+            AssignText(&lib->name, editProjectForm.projectName_text.Text);
+            AssignText(&lib->author, editProjectForm.author_text.Text);
+            AssignText(&lib->description, editProjectForm.description_text.Text);
+            AssignText(&lib->password, editProjectForm.password_text.Text);
             RefreshTitle();
             RefreshLibraryTree();
             projectModified = true;

@@ -24,7 +24,7 @@ namespace QuaviVel
                 var localizedFormat = new NumberFormatInfo();
                 string remain;
                 string modifierActive;
-                string temporalLength;
+                string repeatCount;
                 string numOfCues;
                 string selectedObjectName;
 
@@ -55,9 +55,9 @@ namespace QuaviVel
                 }
 
                 // extract and assign the object length to the object repeat count text box
-                temporalLength=ParseObjectCommandParameter(remain);
-                remain=remain.Substring(temporalLength.Length+1);
-                this.objectsRepeatCount_ultraTextEditor.Text=temporalLength;
+                repeatCount=ParseObjectCommandParameter(remain);
+                remain=remain.Substring(repeatCount.Length+1);
+                this.objectsRepeatCount_ultraTextEditor.Text=repeatCount;
 
                 // extract the number of cues
                 numOfCues=ParseObjectCommandParameter(remain);
@@ -75,13 +75,13 @@ namespace QuaviVel
                         int cueTimeValue=Convert.ToInt32(cueTime);
                         // Scales the stored time by 30/1000 using integer arithmetic, so fractions
                         // are dropped. For example 1000 gives 30 and 50 gives 1.
-                        int cueTimeMiliseconds=(cueTimeValue * 30) / 1000;
+                        int cueFrame=(cueTimeValue * 30) / 1000;
                         ObjectCue cue = new ObjectCue();
                         VSDComponents.TimelineCue timelineCue=new VSDComponents.TimelineCue();
                         // The ObjectCue goes on the timeline cue's Tag. The fields set below are
                         // therefore visible through the timeline afterwards.
                         timelineCue.Tag=cue;
-                        timelineCue.Time=cueTimeMiliseconds;
+                        timelineCue.Time=cueFrame;
                         objects_timeline.AddCue(timelineCue);
                         // extract and assign the modifier states and the modification variables to the cue
                         // translation modifier -> translation modifier state, x y z offsets
@@ -143,33 +143,33 @@ namespace QuaviVel
                         // then the axis x, y, z, then the center x, y, z.
                         if(Convert.ToInt32(modifierActive)==1)
                         {
-                            string temporalStr;
+                            string value;
 
                             cue.externalRotationModifier=true;
 
-                            temporalStr=ParseObjectCommandParameter(remain);
-                            remain=remain.Substring(temporalStr.Length+1);
-                            cue.extAngle=Convert.ToSingle(temporalStr,localizedFormat);
+                            value=ParseObjectCommandParameter(remain);
+                            remain=remain.Substring(value.Length+1);
+                            cue.extAngle=Convert.ToSingle(value,localizedFormat);
 
-                            temporalStr=ParseObjectCommandParameter(remain);
-                            remain=remain.Substring(temporalStr.Length+1);
-                            cue.extAxisX=Convert.ToSingle(temporalStr,localizedFormat);
-                            temporalStr=ParseObjectCommandParameter(remain);
-                            remain=remain.Substring(temporalStr.Length+1);
-                            cue.extAxisY=Convert.ToSingle(temporalStr,localizedFormat);
-                            temporalStr=ParseObjectCommandParameter(remain);
-                            remain=remain.Substring(temporalStr.Length+1);
-                            cue.extAxisZ=Convert.ToSingle(temporalStr,localizedFormat);
+                            value=ParseObjectCommandParameter(remain);
+                            remain=remain.Substring(value.Length+1);
+                            cue.extAxisX=Convert.ToSingle(value,localizedFormat);
+                            value=ParseObjectCommandParameter(remain);
+                            remain=remain.Substring(value.Length+1);
+                            cue.extAxisY=Convert.ToSingle(value,localizedFormat);
+                            value=ParseObjectCommandParameter(remain);
+                            remain=remain.Substring(value.Length+1);
+                            cue.extAxisZ=Convert.ToSingle(value,localizedFormat);
 
-                            temporalStr=ParseObjectCommandParameter(remain);
-                            remain=remain.Substring(temporalStr.Length+1);
-                            cue.extCenterX=Convert.ToSingle(temporalStr,localizedFormat);
-                            temporalStr=ParseObjectCommandParameter(remain);
-                            remain=remain.Substring(temporalStr.Length+1);
-                            cue.extCenterY=Convert.ToSingle(temporalStr,localizedFormat);
-                            temporalStr=ParseObjectCommandParameter(remain);
-                            remain=remain.Substring(temporalStr.Length+1);
-                            cue.extCenterZ=Convert.ToSingle(temporalStr,localizedFormat);
+                            value=ParseObjectCommandParameter(remain);
+                            remain=remain.Substring(value.Length+1);
+                            cue.extCenterX=Convert.ToSingle(value,localizedFormat);
+                            value=ParseObjectCommandParameter(remain);
+                            remain=remain.Substring(value.Length+1);
+                            cue.extCenterY=Convert.ToSingle(value,localizedFormat);
+                            value=ParseObjectCommandParameter(remain);
+                            remain=remain.Substring(value.Length+1);
+                            cue.extCenterZ=Convert.ToSingle(value,localizedFormat);
                         
 
                         }
@@ -246,7 +246,7 @@ namespace QuaviVel
             {
                 return @string.Substring(0, index);
             }
-            // faillure
+            // failure
             return "";
         }
 
@@ -279,16 +279,16 @@ namespace QuaviVel
                 UpdateBeamCueFloatValue(cue,value,id);
             }
             // extract following transitions
-            string transitionActive;
-            transitionActive=ParseObjectCommandParameter(remain);
-            remain=remain.Substring(transitionActive.Length+1);
+            string token;
+            token=ParseObjectCommandParameter(remain);
+            remain=remain.Substring(token.Length+1);
             // This is the number of following value/time pairs. Zero or less means the group ends
             // here.
-            int value2=Convert.ToInt32(transitionActive);
+            int pairCount=Convert.ToInt32(token);
 
             int time;
             time=0;
-            if(value2 > 0)
+            if(pairCount > 0)
             {
                 do
                 {
@@ -299,11 +299,11 @@ namespace QuaviVel
                     value=Convert.ToSingle(parameter.Substring(0),CultureInfo.InvariantCulture);
 
                     // extract the time
-                    transitionActive=ParseObjectCommandParameter(remain);
-                    remain=remain.Substring(transitionActive.Length+1);
+                    token=ParseObjectCommandParameter(remain);
+                    remain=remain.Substring(token.Length+1);
                     // Times in the string are deltas. The running sum turns them into absolute cue
                     // times.
-                    time=Convert.ToInt32(transitionActive)+time;
+                    time=Convert.ToInt32(token)+time;
 
                     // look for the cue at that time
                     cue=beams_timeline.GetCueAtTime(time);
@@ -318,8 +318,8 @@ namespace QuaviVel
                         cue=beams_timeline.GetCueAtTime(time);
                         UpdateBeamCueFloatValue(cue,value,id);
                     }
-                    value2--;
-                }while (value2>0);
+                    pairCount--;
+                }while (pairCount>0);
             }
             // Returns the unread rest so the next group starts at its own first parameter.
             return remain;
@@ -353,14 +353,14 @@ namespace QuaviVel
                 UpdateBeamCueIntegerValue(cue,value,id);
             }
             // extract following transitions
-            string transitionActive;
-            transitionActive=ParseObjectCommandParameter(remain);
-            remain=remain.Substring(transitionActive.Length+1);
-            int value2=Convert.ToInt32(transitionActive);
+            string token;
+            token=ParseObjectCommandParameter(remain);
+            remain=remain.Substring(token.Length+1);
+            int pairCount=Convert.ToInt32(token);
 
             int time;
             time=0;
-            if(value2 > 0)
+            if(pairCount > 0)
             {
                 do
                 {
@@ -370,9 +370,9 @@ namespace QuaviVel
                     value=Convert.ToInt32(parameter.Substring(0));
 
                     // extract the time
-                    transitionActive=ParseObjectCommandParameter(remain);
-                    remain=remain.Substring(transitionActive.Length+1);
-                    time=Convert.ToInt32(transitionActive)+time;
+                    token=ParseObjectCommandParameter(remain);
+                    remain=remain.Substring(token.Length+1);
+                    time=Convert.ToInt32(token)+time;
 
                     // look for the cue at that time
                     cue=beams_timeline.GetCueAtTime(time);
@@ -387,8 +387,8 @@ namespace QuaviVel
                         cue=beams_timeline.GetCueAtTime(time);
                         UpdateBeamCueIntegerValue(cue,value,id);
                     }
-                    value2--;
-                }while (value2>0);
+                    pairCount--;
+                }while (pairCount>0);
             }
             return remain;
         }
@@ -420,14 +420,14 @@ namespace QuaviVel
                 UpdateBeamCueIntegerValue(cue,value,id);
             }
             // extract following transitions
-            string transitionActive;
-            transitionActive=ParseObjectCommandParameter(remain);
-            remain=remain.Substring(transitionActive.Length+1);
-            int value2=Convert.ToInt32(transitionActive);
+            string token;
+            token=ParseObjectCommandParameter(remain);
+            remain=remain.Substring(token.Length+1);
+            int pairCount=Convert.ToInt32(token);
 
             int time;
             time=0;
-            if(value2 > 0)
+            if(pairCount > 0)
             {
                 do
                 {
@@ -436,9 +436,9 @@ namespace QuaviVel
                     remain=remain.Substring(parameter.Length+1);
                     value=FromHexToInt32(parameter.Substring(0));
                     // extract the time
-                    transitionActive=ParseObjectCommandParameter(remain);
-                    remain=remain.Substring(transitionActive.Length+1);
-                    time=Convert.ToInt32(transitionActive)+time;
+                    token=ParseObjectCommandParameter(remain);
+                    remain=remain.Substring(token.Length+1);
+                    time=Convert.ToInt32(token)+time;
 
                     // look for the cue at that time
                     cue=beams_timeline.GetCueAtTime(time);
@@ -453,8 +453,8 @@ namespace QuaviVel
                         cue=beams_timeline.GetCueAtTime(time);
                         UpdateBeamCueIntegerValue(cue,value,id);
                     }
-                    value2--;
-                }while (value2>0);
+                    pairCount--;
+                }while (pairCount>0);
             }
             return remain;
         }
@@ -565,7 +565,7 @@ namespace QuaviVel
             int cueCount=beams_timeline.GetCueCount();
             int activeCues=0;
             int i=1;
-            float tempVar;
+            float value;
             if(1 < cueCount)
             {
                 do
@@ -581,8 +581,8 @@ namespace QuaviVel
             }
             int previousTime;
             // first transition followed by the count of the value/delta pairs that follow
-            tempVar=ReadBeamCueFloatValue(beams_timeline.GetCue(0),id);
-            result=com+"*"+car+Convert.ToString(tempVar,localizedFormat)+"*"+Convert.ToString(activeCues);
+            value=ReadBeamCueFloatValue(beams_timeline.GetCue(0),id);
+            result=com+"*"+car+Convert.ToString(value,localizedFormat)+"*"+Convert.ToString(activeCues);
             // Deltas are measured from the previous written cue, not from the previous timeline
             // cue. This keeps them consistent with how the reader sums them.
             previousTime=beams_timeline.GetCue(0).Time;
@@ -591,9 +591,9 @@ namespace QuaviVel
                 if(HaveBeamCueID(beams_timeline.GetCue(i),id))
                 {
                     int cueTime;
-                    tempVar=ReadBeamCueFloatValue(beams_timeline.GetCue(i),id);
+                    value=ReadBeamCueFloatValue(beams_timeline.GetCue(i),id);
                     cueTime=beams_timeline.GetCue(i).Time;
-                    result=result+"*"+Convert.ToString(tempVar,localizedFormat)+"*"+Convert.ToString(cueTime-previousTime);
+                    result=result+"*"+Convert.ToString(value,localizedFormat)+"*"+Convert.ToString(cueTime-previousTime);
                     previousTime=cueTime;
                 }
             }
@@ -610,7 +610,7 @@ namespace QuaviVel
             int cueCount=beams_timeline.GetCueCount();
             int activeCues=0;
             int i=1;
-            int tempVar;
+            int value;
             if(1 < cueCount)
             {
                 do
@@ -624,17 +624,17 @@ namespace QuaviVel
             }
             int previousTime;
             // first transition followed by the count of the value/delta pairs that follow
-            tempVar=ReadBeamCueIntegerValue(beams_timeline.GetCue(0),id);
-            result=com+"*"+car+Convert.ToString(tempVar,localizedFormat)+"*"+Convert.ToString(activeCues);
+            value=ReadBeamCueIntegerValue(beams_timeline.GetCue(0),id);
+            result=com+"*"+car+Convert.ToString(value,localizedFormat)+"*"+Convert.ToString(activeCues);
             previousTime=beams_timeline.GetCue(0).Time;
             for(i=1;i < cueCount;i++)
             {
                 if(HaveBeamCueID(beams_timeline.GetCue(i),id))
                 {
                     int cueTime;
-                    tempVar=ReadBeamCueIntegerValue(beams_timeline.GetCue(i),id);
+                    value=ReadBeamCueIntegerValue(beams_timeline.GetCue(i),id);
                     cueTime=beams_timeline.GetCue(i).Time;
-                    result=result+"*"+Convert.ToString(tempVar,localizedFormat)+"*"+Convert.ToString(cueTime-previousTime);
+                    result=result+"*"+Convert.ToString(value,localizedFormat)+"*"+Convert.ToString(cueTime-previousTime);
                     previousTime=cueTime;
                 }
             }
@@ -653,7 +653,7 @@ namespace QuaviVel
             int cueCount=beams_timeline.GetCueCount();
             int activeCues=0;
             int i=1;
-            int tempVar;
+            int value;
             if(1 < cueCount)
             {
                 do
@@ -667,17 +667,17 @@ namespace QuaviVel
             }
             int previousTime;
             // first transition followed by the count of the value/delta pairs that follow
-            tempVar=ReadBeamCueIntegerValue(beams_timeline.GetCue(0),id);
-            result=com+"*"+car+FromIntToHexString(tempVar,6)+"*"+Convert.ToString(activeCues);
+            value=ReadBeamCueIntegerValue(beams_timeline.GetCue(0),id);
+            result=com+"*"+car+FromIntToHexString(value,6)+"*"+Convert.ToString(activeCues);
             previousTime=beams_timeline.GetCue(0).Time;
             for(i=1;i < cueCount;i++)
             {
                 if(HaveBeamCueID(beams_timeline.GetCue(i),id))
                 {
                     int cueTime;
-                    tempVar=ReadBeamCueIntegerValue(beams_timeline.GetCue(i),id);
+                    value=ReadBeamCueIntegerValue(beams_timeline.GetCue(i),id);
                     cueTime=beams_timeline.GetCue(i).Time;
-                    result=result+"*"+FromIntToHexString(tempVar,6)+"*"+Convert.ToString(cueTime-previousTime);
+                    result=result+"*"+FromIntToHexString(value,6)+"*"+Convert.ToString(cueTime-previousTime);
                     previousTime=cueTime;
                 }
             }
@@ -883,9 +883,9 @@ namespace QuaviVel
             length = (float)Math.Sqrt( (*pb)*(*pb) + (*pa)*(*pa) + (*pc) * (*pc) );
             if (length != 0.0f)
             {
-                *pa/=(float)length;
-                *pb/=(float)length;
-                *pc/=(float)length;
+                *pa/=length;
+                *pb/=length;
+                *pc/=length;
             }
         }
 
@@ -895,28 +895,28 @@ namespace QuaviVel
         /// </summary>
         float GetPlaneDistance(float pa, float pb, float pc, float pd, float x, float y, float z)
         {
-            return (float)pa*x+(float)pb*y+(float)pc*z+(float)pd;
+            return pa*x+pb*y+pc*z+pd;
         }
         // methods for support with the viewport UI
         void ResetBeamTimeline()
         {
             VSDComponents.TimelineCue cue;
-            BeamCue FBcue = new BeamCue();
-            FBcue.angleModifier=true;
-            FBcue.brightnessModifier=true;
-            FBcue.colorModifier=true;
-            FBcue.diameterModifier=true;
-            FBcue.lengthModifier=true;
-            FBcue.pan = 0.0F;
-            FBcue.tilt = 90F;
-            FBcue.side = 0.0F;
-            FBcue.brightness = 100;
-            FBcue.color = 0xFFFFFF;
-            FBcue.startDiameter = 0.0F;
-            FBcue.endDiameter = 10F;
-            FBcue.length = 100.0F;
+            BeamCue beamCue = new BeamCue();
+            beamCue.angleModifier=true;
+            beamCue.brightnessModifier=true;
+            beamCue.colorModifier=true;
+            beamCue.diameterModifier=true;
+            beamCue.lengthModifier=true;
+            beamCue.pan = 0.0F;
+            beamCue.tilt = 90F;
+            beamCue.side = 0.0F;
+            beamCue.brightness = 100;
+            beamCue.color = 0xFFFFFF;
+            beamCue.startDiameter = 0.0F;
+            beamCue.endDiameter = 10F;
+            beamCue.length = 100.0F;
             cue = new TimelineCue();
-            cue.Tag = FBcue;
+            cue.Tag = beamCue;
             // Clearing before adding leaves exactly one cue on the timeline.
             beams_timeline.ClearCues();
             beams_timeline.AddCue(cue);
