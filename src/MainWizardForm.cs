@@ -138,13 +138,13 @@ namespace QuaviVel
 		}
 
 		private void MainWizardForm_Load(object sender, System.EventArgs e) {
-			VSDSupport.VisualConfigFile visualconfigfileobject=new VSDSupport.VisualConfigFile();
-			string configurationfilepath=Environment.GetEnvironmentVariable("APPDATA")+"\\ShowDirector";
-			visualconfigfileobject.Load(configurationfilepath+"\\visual.cfg");
+			VSDSupport.VisualConfigFile visualConfigFile=new VSDSupport.VisualConfigFile();
+			string configurationFolder=Environment.GetEnvironmentVariable("APPDATA")+"\\ShowDirector";
+			visualConfigFile.Load(configurationFolder+"\\visual.cfg");
 
 			Localization.SDLocalization.MsgTexts messages=new Localization.SDLocalization.MsgTexts();
 			messages.messageFileName="QuaviVel";
-			messages.language(visualconfigfileobject.GetValue("language"));
+			messages.language(visualConfigFile.GetValue("language"));
 			
 			title_ultraLabel.Text=messages.getMessage("Frm3DPProjectWizard_Title");
 			message_ultraLabel.Text=messages.getMessage("Frm3DPProjectWizard_Message1");

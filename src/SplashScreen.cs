@@ -62,8 +62,8 @@ namespace QuaviVel
 			Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
 			this.timer1 = new System.Windows.Forms.Timer(this.components);
-			this.ultraLabel1 = new Infragistics.Win.Misc.UltraLabel();
-			this.ultraLabel2 = new Infragistics.Win.Misc.UltraLabel();
+			this.warning_ultraLabel = new Infragistics.Win.Misc.UltraLabel();
+			this.title_ultraLabel = new Infragistics.Win.Misc.UltraLabel();
 			this.SuspendLayout();
 			// 
 			// pictureBox1
@@ -82,33 +82,33 @@ namespace QuaviVel
 			this.timer1.Interval = 3000;
 			this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
 			// 
-			// ultraLabel1
+			// warning_ultraLabel
 			// 
 			appearance2.ForeColor = System.Drawing.Color.WhiteSmoke;
-			this.ultraLabel1.Appearance = appearance2;
-			this.ultraLabel1.BackColor = System.Drawing.Color.Transparent;
-			this.ultraLabel1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.ultraLabel1.Location = new System.Drawing.Point(40, 320);
-			this.ultraLabel1.Name = "ultraLabel1";
-			this.ultraLabel1.Size = new System.Drawing.Size(320, 64);
-			this.ultraLabel1.TabIndex = 1;
-			this.ultraLabel1.Text = "Warning: this computer program is protected by copyright law and international tr" +
+			this.warning_ultraLabel.Appearance = appearance2;
+			this.warning_ultraLabel.BackColor = System.Drawing.Color.Transparent;
+			this.warning_ultraLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.warning_ultraLabel.Location = new System.Drawing.Point(40, 320);
+			this.warning_ultraLabel.Name = "warning_ultraLabel";
+			this.warning_ultraLabel.Size = new System.Drawing.Size(320, 64);
+			this.warning_ultraLabel.TabIndex = 1;
+			this.warning_ultraLabel.Text = "Warning: this computer program is protected by copyright law and international tr" +
 				"eaties. Unauthorized reproduction or distribution of this program, or any portio" +
 				"n of it, may result in severe civil and criminal penalties, and will be prosecut" +
 				"ed to the maximum extent possible under the law.";
-			this.ultraLabel1.Click += new System.EventHandler(this.pictureBox1_Click);
+			this.warning_ultraLabel.Click += new System.EventHandler(this.pictureBox1_Click);
 			// 
-			// ultraLabel2
+			// title_ultraLabel
 			// 
 			appearance1.ForeColor = System.Drawing.Color.Silver;
-			this.ultraLabel2.Appearance = appearance1;
-			this.ultraLabel2.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.ultraLabel2.Location = new System.Drawing.Point(120, 50);
-			this.ultraLabel2.Name = "ultraLabel2";
-			this.ultraLabel2.Size = new System.Drawing.Size(184, 24);
-			this.ultraLabel2.TabIndex = 2;
-			this.ultraLabel2.Text = "3D POSITION EDITOR";
-			this.ultraLabel2.Click += new System.EventHandler(this.pictureBox1_Click);
+			this.title_ultraLabel.Appearance = appearance1;
+			this.title_ultraLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.title_ultraLabel.Location = new System.Drawing.Point(120, 50);
+			this.title_ultraLabel.Name = "title_ultraLabel";
+			this.title_ultraLabel.Size = new System.Drawing.Size(184, 24);
+			this.title_ultraLabel.TabIndex = 2;
+			this.title_ultraLabel.Text = "3D POSITION EDITOR";
+			this.title_ultraLabel.Click += new System.EventHandler(this.pictureBox1_Click);
 			// 
 			// SplashScreen
 			// 
@@ -116,8 +116,8 @@ namespace QuaviVel
 			this.BackColor = System.Drawing.Color.Black;
 			this.ClientSize = new System.Drawing.Size(400, 400);
 			this.ControlBox = false;
-			this.Controls.Add(this.ultraLabel2);
-			this.Controls.Add(this.ultraLabel1);
+			this.Controls.Add(this.title_ultraLabel);
+			this.Controls.Add(this.warning_ultraLabel);
 			this.Controls.Add(this.pictureBox1);
 			this.Font = new System.Drawing.Font("Arial Unicode ML", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.ForeColor = System.Drawing.Color.White;
@@ -172,8 +172,8 @@ namespace QuaviVel
 
 		private PictureBox pictureBox1;
 		private System.ComponentModel.IContainer components;
-		private Infragistics.Win.Misc.UltraLabel ultraLabel1;
-		private Infragistics.Win.Misc.UltraLabel ultraLabel2;
+		private Infragistics.Win.Misc.UltraLabel warning_ultraLabel;
+		private Infragistics.Win.Misc.UltraLabel title_ultraLabel;
 		private System.Windows.Forms.Timer timer1;
 }
 } //end of root namespace
