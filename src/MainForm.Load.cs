@@ -272,7 +272,7 @@ namespace QuaviVel
             copiedRootNode = null;
             URManager = new UndoRedoManager();
 
-            optionsForm = null;
+            preferenceForm = null;
             lastFormEntered = null;
 
             // The value 256 is stored as activatedVersion without further use here.
@@ -472,22 +472,22 @@ namespace QuaviVel
         //Preferences
         unsafe private void preferences_applyOptions(System.Object sender, System.EventArgs e)
         {
-            options.textureFiltering = optionsForm.textureFiltering_checkBox.Checked;
-            options.wireframe = optionsForm.wireframe_checkBox.Checked;
-            options.mouseSensitivity = optionsForm.mouseSensitivity_trackBar.Value;
-            options.showGrid = optionsForm.showGrid_checkBox.Checked;
-            options.flatShading = optionsForm.flatShading_checkBox.Checked;
-            options.showSky = optionsForm.showSky_checkBox.Checked;
-            options.showTerrain = optionsForm.showTerrain_checkBox.Checked;
-            options.showWizardAtStartup = optionsForm.showWizardAtStartup_checkBox.Checked;
+            options.textureFiltering = preferenceForm.textureFiltering_checkBox.Checked;
+            options.wireframe = preferenceForm.wireframe_checkBox.Checked;
+            options.mouseSensitivity = preferenceForm.mouseSensitivity_trackBar.Value;
+            options.showGrid = preferenceForm.showGrid_checkBox.Checked;
+            options.flatShading = preferenceForm.flatShading_checkBox.Checked;
+            options.showSky = preferenceForm.showSky_checkBox.Checked;
+            options.showTerrain = preferenceForm.showTerrain_checkBox.Checked;
+            options.showWizardAtStartup = preferenceForm.showWizardAtStartup_checkBox.Checked;
 
-            options.vectorLength = Module1.ToInt32OrZero(optionsForm.vectorLength_textBox.Text);
+            options.vectorLength = Module1.ToInt32OrZero(preferenceForm.vectorLength_textBox.Text);
 
-            // Exactly 256 colors are copied, so both options.colors and optionsForm.colors must
+            // Exactly 256 colors are copied, so both options.colors and preferenceForm.colors must
             // hold at least that many entries.
             for(int i = 0; i < 256; i++)
             {
-                options.colors[i] = optionsForm.colors[i];
+                options.colors[i] = preferenceForm.colors[i];
             }
 
             ApplyOptions();

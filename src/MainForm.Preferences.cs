@@ -96,30 +96,30 @@ namespace QuaviVel
         }
 
         /// <summary>
-        /// Edit > Preferences: opens PreferenceForm as optionsForm showing the current options;
+        /// Edit > Preferences: opens PreferenceForm as preferenceForm showing the current options;
         /// its Apply buttons run preferences_applyOptions.
         /// </summary>
         private unsafe void ShowPreferences()
         {
-            optionsForm = new PreferenceForm();
-            optionsForm.Text = messages.getMessage("Mnu3DPShowPreferencesToolbar");
-            optionsForm.textureFiltering_checkBox.Checked = options.textureFiltering;
-            optionsForm.wireframe_checkBox.Checked = options.wireframe;
-            optionsForm.showGrid_checkBox.Checked = options.showGrid;
-            optionsForm.flatShading_checkBox.Checked = options.flatShading;
-            optionsForm.showSky_checkBox.Checked = options.showSky;
-            optionsForm.showTerrain_checkBox.Checked = options.showTerrain;
-            optionsForm.showWizardAtStartup_checkBox.Checked = options.showWizardAtStartup;
-            optionsForm.mouseSensitivity_trackBar.Value = options.mouseSensitivity;
-            optionsForm.vectorLength_textBox.Text = options.vectorLength.ToString();
+            preferenceForm = new PreferenceForm();
+            preferenceForm.Text = messages.getMessage("Mnu3DPShowPreferencesToolbar");
+            preferenceForm.textureFiltering_checkBox.Checked = options.textureFiltering;
+            preferenceForm.wireframe_checkBox.Checked = options.wireframe;
+            preferenceForm.showGrid_checkBox.Checked = options.showGrid;
+            preferenceForm.flatShading_checkBox.Checked = options.flatShading;
+            preferenceForm.showSky_checkBox.Checked = options.showSky;
+            preferenceForm.showTerrain_checkBox.Checked = options.showTerrain;
+            preferenceForm.showWizardAtStartup_checkBox.Checked = options.showWizardAtStartup;
+            preferenceForm.mouseSensitivity_trackBar.Value = options.mouseSensitivity;
+            preferenceForm.vectorLength_textBox.Text = options.vectorLength.ToString();
             for (int i = 0; i < 256; i++)
-                optionsForm.colors[i] = options.colors[i];
+                preferenceForm.colors[i] = options.colors[i];
 
-            optionsForm.ok_button.Click += new EventHandler(preferences_applyOptions);
-            optionsForm.ok2_button.Click += new EventHandler(preferences_applyOptions);
+            preferenceForm.ok_button.Click += new EventHandler(preferences_applyOptions);
+            preferenceForm.ok2_button.Click += new EventHandler(preferences_applyOptions);
 
-            optionsForm.ShowDialog(this);
-            optionsForm = null;
+            preferenceForm.ShowDialog(this);
+            preferenceForm = null;
         }
     }
 }

@@ -219,7 +219,7 @@ namespace QuaviVel
 		unsafe void									*copiedRootNode;
 		ArrayList beamsCopiedCues;
 		ArrayList objectsCopiedCues;
-		PreferenceForm								optionsForm; // dialog con las preferencias del programa
+		PreferenceForm								preferenceForm; // dialog con las preferencias del programa
 
 		bool					beforeCellUpdate_occurred;
 		string					beforeCellUpdate_positionName;
