@@ -76,18 +76,18 @@ namespace QuaviVel
         private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CreateNewGroupOfPicturesForm));
 
-            Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
-            Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
-            Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
-            Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
-            Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
-            Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
-            Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
-            Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
-            Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
-            Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
-            Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
 
             this.description_ultraLabel = new Infragistics.Win.Misc.UltraLabel();
             this.createPicture_ultraButton = new Infragistics.Win.Misc.UltraButton();
@@ -140,8 +140,8 @@ namespace QuaviVel
             // createPicture_ultraButton
             // 
             this.createPicture_ultraButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
-            appearance12.Image = ((object)(resources.GetObject("appearance1.Image")));
-            this.createPicture_ultraButton.Appearance = appearance12;
+            appearance1.Image = ((object)(resources.GetObject("appearance1.Image")));
+            this.createPicture_ultraButton.Appearance = appearance1;
             this.createPicture_ultraButton.Location = new System.Drawing.Point(205, 239);
             this.createPicture_ultraButton.Name = "createPicture_ultraButton";
             this.createPicture_ultraButton.Size = new System.Drawing.Size(26, 26);
@@ -151,8 +151,8 @@ namespace QuaviVel
             // deletePicture_ultraButton
             // 
             this.deletePicture_ultraButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
-            appearance11.Image = ((object)(resources.GetObject("appearance2.Image")));
-            this.deletePicture_ultraButton.Appearance = appearance11;
+            appearance2.Image = ((object)(resources.GetObject("appearance2.Image")));
+            this.deletePicture_ultraButton.Appearance = appearance2;
             this.deletePicture_ultraButton.Location = new System.Drawing.Point(230, 239);
             this.deletePicture_ultraButton.Name = "deletePicture_ultraButton";
             this.deletePicture_ultraButton.Size = new System.Drawing.Size(26, 26);
@@ -162,8 +162,8 @@ namespace QuaviVel
             // selectionTool_ultraButton
             // 
             this.selectionTool_ultraButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
-            appearance10.Image = ((object)(resources.GetObject("appearance3.Image")));
-            this.selectionTool_ultraButton.Appearance = appearance10;
+            appearance3.Image = ((object)(resources.GetObject("appearance3.Image")));
+            this.selectionTool_ultraButton.Appearance = appearance3;
             this.selectionTool_ultraButton.ButtonStyle = Infragistics.Win.UIElementButtonStyle.OfficeXPButton;
             this.selectionTool_ultraButton.Location = new System.Drawing.Point(12, 239);
             this.selectionTool_ultraButton.Name = "selectionTool_ultraButton";
@@ -174,8 +174,8 @@ namespace QuaviVel
             // zoomTool_ultraButton
             // 
             this.zoomTool_ultraButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
-            appearance9.Image = ((object)(resources.GetObject("appearance4.Image")));
-            this.zoomTool_ultraButton.Appearance = appearance9;
+            appearance4.Image = ((object)(resources.GetObject("appearance4.Image")));
+            this.zoomTool_ultraButton.Appearance = appearance4;
             this.zoomTool_ultraButton.ButtonStyle = Infragistics.Win.UIElementButtonStyle.OfficeXPButton;
             this.zoomTool_ultraButton.Location = new System.Drawing.Point(37, 239);
             this.zoomTool_ultraButton.Name = "zoomTool_ultraButton";
@@ -186,8 +186,8 @@ namespace QuaviVel
             // moveCamera_ultraButton
             // 
             this.moveCamera_ultraButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
-            appearance8.Image = ((object)(resources.GetObject("appearance5.Image")));
-            this.moveCamera_ultraButton.Appearance = appearance8;
+            appearance5.Image = ((object)(resources.GetObject("appearance5.Image")));
+            this.moveCamera_ultraButton.Appearance = appearance5;
             this.moveCamera_ultraButton.ButtonStyle = Infragistics.Win.UIElementButtonStyle.OfficeXPButton;
             this.moveCamera_ultraButton.Location = new System.Drawing.Point(62, 239);
             this.moveCamera_ultraButton.Name = "moveCamera_ultraButton";
@@ -218,8 +218,8 @@ namespace QuaviVel
             // rotateCamera_ultraButton
             // 
             this.rotateCamera_ultraButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
-            appearance7.Image = ((object)(resources.GetObject("appearance6.Image")));
-            this.rotateCamera_ultraButton.Appearance = appearance7;
+            appearance6.Image = ((object)(resources.GetObject("appearance6.Image")));
+            this.rotateCamera_ultraButton.Appearance = appearance6;
             this.rotateCamera_ultraButton.ButtonStyle = Infragistics.Win.UIElementButtonStyle.OfficeXPButton;
             this.rotateCamera_ultraButton.Location = new System.Drawing.Point(87, 239);
             this.rotateCamera_ultraButton.Name = "rotateCamera_ultraButton";
@@ -230,8 +230,8 @@ namespace QuaviVel
             // leftView_ultraButton
             // 
             this.leftView_ultraButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-            appearance6.Image = ((object)(resources.GetObject("appearance7.Image")));
-            this.leftView_ultraButton.Appearance = appearance6;
+            appearance7.Image = ((object)(resources.GetObject("appearance7.Image")));
+            this.leftView_ultraButton.Appearance = appearance7;
             this.leftView_ultraButton.Location = new System.Drawing.Point(554, 239);
             this.leftView_ultraButton.Name = "leftView_ultraButton";
             this.leftView_ultraButton.Size = new System.Drawing.Size(26, 26);
@@ -241,8 +241,8 @@ namespace QuaviVel
             // topView_ultraButton
             // 
             this.topView_ultraButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-            appearance5.Image = ((object)(resources.GetObject("appearance8.Image")));
-            this.topView_ultraButton.Appearance = appearance5;
+            appearance8.Image = ((object)(resources.GetObject("appearance8.Image")));
+            this.topView_ultraButton.Appearance = appearance8;
             this.topView_ultraButton.Location = new System.Drawing.Point(579, 239);
             this.topView_ultraButton.Name = "topView_ultraButton";
             this.topView_ultraButton.Size = new System.Drawing.Size(26, 26);
@@ -252,8 +252,8 @@ namespace QuaviVel
             // frontView_ultraButton
             // 
             this.frontView_ultraButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-            appearance4.Image = ((object)(resources.GetObject("appearance9.Image")));
-            this.frontView_ultraButton.Appearance = appearance4;
+            appearance9.Image = ((object)(resources.GetObject("appearance9.Image")));
+            this.frontView_ultraButton.Appearance = appearance9;
             this.frontView_ultraButton.Location = new System.Drawing.Point(529, 239);
             this.frontView_ultraButton.Name = "frontView_ultraButton";
             this.frontView_ultraButton.Size = new System.Drawing.Size(26, 26);
@@ -263,8 +263,8 @@ namespace QuaviVel
             // polygonDistribution_ultraButton
             // 
             this.polygonDistribution_ultraButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
-            appearance3.Image = ((object)(resources.GetObject("appearance10.Image")));
-            this.polygonDistribution_ultraButton.Appearance = appearance3;
+            appearance10.Image = ((object)(resources.GetObject("appearance10.Image")));
+            this.polygonDistribution_ultraButton.Appearance = appearance10;
             this.polygonDistribution_ultraButton.Location = new System.Drawing.Point(279, 239);
             this.polygonDistribution_ultraButton.Name = "polygonDistribution_ultraButton";
             this.polygonDistribution_ultraButton.Size = new System.Drawing.Size(26, 26);
@@ -289,8 +289,8 @@ namespace QuaviVel
             // movePicture_ultraButton
             // 
             this.movePicture_ultraButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
-            appearance2.Image = ((object)(resources.GetObject("appearance11.Image")));
-            this.movePicture_ultraButton.Appearance = appearance2;
+            appearance11.Image = ((object)(resources.GetObject("appearance11.Image")));
+            this.movePicture_ultraButton.Appearance = appearance11;
             this.movePicture_ultraButton.ButtonStyle = Infragistics.Win.UIElementButtonStyle.OfficeXPButton;
             this.movePicture_ultraButton.Location = new System.Drawing.Point(134, 239);
             this.movePicture_ultraButton.Name = "movePicture_ultraButton";
@@ -301,8 +301,8 @@ namespace QuaviVel
             // rotatePicture_ultraButton
             // 
             this.rotatePicture_ultraButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
-            appearance1.Image = ((object)(resources.GetObject("appearance12.Image")));
-            this.rotatePicture_ultraButton.Appearance = appearance1;
+            appearance12.Image = ((object)(resources.GetObject("appearance12.Image")));
+            this.rotatePicture_ultraButton.Appearance = appearance12;
             this.rotatePicture_ultraButton.ButtonStyle = Infragistics.Win.UIElementButtonStyle.OfficeXPButton;
             this.rotatePicture_ultraButton.Location = new System.Drawing.Point(159, 239);
             this.rotatePicture_ultraButton.Name = "rotatePicture_ultraButton";
