@@ -20,7 +20,7 @@ namespace QuaviVel
         {
             MainForm mainForm = this.MdiParent as MainForm;
             Site* site = (Site*)mainForm.GetSitePointer(this.Text);
-            this.DrawObjectNodes(view, site->GetRootNode(), (uint)mainForm.options.colors[7], (uint)mainForm.options.colors[9]);
+            this.DrawObjectNodes(view, site->GetRootNode(), (uint)mainForm.options.colors[(int)COLOR_TYPE.COLOR_WIREFRAME], (uint)mainForm.options.colors[9]);
         }
 
         private unsafe void DrawObjectNodes(VsdPosViewportControl view, ObjectHierarchyNode* node, uint color, uint selectedColor)

@@ -937,7 +937,7 @@ namespace QuaviVel
                 {
                     if (this.arrowScreenX[k + 1] != this.arrowScreenX[0] || this.arrowScreenY[k + 1] != this.arrowScreenY[0])
                     {
-                        this.DrawArrow2DCustom(view, this.arrowScreenX[0], this.arrowScreenY[0], 0f, this.arrowScreenX[k + 1], this.arrowScreenY[k + 1], 0f, (uint)colors[picked[k] ? 9 : 3 + k]);
+                        this.DrawArrow2DCustom(view, this.arrowScreenX[0], this.arrowScreenY[0], 0f, this.arrowScreenX[k + 1], this.arrowScreenY[k + 1], 0f, (uint)colors[picked[k] ? 9 : (int)COLOR_TYPE.COLOR_X_WORLD_VECTOR + k]);
                     }
                 }
             }

@@ -90,7 +90,7 @@ namespace QuaviVel
                 cy += box.py[corner] * 0.125f;
                 cz += box.pz[corner] * 0.125f;
             }
-            uint color = (uint)mainForm.options.colors[0];
+            uint color = (uint)mainForm.options.colors[(int)COLOR_TYPE.COLOR_X_POSITION_VECTOR];
             // state: translation x, y, z, rotation angle, axis x, y, z, centre x, y, z
             double[] previous = null;
             double[] state = new double[] { 0, 0, 0, 0, 0, 1, 0, 0, 0, 0 };

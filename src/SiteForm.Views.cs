@@ -61,7 +61,7 @@ namespace QuaviVel
             {
                 return;
             }
-            view.BackColor = Color.FromArgb(options.colors[6] | -16777216);
+            view.BackColor = Color.FromArgb(options.colors[(int)COLOR_TYPE.COLOR_VIEWPORT_BACKGROUND] | -16777216);
             if (view == this.perspectiveView)
             {
                 view.SetPerspective(options.fov);
@@ -126,7 +126,7 @@ namespace QuaviVel
         }
 
         // The world axes as arrows in the view's lower left corner, in the options' world vector
-        // colours (3, 4, 5); an axis seen end-on is left out.
+        // colours; an axis seen end-on is left out.
         private void DrawWorldAxes(VsdPosViewportControl view, int[] colors)
         {
             double unit = 20.0 * view.UnitsPerPixel();
@@ -142,7 +142,7 @@ namespace QuaviVel
                 int ax, ay;
                 if (view.WorldToScreen(axis == 0 ? unit : 0.0, axis == 1 ? unit : 0.0, axis == 2 ? unit : 0.0, out ax, out ay) && (ax != ox || ay != oy))
                 {
-                    this.DrawArrow2DCustom(view, cornerX, cornerY, 0f, cornerX + ax - ox, cornerY + ay - oy, 0f, (uint)colors[3 + axis]);
+                    this.DrawArrow2DCustom(view, cornerX, cornerY, 0f, cornerX + ax - ox, cornerY + ay - oy, 0f, (uint)colors[(int)COLOR_TYPE.COLOR_X_WORLD_VECTOR + axis]);
                 }
             }
         }

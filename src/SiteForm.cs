@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using VSDSupport;
 using VsdPosViewport;
 using VSDComponents;
-using System.Runtime.InteropServices;
 using System.IO;
 
 namespace QuaviVel
@@ -83,7 +82,7 @@ namespace QuaviVel
 		{
 			// The flag is set only after every allocation succeeds. If InitializeComponent or any
 			// allocation throws, the finally block disposes the partly built form.
-			bool flag = false;
+			bool built = false;
 			try
 			{
 				this.InitializeComponent();
@@ -105,11 +104,11 @@ namespace QuaviVel
 				this.positionSelected = (bool*)Module1.@new(4096u);
 				this.positionHidden = (bool*)Module1.@new(4096u);
 				this.positionLocked = (bool*)Module1.@new(4096u);
-				flag = true;
+				built = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!built)
 				{
 					base.Dispose(true);
 				}
@@ -186,7 +185,7 @@ namespace QuaviVel
 			this.menuItem6.Text = "-";
 			this.resetCamera_menuItem.Index = 5;
 			this.resetCamera_menuItem.Text = "Reset Camera";
-			this.resetCamera_menuItem.Click += new EventHandler(this.menuItem1_Click);
+			this.resetCamera_menuItem.Click += new EventHandler(this.resetCamera_menuItem_Click);
 			this.leftView.ContextMenu = this.viewport_contextMenu;
 			this.leftView.Location = new Point(0, 29);
 			this.leftView.Name = "leftView";
@@ -391,17 +390,17 @@ namespace QuaviVel
 			// SaveAsBinary leaves the stream at its end, so it must be rewound before the bytes
 			// are copied.
 			Stream layoutData = this.GetLayoutData();
-			int num = (int)layoutData.Length;
+			int size = (int)layoutData.Length;
 			// The layout bytes are copied into a native buffer for the site call. The buffer is
 			// freed right after the call.
-			byte* ptr = (byte*)Module1.@new((uint)num);
+			byte* ptr = (byte*)Module1.@new((uint)size);
 			layoutData.Seek(0L, SeekOrigin.Begin);
-			for (int index = 0; index < num; index++)
+			for (int index = 0; index < size; index++)
 			{
 				ptr[index] = (byte)layoutData.ReadByte();
 			}
-			sitePointer->LoadFromBuffer((sbyte*)ptr, num);
-			Module1.delete((void*)ptr);
+			sitePointer->LoadFromBuffer((sbyte*)ptr, size);
+			Module1.delete(ptr);
 		}
 
 		public unsafe void DrawPositions(VsdPosViewportControl viewportControl)
@@ -410,10 +409,10 @@ namespace QuaviVel
 			MiveBex_Fireworks.Positions.Site* site = (MiveBex_Fireworks.Positions.Site*)(mainForm.GetSitePointer(this.Text));
 			Options options = mainForm.options;
 			int[] colors = options.colors;
-			// The positions are drawn with fixed slots of the options colour table: 1, 0, 2, 8, 9
-			// and 10.
+			// Slots 9 and 10 are the preferences' Highlight Position Text and Grid colours
+			// (COLOR_TYPE's names from slot 9 on stand one slot further).
 			viewportControl.SetSite(site);
-			viewportControl.DrawPositions(site->numPositions, this.positionHidden, this.positionSelected, this.positionLocked, colors[1], colors[0], colors[2], colors[8], colors[9], (float)options.vectorLength, colors[10]);
+			viewportControl.DrawPositions(site->numPositions, this.positionHidden, this.positionSelected, this.positionLocked, colors[(int)COLOR_TYPE.COLOR_Y_POSITION_VECTOR], colors[(int)COLOR_TYPE.COLOR_X_POSITION_VECTOR], colors[(int)COLOR_TYPE.COLOR_Z_POSITION_VECTOR], colors[(int)COLOR_TYPE.COLOR_POSITION_TEXT], colors[9], options.vectorLength, colors[10]);
 		}
 
 		public BoundingBox GetBoundingBox()
@@ -445,7 +444,7 @@ namespace QuaviVel
 			int dy = y2 - y1;
 			// The head length is one twenty-fourth of the shaft length, clamped to [0.125, 8]. A
 			// 240-pixel arrow gives 10, which is clamped to 8.
-			float headLength = (float)Math.Sqrt((double)((float)(dy * dy) + (float)(dx * dx))) / 24f;
+			float headLength = (float)Math.Sqrt((float)(dy * dy) + (float)(dx * dx)) / 24f;
 			if (headLength > 8f)
 			{
 				headLength = 8f;
@@ -468,33 +467,33 @@ namespace QuaviVel
 				}
 				lineX++;
 			}
-			float directionX = (float)dx;
-			float directionY = (float)dy;
+			float directionX = dx;
+			float directionY = dy;
 			float angle;
 			// When dx is 0, the direction is fixed at 90° if dy is positive and at 270° otherwise.
 			if (directionX != 0f)
 			{
-				angle = (float)Math.Atan2((double)directionY, (double)directionX);
+				angle = (float)Math.Atan2(directionY, directionX);
 			}
 			else if (directionY > 0f)
 			{
-				angle = 1.5707964f;
+				angle = (float)(Math.PI / 2);
 			}
 			else
 			{
-				angle = 4.712389f;
+				angle = (float)(3 * Math.PI / 2);
 			}
-			float endY = (float)y2;
-			float endX = (float)x2;
+			float endY = y2;
+			float endX = x2;
 			// The two head strokes sit 45° (π/4) on either side of the shaft direction and run
 			// back from the tip.
-			float firstAngle = (float)(angle + 0.7853981852531433);
-			float cos = (float)Math.Cos((double)firstAngle);
-			float sin = (float)Math.Sin((double)firstAngle);
+			float firstAngle = angle + (float)(Math.PI / 4);
+			float cos = (float)Math.Cos(firstAngle);
+			float sin = (float)Math.Sin(firstAngle);
 			viewportControl.DrawLine2D(x2, y2, z2, (int)(endX - (double)cos * (double)headLength), (int)(endY - (double)sin * (double)headLength), z2, color);
-			float secondAngle = (float)(angle - 0.7853981852531433);
-			cos = (float)Math.Cos((double)secondAngle);
-			sin = (float)Math.Sin((double)secondAngle);
+			float secondAngle = angle - (float)(Math.PI / 4);
+			cos = (float)Math.Cos(secondAngle);
+			sin = (float)Math.Sin(secondAngle);
 			viewportControl.DrawLine2D(x2, y2, z2, (int)(endX - (double)cos * (double)headLength), (int)(endY - (double)sin * (double)headLength), z2, color);
 		}
 
@@ -523,24 +522,18 @@ namespace QuaviVel
 		public unsafe void SelectAllPositions()
 		{
 			// All 4096 slots are set, not just the site's current position count.
-			int num = 0;
-			do
+			for (int i = 0; i < 4096; i++)
 			{
-				this.positionSelected[num] = true;
-				num++;
+				this.positionSelected[i] = true;
 			}
-			while (num < 4096);
 		}
 
 		public unsafe void DeselectAllPositions()
 		{
-			int num = 0;
-			do
+			for (int i = 0; i < 4096; i++)
 			{
-				this.positionSelected[num] = false;
-				num++;
+				this.positionSelected[i] = false;
 			}
-			while (num < 4096);
 		}
 
 		public unsafe void SortAZ()
@@ -549,14 +542,11 @@ namespace QuaviVel
 			// Sorting reorders the positions, so per-index lock and selection flags would point at
 			// the wrong entries. Both are cleared after the sort.
 			sitePointer->SortPositionsAZ();
-			int num = 0;
-			do
+			for (int i = 0; i < 4096; i++)
 			{
-				this.positionLocked[num] = false;
-				this.positionSelected[num] = false;
-				num++;
+				this.positionLocked[i] = false;
+				this.positionSelected[i] = false;
 			}
-			while (num < 4096);
 		}
 
 		public unsafe void SortZA()
@@ -565,14 +555,11 @@ namespace QuaviVel
 			// The same rule as SortAZ applies: lock and selection flags are cleared after the
 			// reverse sort.
 			sitePointer->SortPositionsZA();
-			int num = 0;
-			do
+			for (int i = 0; i < 4096; i++)
 			{
-				this.positionLocked[num] = false;
-				this.positionSelected[num] = false;
-				num++;
+				this.positionLocked[i] = false;
+				this.positionSelected[i] = false;
 			}
-			while (num < 4096);
 		}
 
 		public string CreatePositionNameFromFormatString(string format, int pos)
@@ -654,7 +641,6 @@ namespace QuaviVel
 			return text;
 		}
 
-		[return: MarshalAs(UnmanagedType.U1)]
 		public bool CheckCollision(int x1, int y1, int x2, int y2, int x3, int y3, int x4, int y4)
 		{
 			// Each rectangle's corners are swapped into min/max order first, so callers may pass
@@ -736,7 +722,7 @@ namespace QuaviVel
 			this.ctrlPressed = false;
 		}
 
-		public void menuItem1_Click(object sender, EventArgs e)
+		public void resetCamera_menuItem_Click(object sender, EventArgs e)
 		{
 			// Only focused views are reset. Each orthographic view is placed one unit along its
 			// own axis, and the perspective view is placed 1000 units back on z.
@@ -770,16 +756,16 @@ namespace QuaviVel
 		{
 			MainForm mainForm = (MainForm)this.MdiParent;
 			mainForm.UpdateGroupPanel(this);
-			bool flag = false;
+			bool otherForm = false;
 			// The hierarchy and database are rebuilt only when focus moves here from another site
 			// form. The lists are refreshed on every enter.
 			if (mainForm.lastFormEntered != this)
 			{
 				mainForm.lastFormEntered = this;
-				flag = true;
+				otherForm = true;
 			}
 			mainForm.UpdateEditedSite(this);
-			if (flag)
+			if (otherForm)
 			{
 				mainForm.UpdateObjectHierarchy(this);
 				mainForm.UpdateObjectDatabase(this);

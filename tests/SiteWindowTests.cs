@@ -150,7 +150,7 @@ namespace QuaviVel.Tests
             Assert.True(view.viewport.GetZPosition() > -1000.0);
 
             view.Focus();
-            siteForm.menuItem1_Click(siteForm.resetCamera_menuItem, EventArgs.Empty);
+            siteForm.resetCamera_menuItem_Click(siteForm.resetCamera_menuItem, EventArgs.Empty);
             Assert.Equal(before, Screen(view, 0, 0, 0));
             Assert.Equal(-1000.0, view.viewport.GetZPosition());
         }
