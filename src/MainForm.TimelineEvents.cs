@@ -1,27 +1,13 @@
 namespace QuaviVel
 {
-    using Infragistics.Win.Misc;
-    using Infragistics.Win.UltraWinDock;
-    using Infragistics.Win.UltraWinEditors;
-    using Infragistics.Win.UltraWinGrid;
-    using Infragistics.Win.UltraWinGrid.ExcelExport;
-    using Infragistics.Win.UltraWinTabControl;
     using Infragistics.Win.UltraWinToolbars;
     using Infragistics.Win.UltraWinTree;
-    using Microsoft.Win32;
     using System;
     using System.Data;
     using System.Data.OleDb;
     using System.Drawing;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.Serialization.Formatters.Soap;
-    using System.Security.Authentication.ExtendedProtection;
-    using System.Security.Policy;
-    using System.Security.Principal;
     using System.Windows.Forms;
     using VSDComponents;
-    using VsdPosViewport;
-    using VSDSupport;
 
     /// <summary>
     /// Each member's numeric value comes from its position, starting at 0, so inserting or
@@ -190,7 +176,7 @@ namespace QuaviVel
         /// </summary>
         private void importKeyframingString_menuItem_Click(object sender, System.EventArgs e)
         {
-            VSDComponents.Timeline timeline = (VSDComponents.Timeline)null;
+            VSDComponents.Timeline timeline = null;
             if (this.keyframing_ultraTabControl.SelectedTab.TabPage == this.beams_ultraTabPageControl)
             {
                 timeline = this.beams_timeline;
@@ -224,7 +210,7 @@ namespace QuaviVel
         /// </summary>
         private void exportKeyframingString_menuItem_Click(object sender, System.EventArgs e)
         {
-            VSDComponents.Timeline timeline = (VSDComponents.Timeline)null;
+            VSDComponents.Timeline timeline = null;
             if (this.keyframing_ultraTabControl.SelectedTab.TabPage == this.beams_ultraTabPageControl)
             {
                 timeline = this.beams_timeline;
@@ -235,7 +221,7 @@ namespace QuaviVel
             }
             if (timeline != null)
             {
-                string text = (string)null;
+                string text = null;
                 if (timeline == this.beams_timeline)
                 {
                     text = BuildBeamCommandString();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.InteropServices;
 
 namespace QuaviVel
 {
@@ -18,10 +17,9 @@ namespace QuaviVel
 
         public MakePositionSingleOptions()
         {
-            String s = "";
-            positionName = s;
-            pan = s;
-            tilt = s;
+            positionName = "";
+            pan = "";
+            tilt = "";
             polygonRelated = false;
             custom = true;
         }
@@ -68,10 +66,9 @@ namespace QuaviVel
             xResize = true;
             yResize = true;
             zResize = true;
-            String s = "";
-            xMeasure = s;
-            yMeasure = s;
-            zMeasure = s;
+            xMeasure = "";
+            yMeasure = "";
+            zMeasure = "";
         }
     }
 
@@ -96,15 +93,12 @@ namespace QuaviVel
         {
             // Naming template for generated positions.
             positionFormatString = "xx#00";
-            String s;
-            String s1 = "1";
-            strideCount = s1;
-            extrudeCount = s1;
-            s = "";
-            strideMeasure = s;
-            extrudeMeasure = s;
-            pan = s;
-            tilt = s;
+            strideCount = "1";
+            extrudeCount = "1";
+            strideMeasure = "";
+            extrudeMeasure = "";
+            pan = "";
+            tilt = "";
             // positionsByCount and positionsByMeasure act as a radio pair; the defaults keep
             // exactly one set.
             positionsByCount = true;
@@ -148,10 +142,9 @@ namespace QuaviVel
         {
             positionFormatString = "xx#00";
             count = "1";
-            String s = "";
-            measure = s;
-            pan = s;
-            tilt = s;
+            measure = "";
+            pan = "";
+            tilt = "";
             // circle, ellipse and arc are a choice of shape; only circle is set by default.
             circle = true;
             ellipse = false;
@@ -182,11 +175,10 @@ namespace QuaviVel
         public MakePositionLineOptions()
         {
             positionFormatString = "xx#00";
-            String s = "";
-            count = s;
-            measure = s;
-            pan = s;
-            tilt = s;
+            count = "";
+            measure = "";
+            pan = "";
+            tilt = "";
             simpleLines = true;
             lazo = false;
             measured = false;
@@ -270,9 +262,8 @@ namespace QuaviVel
 
         public SiteDescriptor()
         {
-            String s = "";
-            siteName = s;
-            siteFilename = s;
+            siteName = "";
+            siteFilename = "";
             oldProject = false;
             externalSite = false;
         }
@@ -406,9 +397,8 @@ namespace QuaviVel
         /// </summary>
         public UndoRedo_PositionObject()
         {
-            String s = "";
-            positionName = s;
-            objectName = s;
+            positionName = "";
+            objectName = "";
         }
     }
 
@@ -504,13 +494,11 @@ namespace QuaviVel
             operationPos = 0;
         }
 
-        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public bool CanUndo()
         {
             return (operationPos > 0);
         }
 
-        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public bool CanRedo()
         {
             return (operationPos < queue.Count);
@@ -518,10 +506,9 @@ namespace QuaviVel
 
         public UNDOREDOOPERATION_TYPE GetUndoOperationType()
         {
-            int pos = operationPos;
-            if (pos > 0)
+            if (operationPos > 0)
             {
-                return (queue[pos - 1] as UndoRedoOperation).operationType;
+                return (queue[operationPos - 1] as UndoRedoOperation).operationType;
             }
             return UNDOREDOOPERATION_TYPE.URO_NONE;
         }
@@ -542,10 +529,9 @@ namespace QuaviVel
         /// </summary>
         public UndoRedoOperation UndoOperation(UndoRedoOperation actual)
         {
-            int pos = operationPos;
-            if (pos > 0)
+            if (operationPos > 0)
             {
-                operationPos = pos - 1;
+                operationPos = operationPos - 1;
                 UndoRedoOperation operation = queue[operationPos] as UndoRedoOperation;
                 // Storing actual in the same slot makes undo and redo mirror each other without a
                 // second list.
@@ -578,17 +564,11 @@ namespace QuaviVel
         /// </summary>
         public void AddOperation(UndoRedoOperation operation)
         {
-            if (queue.Count > operationPos)
+            while (queue.Count > operationPos)
             {
-                do
-                {
-                    queue.RemoveAt(operationPos);
-                }
-                while (queue.Count > operationPos);
+                queue.RemoveAt(operationPos);
             }
-            
-            
-            queue.Add((System.Object)operation);
+            queue.Add(operation);
             operationPos = operationPos + 1;
         }
 
@@ -598,15 +578,12 @@ namespace QuaviVel
         /// </summary>
         public void RemoveLastOperation()
         {
-            
             queue.RemoveAt(queue.Count - 1);
-
             operationPos = operationPos - 1;
         }
 
         public void ClearOperationList()
         {
-            
             queue.Clear();
             operationPos = 0;
         }

@@ -9,7 +9,7 @@ namespace QuaviVel
         public unsafe float* pz;
 
         /// <summary>
-        /// Each pointer gets 32 bytes, room for eight floats, presumably one per box corner.
+        /// Each pointer gets 32 bytes, room for eight floats, one per box corner.
         /// </summary>
         public unsafe BoundingBox()
         {
@@ -25,31 +25,30 @@ namespace QuaviVel
         /// True when (xm, ym) lies within the segment's bounding rectangle and no more than 4 units
         /// from the line through it.
         /// </summary>
-        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public static bool CheckSegment2D(int xm, int ym, int x1, int y1, int x2, int y2)
         {
             int minY = y1;
             int maxY = y2;
-            if (!((y1 <= y2)))
+            if (y1 > y2)
             {
                 minY = y2;
                 maxY = y1;
             }
             int minX = x1;
             int maxX = x2;
-            if (!((x1 <= x2)))
+            if (x1 > x2)
             {
                 minX = x2;
                 maxX = x1;
             }
             // A horizontal or vertical segment gives a rectangle of zero width, so the point must
             // sit exactly on that coordinate to pass.
-            if (((((xm >= minX) & (xm <= maxX)) & (ym >= minY)) & (ym <= maxY)))
+            if (xm >= minX && xm <= maxX && ym >= minY && ym <= maxY)
             {
                 // (y2-y1, x1-x2) is perpendicular to the segment, so the dot product with the unit
                 // normal gives signed distance from the line.
-                float normalX = (float)(y2 - y1);
-                float normalY = (float)(x1 - x2);
+                float normalX = y2 - y1;
+                float normalY = x1 - x2;
                 double dx = normalX;
                 double dy = normalY;
                 float length = (float)System.Math.Sqrt(dx * dx + dy * dy);
@@ -61,7 +60,7 @@ namespace QuaviVel
                     // Example: segment (0,0) to (10,0) gives unit normal (0,-1); point (5,3) is at
                     // distance -3, within 4, so it hits.
                     float distance = (float)((float)(-((double)x1 * (double)normalX) - (double)y1 * (double)normalY) + ((double)ym * (double)normalY + (double)xm * (double)normalX));
-                    if ((float)System.Math.Abs((double)distance) <= 4)
+                    if (System.Math.Abs(distance) <= 4)
                     {
                         return true;
                     }
@@ -80,7 +79,6 @@ namespace QuaviVel
             return (float)System.Math.Sqrt((double)(float)(dy * dy + dx * dx + dz * dz));
         }
 
-        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public static bool AssertString(string str)
         {
             if (str == null)
@@ -108,9 +106,8 @@ namespace QuaviVel
 
         public PictureDescriptor()
         {
-            string s = "";
-            filename = s;
-            nodeName = s;
+            filename = "";
+            nodeName = "";
         }
     }
 }

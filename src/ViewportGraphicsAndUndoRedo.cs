@@ -1,18 +1,7 @@
 namespace QuaviVel
 {
-    using Infragistics.Win.Misc;
-    using Infragistics.Win.UltraWinEditors;
-    using Infragistics.Win.UltraWinGrid;
-    using Infragistics.Win.UltraWinGrid.ExcelExport;
-    using Infragistics.Win.UltraWinTabControl;
-    using Infragistics.Win.UltraWinTree;
     using System.Collections;
-    using System.Data.OleDb;
-    using System.Drawing.Drawing2D;
-    using System.Windows.Forms;
-    using VSDComponents;
     using VSDSupport;
-    using VsdPosViewport;
     using MiveBex_Fireworks.Positions;
     using MiveBex_Framework.Collections;
     using String = MiveBex_Framework.Collections.String;
@@ -76,7 +65,7 @@ namespace QuaviVel
         TOOL_MAKEPOSITIONARRAY,
         TOOL_MAKEPOSITIONLINE,
         TOOL_MAKEPOSITIONCIRCLE,
-        TOOL_ROTATEPOSITIONS,        
+        TOOL_ROTATEPOSITIONS,
         TOOL_MOVEPOSITIONS,
         TOOL_MOVEBACKGROUND,
         TOOL_RESIZEBACKGROUND,
@@ -84,7 +73,7 @@ namespace QuaviVel
         TOOL_MOVECAMERA,
         TOOL_ZOOMCAMERA,
         TOOL_OBJECTSELECTION,
-        TOOL_ROTATEOBJECT,        
+        TOOL_ROTATEOBJECT,
         TOOL_MOVEOBJECT,
         TOOL_RESIZEOBJECT,
         TOOL_MODIFYTRANSLATION,
@@ -102,7 +91,8 @@ namespace QuaviVel
     /// The positions list is kept as it is given, so it must hold entries that later edits will not
     /// change.
     /// </summary>
-    public class UndoRedoOperation_Positions : UndoRedoOperation{
+    public class UndoRedoOperation_Positions : UndoRedoOperation
+    {
         public ArrayList positions;
         public float stageSize;
         public float squareSize;
@@ -118,7 +108,7 @@ namespace QuaviVel
         public int tilingU;
         public int tilingV;
         public ArrayList groups;
-        public unsafe UndoRedoOperation_Positions(MiveBex_Fireworks.Positions.Site* site)
+        public unsafe UndoRedoOperation_Positions(Site* site)
         {
             operationType = UNDOREDOOPERATION_TYPE.URO_POSITIONS;
             positions = new ArrayList();
@@ -170,7 +160,7 @@ namespace QuaviVel
         /// Replaces the site's positions and groups with the snapshot's, in the snapshot's order,
         /// and puts its stage settings back.
         /// </summary>
-        public unsafe override void ApplyToSite(MiveBex_Fireworks.Positions.Site* site)
+        public unsafe override void ApplyToSite(Site* site)
         {
             while (site->numPositions > 0)
             {
@@ -240,7 +230,7 @@ namespace QuaviVel
     public class UndoRedoOperation_Objects : UndoRedoOperation
     {
         public ArrayList objects;
-        public unsafe UndoRedoOperation_Objects(MiveBex_Fireworks.Positions.Site* site)
+        public unsafe UndoRedoOperation_Objects(Site* site)
         {
             operationType = UNDOREDOOPERATION_TYPE.URO_OBJECTS;
             objects = new ArrayList();
@@ -280,7 +270,7 @@ namespace QuaviVel
         /// Rebuilds the site's hierarchy under the root from the snapshot (the first entry is the
         /// root).
         /// </summary>
-        public unsafe override void ApplyToSite(MiveBex_Fireworks.Positions.Site* site)
+        public unsafe override void ApplyToSite(Site* site)
         {
             ObjectHierarchyNode* root = site->GetRootNode();
             while (root->firstChild != null)
@@ -314,5 +304,5 @@ namespace QuaviVel
                 node->zAxis.z = entry.Z_z;
             }
         }
-    }    
+    }
 }
