@@ -120,7 +120,7 @@ internal partial class Module1
 
   // The site library's destructor, in the engine.
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "LibraryDestruct", CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe void LibraryDestruct(SiteLibrary* p0);
+  internal static extern unsafe void LibraryDestruct(SiteLibrary* library);
 
   // basic_string keeps its size at offset 16 and capacity at 20; up to 15 chars are stored in the
   // object itself, longer text in a heap buffer whose pointer is the first word.

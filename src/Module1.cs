@@ -79,114 +79,114 @@ internal partial class Module1
 
   // Plain heap memory, freed by delete.
   [SuppressUnmanagedCodeSecurity]
-  internal static unsafe void* @new(uint p0) => (void*) Marshal.AllocHGlobal((int) p0);
+  internal static unsafe void* @new(uint size) => (void*) Marshal.AllocHGlobal((int) size);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern void _com_issue_error(int p0);
+  internal static extern void _com_issue_error(int hr);
 
   // Frees memory from @new.
   [SuppressUnmanagedCodeSecurity]
-  internal static unsafe void delete(void* p0) => Marshal.FreeHGlobal((IntPtr) p0);
+  internal static unsafe void delete(void* pointer) => Marshal.FreeHGlobal((IntPtr) pointer);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "CreateFireworkObject", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID CreateFireworkObject(Unknown** p0, OID_Fireworks p1);
+  internal static extern unsafe EID CreateFireworkObject(Unknown** obj, OID_Fireworks id);
 
   [DllImport("OLEAUT32.dll", EntryPoint = "VariantInit", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void VariantInit(tagVARIANT* p0);
+  internal static extern unsafe void VariantInit(tagVARIANT* pvarg);
 
   [DllImport("OLEAUT32.dll", EntryPoint = "VariantCopy", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
+  internal static extern unsafe int VariantCopy(tagVARIANT* pvargDest, tagVARIANT* pvargSrc);
 
   [DllImport("KERNEL32.dll", EntryPoint = "InterlockedIncrement", CallingConvention = CallingConvention.StdCall,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe int InterlockedIncrement(int* p0);
+  internal static extern unsafe int InterlockedIncrement(int* Addend);
 
   [DllImport("MSVCP120.dll", EntryPoint = "__ExceptionPtrCopy", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void __ExceptionPtrCopy(void* p0, void* p1);
+  internal static extern unsafe void __ExceptionPtrCopy(void* dest, void* source);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "AssignString", CallingConvention = CallingConvention.ThisCall,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe String* AssignString(String* p0, String* p1);
+  internal static extern unsafe String* AssignString(String* str, String* source);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "DeleteFrameworkObject", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID DeleteFrameworkObject(Unknown** p0);
+  internal static extern unsafe EID DeleteFrameworkObject(Unknown** obj);
 
   [DllImport("GDI32.dll", EntryPoint = "GetGlyphOutlineA", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe uint GetGlyphOutlineA(HDC__* p0, uint p1, uint p2,
-     _GLYPHMETRICS* p3, uint p4, void* p5, _MAT2* p6);
+  internal static extern unsafe uint GetGlyphOutlineA(HDC__* hdc, uint uChar, uint fuFormat,
+     _GLYPHMETRICS* lpgm, uint cjBuffer, void* pvBuffer, _MAT2* lpmat2);
 
   [DllImport("GDI32.dll", EntryPoint = "DeleteDC", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int DeleteDC(HDC__* p0);
+  internal static extern unsafe int DeleteDC(HDC__* hdc);
 
   [DllImport("GDI32.dll", EntryPoint = "SelectObject", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void* SelectObject(HDC__* p0, void* p1);
+  internal static extern unsafe void* SelectObject(HDC__* hdc, void* h);
 
   [DllImport("USER32.dll", EntryPoint = "GetDC", CallingConvention = CallingConvention.StdCall,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe HDC__* GetDC(HWND__* p0);
+  internal static extern unsafe HDC__* GetDC(HWND__* hWnd);
 
   [DllImport("GDI32.dll", EntryPoint = "CreateCompatibleDC", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe HDC__* CreateCompatibleDC(HDC__* p0);
+  internal static extern unsafe HDC__* CreateCompatibleDC(HDC__* hdc);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "DeleteFireworkObject", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID DeleteFireworkObject(Unknown** p0);
+  internal static extern unsafe EID DeleteFireworkObject(Unknown** obj);
 
   [DllImport("USER32.dll", EntryPoint = "ReleaseDC", CallingConvention = CallingConvention.StdCall,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe int ReleaseDC(HWND__* p0, HDC__* p1);
+  internal static extern unsafe int ReleaseDC(HWND__* hWnd, HDC__* hDC);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteLoad", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID SiteLoad(Site* p0, String* p1);
+  internal static extern unsafe EID SiteLoad(Site* site, String* filename);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteFindNode", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe ObjectHierarchyNode* SiteFindNode(Site* p0, String* p1);
+  internal static extern unsafe ObjectHierarchyNode* SiteFindNode(Site* site, String* id);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteGetTree", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe ObjectHierarchyTree* SiteGetTree(Site* p0);
+  internal static extern unsafe ObjectHierarchyTree* SiteGetTree(Site* site);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "EnvironmentAttachTree", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID EnvironmentAttachTree(EnvironmentManager* p0, ObjectHierarchyTree* p1, GraphicRender* p2);
+  internal static extern unsafe EID EnvironmentAttachTree(EnvironmentManager* manager, ObjectHierarchyTree* tree, GraphicRender* render);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "EnvironmentDownload", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -197,40 +197,40 @@ internal partial class Module1
   [DllImport("MiveBex_Framework.dll", EntryPoint = "CreateFrameworkObject", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID CreateFrameworkObject(Unknown** p0, OID p1);
+  internal static extern unsafe EID CreateFrameworkObject(Unknown** obj, OID id);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "ConstructString", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe String* ConstructString(String* p0, sbyte* p1);
+  internal static extern unsafe String* ConstructString(String* str, sbyte* text);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "ConstructString", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe String* ConstructString(String* p0);
+  internal static extern unsafe String* ConstructString(String* str);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "DestroyString", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe void DestroyString(String* p0);
+  internal static extern unsafe void DestroyString(String* str);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "FreeString", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void FreeString(String* p0);
+  internal static extern unsafe void FreeString(String* str);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "Vector3Normalize", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void Vector3Normalize(Vector3* p0, Vector3* p1);
+  internal static extern unsafe void Vector3Normalize(Vector3* result, Vector3* v);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "Vector3Length", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe float Vector3Length(Vector3* p0);
+  internal static extern unsafe float Vector3Length(Vector3* v);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "FontCreate", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
@@ -240,12 +240,12 @@ internal partial class Module1
   [DllImport("MiveBex_Framework.dll", EntryPoint = "BitmapContainerSetPixel", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID BitmapContainerSetPixel(BitmapContainer* p0, int p1, int p2, uint p3);
+  internal static extern unsafe EID BitmapContainerSetPixel(BitmapContainer* container, int x, int y, uint color);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "BitmapContainerGetPixel", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe uint BitmapContainerGetPixel(BitmapContainer* p0, int p1, int p2);
+  internal static extern unsafe uint BitmapContainerGetPixel(BitmapContainer* container, int x, int y);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "BitmapCreate", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
@@ -256,32 +256,32 @@ internal partial class Module1
   [DllImport("MiveBex_Framework.dll", EntryPoint = "BitmapSave", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID BitmapSave(Bitmap* p0, String* p1, BITMAPFORMAT p2);
+  internal static extern unsafe EID BitmapSave(Bitmap* bitmap, String* filename, BITMAPFORMAT format);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "BitmapLock", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID BitmapLock(Bitmap* p0, BitmapContainer** p1);
+  internal static extern unsafe EID BitmapLock(Bitmap* bitmap, BitmapContainer** container);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "BitmapUnlock", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID BitmapUnlock(Bitmap* p0);
+  internal static extern unsafe EID BitmapUnlock(Bitmap* bitmap);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "BitmapRelease", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID BitmapRelease(Bitmap* p0);
+  internal static extern unsafe EID BitmapRelease(Bitmap* bitmap);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "RenderScene", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID RenderScene(GraphicRender* p0);
+  internal static extern unsafe EID RenderScene(GraphicRender* render);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [DllImport("MSVCP120.dll", EntryPoint = "ConstructLocaleId", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe locale.id* ConstructLocaleId(locale.id* p0, uint p1);
+  internal static extern unsafe locale.id* ConstructLocaleId(locale.id* id, uint _Val);
 
   [DllImport("MSVCR120.dll", EntryPoint = "__CxxQueryExceptionSize", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
@@ -292,55 +292,55 @@ internal partial class Module1
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int EndPage(HDC__* p0);
+  internal static extern unsafe int EndPage(HDC__* hdc);
 
   [DllImport("MSVCR120.dll", EntryPoint = "__CxxDetectRethrow", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int __CxxDetectRethrow(void* p0);
+  internal static extern unsafe int __CxxDetectRethrow(void* ppExcept);
 
   [DllImport("MSVCR120.dll", EntryPoint = "_CxxThrowException", CallingConvention = CallingConvention.StdCall,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
+  internal static extern unsafe void _CxxThrowException(void* pExceptionObject, _s__ThrowInfo* pThrowInfo);
 
   [DllImport("GDI32.dll", EntryPoint = "StartPage", CallingConvention = CallingConvention.StdCall,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe int StartPage(HDC__* p0);
+  internal static extern unsafe int StartPage(HDC__* hdc);
 
   [DllImport("GDI32.dll", EntryPoint = "GetDeviceCaps", CallingConvention = CallingConvention.StdCall,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int GetDeviceCaps(HDC__* p0, int p1);
+  internal static extern unsafe int GetDeviceCaps(HDC__* hdc, int index);
 
   [DllImport("MSVCR120.dll", EntryPoint = "__CxxUnregisterExceptionObject", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
+  internal static extern unsafe void __CxxUnregisterExceptionObject(void* pStorage, int rethrow);
 
   [DllImport("MSVCR120.dll", EntryPoint = "__CxxExceptionFilter", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
+  internal static extern unsafe int __CxxExceptionFilter(void* ppExcept, void* pType, int adjectives, void* pBuildObj);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "FreeMemory", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe void FreeMemory(void* p0);
+  internal static extern unsafe void FreeMemory(void* memory);
 
   // A tone on Windows; elsewhere the system beep sound, or the terminal bell where no sound
   // device is present.
   [SuppressUnmanagedCodeSecurity]
-  internal static int Beep(uint p0, uint p1)
+  internal static int Beep(uint dwFreq, uint dwDuration)
   {
     if (System.Environment.OSVersion.Platform == PlatformID.Win32NT)
-      Console.Beep((int) p0, (int) p1);
+      Console.Beep((int) dwFreq, (int) dwDuration);
     else if (Directory.Exists("/dev/snd"))
       System.Media.SystemSounds.Beep.Play();
     else
@@ -352,26 +352,26 @@ internal partial class Module1
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int MessageBoxA(HWND__* p0, sbyte* p1, sbyte* p2, uint p3);
+  internal static extern unsafe int MessageBoxA(HWND__* hWnd, sbyte* lpText, sbyte* lpCaption, uint uType);
 
   [DllImport("GDI32.dll", EntryPoint = "StartDocA", CallingConvention = CallingConvention.StdCall,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int StartDocA(HDC__* p0, _DOCINFOA* p1);
+  internal static extern unsafe int StartDocA(HDC__* hdc, _DOCINFOA* lpdi);
 
   [DllImport("COMDLG32.dll", EntryPoint = "PrintDlgA", CallingConvention = CallingConvention.StdCall,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe int PrintDlgA(tagPDA* p0);
+  internal static extern unsafe int PrintDlgA(tagPDA* pPD);
 
   [DllImport("GDI32.dll", EntryPoint = "StretchDIBits", CallingConvention = CallingConvention.StdCall,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int StretchDIBits(HDC__* p0, int p1, int p2, int p3, int p4,
-     int p5, int p6, int p7, int p8, void* p9, tagBITMAPINFO* p10, uint p11, uint p12);
+  internal static extern unsafe int StretchDIBits(HDC__* hdc, int xDest, int yDest, int DestWidth, int DestHeight,
+     int xSrc, int ySrc, int SrcWidth, int SrcHeight, void* lpBits, tagBITMAPINFO* lpbmi, uint iUsage, uint rop);
 
   [DllImport("USER32.dll", EntryPoint = "GetDesktopWindow", CallingConvention = CallingConvention.StdCall,
      SetLastError = true)]
@@ -382,178 +382,178 @@ internal partial class Module1
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteSave", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe EID SiteSave(Site* p0, String* p1);
+  internal static extern unsafe EID SiteSave(Site* site, String* filename);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteAddPosition", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe EID SiteAddPosition(Site* p0, String* p1);
+  internal static extern unsafe EID SiteAddPosition(Site* site, String* name);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteCopy", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe EID SiteCopy(Site* p0, Site* p1);
+  internal static extern unsafe EID SiteCopy(Site* site, Site* source);
 
   [SuppressUnmanagedCodeSecurity]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteAddGroup", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID SiteAddGroup(Site* p0, String* p1);
+  internal static extern unsafe EID SiteAddGroup(Site* site, String* name);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteGetPosition", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe Position* SiteGetPosition(Site* p0, int p1);
+  internal static extern unsafe Position* SiteGetPosition(Site* site, int index);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteGetPosition", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe Position* SiteGetPosition(Site* p0, String* p1);
+  internal static extern unsafe Position* SiteGetPosition(Site* site, String* name);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteFindPosition", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int SiteFindPosition(Site* p0, String* p1);
+  internal static extern unsafe int SiteFindPosition(Site* site, String* name);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteRemovePosition", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID SiteRemovePosition(Site* p0, int p1);
+  internal static extern unsafe EID SiteRemovePosition(Site* site, int index);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteRemovePosition", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID SiteRemovePosition(Site* p0, String* p1);
+  internal static extern unsafe EID SiteRemovePosition(Site* site, String* name);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteRemoveGroup", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID SiteRemoveGroup(Site* p0, String* p1);
+  internal static extern unsafe EID SiteRemoveGroup(Site* site, String* name);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteGetGroup", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe Group* SiteGetGroup(Site* p0, int p1);
+  internal static extern unsafe Group* SiteGetGroup(Site* site, int index);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteGetGroup", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe Group* SiteGetGroup(Site* p0, String* p1);
+  internal static extern unsafe Group* SiteGetGroup(Site* site, String* name);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteSetTitle", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe EID SiteSetTitle(Site* p0, String* p1);
+  internal static extern unsafe EID SiteSetTitle(Site* site, String* title);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteSetComment", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID SiteSetComment(Site* p0, String* p1);
+  internal static extern unsafe EID SiteSetComment(Site* site, String* comment);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteSetImageFile", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID SiteSetImageFile(Site* p0, String* p1);
+  internal static extern unsafe EID SiteSetImageFile(Site* site, String* filename);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteRenameNode", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID SiteRenameNode(Site* p0, String* p1, String* p2);
+  internal static extern unsafe EID SiteRenameNode(Site* site, String* id, String* newId);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteGetRootNode", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe ObjectHierarchyNode* SiteGetRootNode(Site* p0);
+  internal static extern unsafe ObjectHierarchyNode* SiteGetRootNode(Site* site);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteGetPositions", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe List* SiteGetPositions(Site* p0);
+  internal static extern unsafe List* SiteGetPositions(Site* site);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteGetGroups", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe List* SiteGetGroups(Site* p0);
+  internal static extern unsafe List* SiteGetGroups(Site* site);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteGetNames", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe StringList* SiteGetNames(Site* p0);
+  internal static extern unsafe StringList* SiteGetNames(Site* site);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteGetObjects", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe List* SiteGetObjects(Site* p0);
+  internal static extern unsafe List* SiteGetObjects(Site* site);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteAddObject", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID SiteAddObject(Site* p0, String* p1);
+  internal static extern unsafe EID SiteAddObject(Site* site, String* name);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteGetText", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe sbyte* SiteGetText(Site* p0);
+  internal static extern unsafe sbyte* SiteGetText(Site* site);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteGetPositionCount", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe int SiteGetPositionCount(Site* p0);
+  internal static extern unsafe int SiteGetPositionCount(Site* site);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "TreeAddNode", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID TreeAddNode(ObjectHierarchyTree* p0, String* p1, String* p2);
+  internal static extern unsafe EID TreeAddNode(ObjectHierarchyTree* tree, String* parentId, String* id);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "TreeFindNode", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe ObjectHierarchyNode* TreeFindNode(ObjectHierarchyTree* p0, String* p1);
+  internal static extern unsafe ObjectHierarchyNode* TreeFindNode(ObjectHierarchyTree* tree, String* id);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "TreeFindParent", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe ObjectHierarchyNode* TreeFindParent(ObjectHierarchyTree* p0, String* p1);
+  internal static extern unsafe ObjectHierarchyNode* TreeFindParent(ObjectHierarchyTree* tree, String* id);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "TreeHasChild", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static extern unsafe bool TreeHasChild(ObjectHierarchyTree* p0, String* p1, String* p2);
+  internal static extern unsafe bool TreeHasChild(ObjectHierarchyTree* tree, String* parentId, String* id);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "TreeSetObject", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID TreeSetObject(ObjectHierarchyTree* p0, String* p1, VectorialBase* p2);
+  internal static extern unsafe EID TreeSetObject(ObjectHierarchyTree* tree, String* id, VectorialBase* obj);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "LibraryLoad", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID LibraryLoad(SiteLibrary* p0, String* p1);
+  internal static extern unsafe EID LibraryLoad(SiteLibrary* library, String* filename);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "LibrarySave", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID LibrarySave(SiteLibrary* p0, String* p1);
+  internal static extern unsafe EID LibrarySave(SiteLibrary* library, String* filename);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "LibraryAddSite", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe EID LibraryAddSite(SiteLibrary* p0, String* p1);
+  internal static extern unsafe EID LibraryAddSite(SiteLibrary* library, String* siteName);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "LibraryGetSite", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe Site* LibraryGetSite(SiteLibrary* p0, String* p1);
+  internal static extern unsafe Site* LibraryGetSite(SiteLibrary* library, String* siteName);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "LibraryRemoveSite", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe EID LibraryRemoveSite(SiteLibrary* p0, String* p1);
+  internal static extern unsafe EID LibraryRemoveSite(SiteLibrary* library, String* siteName);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "LibraryInsertSite", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID LibraryInsertSite(SiteLibrary* p0, Site* p1);
+  internal static extern unsafe EID LibraryInsertSite(SiteLibrary* library, Site* site);
 
   [SuppressUnmanagedCodeSecurity]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "EnvironmentGetRenderObject", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
@@ -568,65 +568,65 @@ internal partial class Module1
   [DllImport("MSVCR120.dll", EntryPoint = "__CxxRegisterExceptionObject", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
+  internal static extern unsafe int __CxxRegisterExceptionObject(void* ppExcept, void* pStorage);
 
   [DllImport("SHELL32.dll", EntryPoint = "ShellExecuteA", CallingConvention = CallingConvention.StdCall,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe HINSTANCE__* ShellExecuteA(HWND__* p0, sbyte* p1, sbyte* p2, sbyte* p3,
-     sbyte* p4, int p5);
+  internal static extern unsafe HINSTANCE__* ShellExecuteA(HWND__* hwnd, sbyte* lpOperation, sbyte* lpFile, sbyte* lpParameters,
+     sbyte* lpDirectory, int nShowCmd);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "AllocateMemory", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void* AllocateMemory(uint p0);
+  internal static extern unsafe void* AllocateMemory(uint size);
 
   [DllImport("MSVCR120.dll", EntryPoint = "memmove", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void* memmove(void* p0, void* p1, uint p2);
+  internal static extern unsafe void* memmove(void* dest, void* src, uint count);
 
   [DllImport("GDI32.dll", EntryPoint = "EndDoc", CallingConvention = CallingConvention.StdCall,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe int EndDoc(HDC__* p0);
+  internal static extern unsafe int EndDoc(HDC__* hdc);
 
   [DllImport("MSVCP120.dll", EntryPoint = "RaiseLengthError", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe void RaiseLengthError(sbyte* p0);
+  internal static extern unsafe void RaiseLengthError(sbyte* message);
 
   [DllImport("MSVCP120.dll", EntryPoint = "ConstructLockit", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe _Lockit* ConstructLockit(_Lockit* p0, int p1);
+  internal static extern unsafe _Lockit* ConstructLockit(_Lockit* lockit, int kind);
 
   [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true,
      EntryPoint = "DestroyLockit")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void DestroyLockit(_Lockit* p0);
+  internal static extern unsafe void DestroyLockit(_Lockit* lockit);
 
   [DllImport("MSVCP120.dll", EntryPoint = "RaiseOutOfRange", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void RaiseOutOfRange(sbyte* p0);
+  internal static extern unsafe void RaiseOutOfRange(sbyte* message);
 
   [DllImport("MSVCR120.dll", EntryPoint = "CopyException", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe exception* CopyException(exception* p0, exception* p1);
+  internal static extern unsafe exception* CopyException(exception* e, exception* source);
 
   [DllImport("MSVCR120.dll", EntryPoint = "DestroyException", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void DestroyException(exception* p0);
+  internal static extern unsafe void DestroyException(exception* e);
 
   [DllImport("MSVCP120.dll", EntryPoint = "RaiseBadAlloc", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
@@ -638,131 +638,131 @@ internal partial class Module1
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe sbyte* MapSystemError(int p0);
+  internal static extern unsafe sbyte* MapSystemError(int errcode);
 
   [DllImport("MSVCP120.dll", EntryPoint = "MapWindowsError", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe sbyte* MapWindowsError(int p0);
+  internal static extern unsafe sbyte* MapWindowsError(int errcode);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "FileCopy", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID FileCopy(String* p0, String* p1);
+  internal static extern unsafe EID FileCopy(String* source, String* dest);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "FileMove", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID FileMove(String* p0, String* p1);
+  internal static extern unsafe EID FileMove(String* source, String* dest);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "GetFileExtension", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe FILEEXTENSION GetFileExtension(String* p0);
+  internal static extern unsafe FILEEXTENSION GetFileExtension(String* filename);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "FileDelete", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID FileDelete(String* p0);
+  internal static extern unsafe EID FileDelete(String* filename);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   [DllImport("MiveBex_Framework.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true,
      EntryPoint = "DirectoryCreate")]
-  internal static extern unsafe EID DirectoryCreate(String* p0);
+  internal static extern unsafe EID DirectoryCreate(String* path);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "StringListAdd", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID StringListAdd(StringList* p0, String* p1);
+  internal static extern unsafe EID StringListAdd(StringList* list, String* str);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [DllImport("MiveBex_Framework.dll", EntryPoint = "StringListSwap", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID StringListSwap(StringList* p0, int p1, int p2);
+  internal static extern unsafe EID StringListSwap(StringList* list, int index1, int index2);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "StringListInsert", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID StringListInsert(StringList* p0, int p1, String* p2);
+  internal static extern unsafe EID StringListInsert(StringList* list, int index, String* str);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [DllImport("MiveBex_Framework.dll", EntryPoint = "StringCompare", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-  internal static extern unsafe int StringCompare(String* p0, sbyte* p1);
+  internal static extern unsafe int StringCompare(String* str, sbyte* other);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "StringCompare", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe int StringCompare(String* p0, String* p1);
+  internal static extern unsafe int StringCompare(String* str, String* other);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "StringAppend", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID StringAppend(String* p0, String* p1);
+  internal static extern unsafe EID StringAppend(String* str, String* other);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [DllImport("MiveBex_Framework.dll", EntryPoint = "StringFind", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-  internal static extern unsafe int StringFind(String* p0, String* p1);
+  internal static extern unsafe int StringFind(String* str, String* other);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "WideToNarrow", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe sbyte* WideToNarrow(char* p0);
+  internal static extern unsafe sbyte* WideToNarrow(char* text);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "Matrix4RotationX", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe void Matrix4RotationX(Matrix4* p0, float p1);
+  internal static extern unsafe void Matrix4RotationX(Matrix4* result, float angle);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [DllImport("MiveBex_Framework.dll", EntryPoint = "Vector3Transform", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void Vector3Transform(Vector3* p0, Vector3* p1, Matrix4* p2);
+  internal static extern unsafe void Vector3Transform(Vector3* result, Vector3* v, Matrix4* m);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "Vector3Dot", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe float Vector3Dot(Vector3* p0, Vector3* p1);
+  internal static extern unsafe float Vector3Dot(Vector3* v1, Vector3* v2);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "Vector3Cross", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe void Vector3Cross(Vector3* p0, Vector3* p1, Vector3* p2);
+  internal static extern unsafe void Vector3Cross(Vector3* result, Vector3* v1, Vector3* v2);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "Matrix4Inverse", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe void Matrix4Inverse(Matrix4* p0, Matrix4* p1, float* p2);
+  internal static extern unsafe void Matrix4Inverse(Matrix4* result, Matrix4* m, float* determinant);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "Vector3TransformNormal", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void Vector3TransformNormal(Vector3* p0, Vector3* p1, Matrix4* p2);
+  internal static extern unsafe void Vector3TransformNormal(Vector3* result, Vector3* v, Matrix4* m);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "Matrix4RotationY", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void Matrix4RotationY(Matrix4* p0, float p1);
+  internal static extern unsafe void Matrix4RotationY(Matrix4* result, float angle);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "Matrix4RotationZ", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe void Matrix4RotationZ(Matrix4* p0, float p1);
+  internal static extern unsafe void Matrix4RotationZ(Matrix4* result, float angle);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "BitmapBlend", CallingConvention = CallingConvention.ThisCall,
      SetLastError = true)]
@@ -775,7 +775,7 @@ internal partial class Module1
   [DllImport("MiveBex_Framework.dll", EntryPoint = "BitmapFlip", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID BitmapFlip(Bitmap* p0, FLIPMODE p1);
+  internal static extern unsafe EID BitmapFlip(Bitmap* bitmap, FLIPMODE mode);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "ModelLoad", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -790,38 +790,38 @@ internal partial class Module1
   [DllImport("MiveBex_Framework.dll", EntryPoint = "ModelGetMeshes", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe List* ModelGetMeshes(ModelData* p0);
+  internal static extern unsafe List* ModelGetMeshes(ModelData* model);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteLoadFromBuffer", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID SiteLoadFromBuffer(Site* p0, sbyte* p1, int p2);
+  internal static extern unsafe EID SiteLoadFromBuffer(Site* site, sbyte* buffer, int size);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe void SiteConstruct(Site* p0);
+  internal static extern unsafe void SiteConstruct(Site* site);
 
   [SuppressUnmanagedCodeSecurity]
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "SiteDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe void SiteDestruct(Site* p0);
+  internal static extern unsafe void SiteDestruct(Site* site);
 
   [DllImport("MiveBex_Fireworks.dll", EntryPoint = "EnvironmentBuild", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID EnvironmentBuild(EnvironmentManager* p0, Environment* p1, ObjectHierarchyTree* p2,
-     GraphicRender* p3);
+  internal static extern unsafe EID EnvironmentBuild(EnvironmentManager* manager, Environment* environment, ObjectHierarchyTree* tree,
+     GraphicRender* render);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "AssignString", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe String* AssignString(String* p0, sbyte* p1);
+  internal static extern unsafe String* AssignString(String* str, sbyte* text);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [DllImport("MiveBex_Framework.dll", EntryPoint = "AssignString", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  internal static extern unsafe String* AssignString(String* p0, char* p1);
+  internal static extern unsafe String* AssignString(String* str, char* text);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "StringSubstring", CallingConvention = CallingConvention.ThisCall,
      SetLastError = true)]
@@ -833,19 +833,19 @@ internal partial class Module1
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe void Matrix4Identity(Matrix4* p0);
+  internal static extern unsafe void Matrix4Identity(Matrix4* result);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "Matrix4Determinant", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe float Matrix4Determinant(Matrix4* p0);
+  internal static extern unsafe float Matrix4Determinant(Matrix4* m);
 
   [DllImport("MiveBex_Framework.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true,
      EntryPoint = "Matrix4Translation")]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe void Matrix4Translation(Matrix4* p0, Vector3* p1);
+  internal static extern unsafe void Matrix4Translation(Matrix4* result, Vector3* v);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -856,34 +856,34 @@ internal partial class Module1
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe void Matrix4Scaling(Matrix4* p0, Vector3* p1);
+  internal static extern unsafe void Matrix4Scaling(Matrix4* result, Vector3* scale);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [DllImport("MiveBex_Framework.dll", EntryPoint = "Matrix4RotationYawPitchRoll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-  internal static extern unsafe void Matrix4RotationYawPitchRoll(Matrix4* p0, Vector3* p1);
+  internal static extern unsafe void Matrix4RotationYawPitchRoll(Matrix4* result, Vector3* angles);
 
   [DllImport("MiveBex_Framework.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "Vector3TransformArray")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void Vector3TransformArray(Vector3* p0, Vector3* p1, int p2, Matrix4* p3);
+  internal static extern unsafe void Vector3TransformArray(Vector3* result, Vector3* v, int count, Matrix4* m);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "Matrix4Multiply", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void Matrix4Multiply(Matrix4* p0, Matrix4* p1, Matrix4* p2);
+  internal static extern unsafe void Matrix4Multiply(Matrix4* result, Matrix4* m1, Matrix4* m2);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "FontMeasureText", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID FontMeasureText(Font* p0, String* p1, int* p2, int* p3);
+  internal static extern unsafe EID FontMeasureText(Font* font, String* text, int* width, int* height);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "BitmapDrawLine", CallingConvention = CallingConvention.ThisCall,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID BitmapDrawLine(Bitmap* p0, int p1, int p2, int p3, int p4, uint p5);
+  internal static extern unsafe EID BitmapDrawLine(Bitmap* bitmap, int x1, int y1, int x2, int y2, uint color);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "BitmapFillRectangle", CallingConvention = CallingConvention.ThisCall,
      SetLastError = true)]
@@ -899,12 +899,12 @@ internal partial class Module1
   [DllImport("MiveBex_Framework.dll", EntryPoint = "BitmapDrawText", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID BitmapDrawText(Bitmap* p0, Font* p1, String* p2, int p3, int p4, uint p5);
+  internal static extern unsafe EID BitmapDrawText(Bitmap* bitmap, Font* font, String* text, int x, int y, uint color);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "SoftwareRenderSetTransform", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID SoftwareRenderSetTransform(SoftwareRender* p0, Matrix4* p1);
+  internal static extern unsafe EID SoftwareRenderSetTransform(SoftwareRender* render, Matrix4* m);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "CreateMeshMaterial", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
@@ -923,29 +923,29 @@ internal partial class Module1
   [DllImport("MiveBex_Framework.dll", EntryPoint = "ModelUnload", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe EID ModelUnload(ModelManager* p0, ModelData* p1);
+  internal static extern unsafe EID ModelUnload(ModelManager* manager, ModelData* model);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "ModelFindObject", CallingConvention = CallingConvention.ThisCall,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int ModelFindObject(ModelData* p0, String* p1);
+  internal static extern unsafe int ModelFindObject(ModelData* model, String* name);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "ModelGetMaterials", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe List* ModelGetMaterials(ModelData* p0);
+  internal static extern unsafe List* ModelGetMaterials(ModelData* model);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "ModelGetObjects", CallingConvention = CallingConvention.ThisCall,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe List* ModelGetObjects(ModelData* p0);
+  internal static extern unsafe List* ModelGetObjects(ModelData* model);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "ModelGetKeyFrames", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe KeyFrame* ModelGetKeyFrames(ModelData* p0);
+  internal static extern unsafe KeyFrame* ModelGetKeyFrames(ModelData* model);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "SetMeshFace", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -956,18 +956,18 @@ internal partial class Module1
   [DllImport("MiveBex_Framework.dll", EntryPoint = "ConstructString", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe String* ConstructString(String* p0, char* p1);
+  internal static extern unsafe String* ConstructString(String* str, char* text);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "ConstructString", CallingConvention = CallingConvention.ThisCall,
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe String* ConstructString(String* p0, int p1);
+  internal static extern unsafe String* ConstructString(String* str, int value);
 
   [DllImport("MiveBex_Framework.dll", EntryPoint = "StringTrim", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern unsafe EID StringTrim(String* p0);
+  internal static extern unsafe EID StringTrim(String* str);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -977,7 +977,7 @@ internal partial class Module1
      SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern void _amsg_exit(int p0);
+  internal static extern void _amsg_exit(int rterrnum);
 
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
@@ -986,7 +986,7 @@ internal partial class Module1
   [DllImport("KERNEL32.dll", EntryPoint = "Sleep", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  internal static extern void Sleep(uint p0);
+  internal static extern void Sleep(uint dwMilliseconds);
 
   [DllImport("MSVCR120.dll", EntryPoint = "_cexit", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
@@ -998,7 +998,7 @@ internal partial class Module1
      SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
+  internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* pExPtrs);
 
   [DllImport("MSVCR120.dll", EntryPoint = "terminate", CallingConvention = CallingConvention.Cdecl,
      SetLastError = true)]
