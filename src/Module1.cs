@@ -1043,9 +1043,9 @@ internal partial class Module1
   internal static unsafe uint AddRefBstrData(_bstr_t.Data_t* c)
   {
     // Increments the shared count and returns the value read afterwards.
-    int* numPtr = (int*) ((IntPtr) c + 8);
-    InterlockedIncrement(numPtr);
-    return (uint) *numPtr;
+    int* refCount = (int*) ((IntPtr) c + 8);
+    InterlockedIncrement(refCount);
+    return (uint) *refCount;
   }
 
   [SpecialName]
@@ -1150,11 +1150,11 @@ internal partial class Module1
     // Counts bytes up to the first zero byte; an empty string gives 0, "abc" gives 3.
     if (*_First == 0)
       return 0;
-    sbyte* sbytePtr1 = _First;
+    sbyte* end = _First;
     do
       ;
-    while (*++sbytePtr1 != 0);
-    return (uint) (sbytePtr1 - _First);
+    while (*++end != 0);
+    return (uint) (end - _First);
   }
 
   /// <summary>
@@ -1363,21 +1363,21 @@ internal partial class Module1
 
   internal static unsafe void* WideToAnsi(void* str, int l)
   {
-    int num = 0;
+    int i = 0;
     // Allocates l + 1 bytes so the terminating zero always fits, even when l is 0.
-    sbyte* cPtr = (sbyte*) AllocateMemory((uint) (l + 1));
+    sbyte* text = (sbyte*) AllocateMemory((uint) (l + 1));
     if (0 < l)
     {
       do
       {
         // Each UTF-16 unit is cut to its low byte, so characters above 0xFF lose their high byte.
-        cPtr[num] = (sbyte) ((ushort*) str)[num];
-        ++num;
+        text[i] = (sbyte) ((ushort*) str)[i];
+        ++i;
       }
-      while (num < l);
+      while (i < l);
     }
-    cPtr[l] = 0;
-    return cPtr;
+    text[l] = 0;
+    return text;
   }
 
   internal static unsafe void* DeleteSiteLibrary(SiteLibrary* c, uint flags)
@@ -1430,15 +1430,14 @@ internal partial class Module1
   {
     if (_Ptr != null)
     {
-      uint num = *(uint*) ((IntPtr) c + 20);
+      uint capacity = *(uint*) ((IntPtr) c + 20);
       // Capacity 16 or more means the text lives in a heap buffer pointed to by the first word;
       // otherwise it is stored inline in the object.
-      sbyte* voidPtr1 = 16U <= num ? *(sbyte**) c : (sbyte*) c;
-      if (_Ptr >= voidPtr1)
+      sbyte* start = 16U <= capacity ? *(sbyte**) c : (sbyte*) c;
+      if (_Ptr >= start)
       {
-        sbyte* voidPtr2 = 16U <= num ? *(sbyte**) c : (sbyte*) c;
         // True only when _Ptr falls in [start, start + size), the bytes currently in use.
-        if (voidPtr2 + ((int*) ((IntPtr) c + 16))[0] > _Ptr)
+        if (start + ((int*) ((IntPtr) c + 16))[0] > _Ptr)
           return true;
       }
     }
@@ -1457,35 +1456,35 @@ internal partial class Module1
 
   internal static unsafe sbyte* WrapAllocAllocate(_Wrap_alloc* c, uint _Count)
   {
-    void* voidPtr1 = null;
+    void* memory = null;
     // A zero count returns null without allocating; a failed allocation raises bad_alloc.
     if (_Count != 0U)
     {
-      voidPtr1 = @new(_Count);
-      if (voidPtr1 == null)
+      memory = @new(_Count);
+      if (memory == null)
       {
         RaiseBadAlloc();
         return null;
       }
     }
-    return (sbyte*) voidPtr1;
+    return (sbyte*) memory;
   }
 
   internal static unsafe uint WrapAllocMaxSize(_Wrap_alloc* c) => uint.MaxValue;
 
   internal static unsafe sbyte* AllocatorAllocate(allocator* c, uint _Count)
   {
-    void* voidPtr1 = null;
+    void* memory = null;
     if (_Count != 0U)
     {
-      voidPtr1 = @new(_Count);
-      if (voidPtr1 == null)
+      memory = @new(_Count);
+      if (memory == null)
       {
         RaiseBadAlloc();
         return null;
       }
     }
-    return (sbyte*) voidPtr1;
+    return (sbyte*) memory;
   }
 
   internal static unsafe uint AllocatorTraitsMaxSize(allocator* _Al) => uint.MaxValue;
@@ -1506,17 +1505,17 @@ internal partial class Module1
 
   internal static unsafe sbyte* AllocateChars(uint _Count, sbyte* hint)
   {
-    void* voidPtr = null;
+    void* memory = null;
     if (_Count != 0U)
     {
-      voidPtr = @new(_Count);
-      if (voidPtr == null)
+      memory = @new(_Count);
+      if (memory == null)
       {
         RaiseBadAlloc();
         return null;
       }
     }
-    return (sbyte*) voidPtr;
+    return (sbyte*) memory;
   }
 
   internal static unsafe sbyte** ForwardCharPointer(sbyte** _Arg) => _Arg;
@@ -1841,9 +1840,9 @@ internal partial class Module1
       return;
     // The last domain to unload (counter reaching zero) also runs the process-wide teardown after
     // its own app-domain exit work.
-    bool flag = Interlocked.Decrement(ref allDomainsCount) == 0;
+    bool lastDomain = Interlocked.Decrement(ref allDomainsCount) == 0;
     UninitializeAppDomain();
-    if (!flag)
+    if (!lastDomain)
       return;
     UninitializeProcess();
   }
@@ -1855,9 +1854,9 @@ internal partial class Module1
   {
     try
     {
-      bool flag = Interlocked.Decrement(ref allDomainsCount) == 0;
+      bool lastDomain = Interlocked.Decrement(ref allDomainsCount) == 0;
       UninitializeAppDomain();
-      if (!flag)
+      if (!lastDomain)
         return;
       UninitializeProcess();
     }
@@ -1882,30 +1881,30 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe void InitializeLanguageSupport(LanguageSupport* c)
   {
-    // The flag records whether the counter was incremented, so cleanup on failure decrements only
+    // counted records whether the counter was incremented, so cleanup on failure decrements only
     // what was added.
-    bool flag = false;
+    bool counted = false;
     RuntimeHelpers.PrepareConstrainedRegions();
     try
     {
       SetStringRoot((StringRoot*) c, "The C++ module failed to load.\n");
       RuntimeHelpers.PrepareConstrainedRegions();
       // The empty try with the increment in finally keeps a thread abort from landing between the
-      // increment and setting the flag.
+      // increment and setting counted.
       try
       {
       }
       finally
       {
         Interlocked.Increment(ref allDomainsCount);
-        flag = true;
+        counted = true;
       }
       InitializeModule(c);
     }
     catch (Exception ex)
     {
       // Cleanup may throw a nested exception, which replaces the load exception thrown after it.
-      if (flag)
+      if (counted)
         CleanupAfterFailure(c, ex);
       // The message is whichever text was last set in the string root, naming the stage that
       // failed.
@@ -2013,13 +2012,13 @@ internal partial class Module1
   {
     // Returns false without blocking when no lock exists, so callers can skip their critical
     // section.
-    bool flag = false;
+    bool entered = false;
     if (IsLockInitialized())
     {
       EnterLock();
-      flag = true;
+      entered = true;
     }
-    return flag;
+    return entered;
   }
 
   [SecurityCritical]
@@ -2027,13 +2026,13 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool TryExitLock()
   {
-    bool flag = false;
+    bool exited = false;
     if (IsLockInitialized())
     {
       ExitLock();
-      flag = true;
+      exited = true;
     }
-    return flag;
+    return exited;
   }
 
   [SecurityCritical]
@@ -2119,9 +2118,8 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe int _initatexit_m()
   {
-    bool flag = true;
-    int num = 0;
-    if (InitializeLock() == flag)
+    int initialized = 0;
+    if (InitializeLock())
     {
       // The block holds 32 pointer-sized entries, matching the size of 32 recorded next.
       IntPtr hglobal = Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
@@ -2130,18 +2128,17 @@ internal partial class Module1
       __onexitbegin_m = (delegate*<void>*) EncodePointer(hglobal.ToPointer());
       __onexitend_m = __onexitbegin_m;
       __exit_list_size = 32U;
-      num = 1;
+      initialized = 1;
     }
     // Returns 1 only when the lock was set up and the list allocated, otherwise 0.
-    return num;
+    return initialized;
   }
 
   [DebuggerStepThrough]
   [SecurityCritical]
   internal static unsafe int _initatexit_app_domain()
   {
-    bool flag = true;
-    if (InitializeLock() == flag)
+    if (InitializeLock())
     {
       IntPtr hglobal = Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
       __onexitbegin_app_domain = (delegate*<void>*) EncodePointer(hglobal.ToPointer());

@@ -567,38 +567,38 @@ namespace QuaviVel
 			char[] array = format.ToCharArray();
 			string text = "";
 			int length = format.Length;
-			int num = 0;
+			int index = 0;
 			if (0 < length)
 			{
 				do
 				{
-					char c = array[num];
+					char c = array[index];
 					if (c == '#')
 					{
 						// The two characters after '#' are read as a two-digit offset: c1*10 + c2
 						// - 528 equals (c1-'0')*10 + (c2-'0'), because 48*11 is 528. For example,
 						// "P#05" with pos 3 gives 3+5=8, and the result is "P08". A '#' must be
 						// followed by two digits, or the index runs past the array.
-						int num2 = pos + (int)(sbyte)array[num + 1] * 10 + (int)(sbyte)array[num + 2] - 528;
-						num += 3;
+						int counter = pos + (int)(sbyte)array[index + 1] * 10 + (int)(sbyte)array[index + 2] - 528;
+						index += 3;
 						// Values below 10 are zero-padded to two digits. Values of 100 or more are
 						// written in full, so the field grows wider.
-						if (num2 >= 10)
+						if (counter >= 10)
 						{
-							text += num2;
+							text += counter;
 						}
 						else
 						{
-							text = text + "0" + num2;
+							text = text + "0" + counter;
 						}
 					}
 					else
 					{
 						text += c;
-						num++;
+						index++;
 					}
 				}
-				while (num < length);
+				while (index < length);
 			}
 			return text;
 		}
@@ -608,35 +608,35 @@ namespace QuaviVel
 			char[] array = format.ToCharArray();
 			string text = "";
 			int length = format.Length;
-			int num = 0;
+			int index = 0;
 			if (0 < length)
 			{
 				do
 				{
-					char c = array[num];
+					char c = array[index];
 					if (c == '#')
 					{
 						// This uses the same offset arithmetic as
 						// CreatePositionNameFromFormatString, but it keeps the '#'. For example,
 						// "P#05" with cnt 3 gives "P#08", so the result still works as a pattern.
-						int num2 = cnt + (int)(sbyte)array[num + 1] * 10 + (int)(sbyte)array[num + 2] - 528;
-						num += 3;
-						if (num2 >= 10)
+						int counter = cnt + (int)(sbyte)array[index + 1] * 10 + (int)(sbyte)array[index + 2] - 528;
+						index += 3;
+						if (counter >= 10)
 						{
-							text = text + "#" + num2;
+							text = text + "#" + counter;
 						}
 						else
 						{
-							text = text + "#0" + num2;
+							text = text + "#0" + counter;
 						}
 					}
 					else
 					{
 						text += c;
-						num++;
+						index++;
 					}
 				}
-				while (num < length);
+				while (index < length);
 			}
 			return text;
 		}
@@ -647,27 +647,27 @@ namespace QuaviVel
 			// the corners in either order.
 			if (x2 < x1)
 			{
-				int num = x1;
+				int swap = x1;
 				x1 = x2;
-				x2 = num;
+				x2 = swap;
 			}
 			if (y2 < y1)
 			{
-				int num = y1;
+				int swap = y1;
 				y1 = y2;
-				y2 = num;
+				y2 = swap;
 			}
 			if (x4 < x3)
 			{
-				int num = x3;
+				int swap = x3;
 				x3 = x4;
-				x4 = num;
+				x4 = swap;
 			}
 			if (y4 < y3)
 			{
-				int num = y3;
+				int swap = y3;
 				y3 = y4;
-				y4 = num;
+				y4 = swap;
 			}
 			// The bounds are inclusive, so rectangles that only share an edge count as colliding.
 			return x4 >= x1 && y4 >= y1 && x3 <= x2 && y3 <= y2;
