@@ -46,13 +46,15 @@ namespace QuaviVel
             colors[(int)COLOR_TYPE.COLOR_VIEWPORT_BACKGROUND] = 0x00000000;//Colors::Black;
             colors[(int)COLOR_TYPE.COLOR_WIREFRAME] = 0x00FFFFFF;//Colors::White;
             colors[(int)COLOR_TYPE.COLOR_POSITION_TEXT] = 0x00FFFF00;//Colors::Yellow;
-            colors[(int)COLOR_TYPE.COLOR_POSITION_TAG] = 0x00FF0000;//Colors::Red;
+            // Slots 9 to 12 are the preferences' Highlight Position Text, Grid, Tools 1 and Tools 2
+            // colours (COLOR_TYPE's names for slots 9 to 13 stand one slot further).
+            colors[9] = 0x00FF0000;//Colors::Red;
 
-            colors[(int)COLOR_TYPE.COLOR_HIGHLIGHT_POSITION_TEXT] = 0x00FFFFFF;//Colors::White;
-            colors[(int)COLOR_TYPE.COLOR_GRID] = 0x00FFFFFF;//Colors::White;
-            colors[(int)COLOR_TYPE.COLOR_TOOLS_1] = 0x00FFFFFF;//Colors::White;
+            colors[10] = 0x00FFFFFF;//Colors::White;
+            colors[11] = 0x00FFFFFF;//Colors::White;
+            colors[12] = 0x00FFFFFF;//Colors::White;
 
-            colors[(int)COLOR_TYPE.COLOR_TOOLS_2] = 0x00808080;//Colors::Gray;
+            colors[13] = 0x00808080;//Colors::Gray;
             colors[(int)COLOR_TYPE.COLOR_TOOL_OPTIONS_BACK_COLOR] = 0x00B5BCD1;
             colors[(int)COLOR_TYPE.COLOR_TOOL_OPTIONS_TEXT_COLOR] = 0x00000000;//Colors::Black;
             colors[(int)COLOR_TYPE.COLOR_GROUPS_AND_POSITIONS_BACK_COLOR] = 0x00B5BCD1;
